@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace CocktailApp.CustomControls
+{
+    public class AutoSizedLabel : Label
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using SQLite;
+using CocktailApp.DataAccess.DataBase;
+using CocktailApp.Model.Entities;
+
+namespace CocktailApp.DataAccess.DataAccessObjects
+{
+    public class ListeArticleLigneDAO : DAOBase<ListeArticleLigneDAO, ListeArticleLigneEntity>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CocktailApp.Model.Interfaces
+{
+    public interface ICategorieProfessionnelle
+    {
+        int Code { get; set; }
+        string Libelle { get; set; }
+        int CodeFraisFacturation { get; set; }
+    }
+}

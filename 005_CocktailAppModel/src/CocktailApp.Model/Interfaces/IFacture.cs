@@ -1,0 +1,74 @@
+namespace CocktailApp.Model.Interfaces
+{
+    public interface IFacture
+    {
+        int Code { get; set; }
+        int NumeroCommande { get; set; }
+        int NumeroFacture { get; set; }
+        int NumeroBL { get; set; }
+        int CodeEntrepot { get; set; }
+        int CodeClient { get; set; }
+        string RaisonSocialeLivraison { get; set; }
+        string NomLivraison { get; set; }
+        string EnseigneLivraison { get; set; }
+        string Adresse1Livraison { get; set; }
+        string Adresse2Livraison { get; set; }
+        string CodePostalLivraison { get; set; }
+        string VilleLivraison { get; set; }
+        string RaisonSocialeFacturation { get; set; }
+        string NomFacturation { get; set; }
+        string EnseigneFacturation { get; set; }
+        string Adresse1Facturation { get; set; }
+        string Adresse2Facturation { get; set; }
+        string CodePostalFacturation { get; set; }
+        string VilleFacturation { get; set; }
+        int TypeFacture { get; set; }
+        int StatutVenteFacture { get; set; }
+        string ModeReglementTheorique { get; set; }
+        string ModeReglementEffectif { get; set; }
+        int AnneeCommande { get; set; }
+        int MoisCommande { get; set; }
+        int JourCommande { get; set; }
+        int AnneeLivraison { get; set; }
+        int MoisLivraison { get; set; }
+        int JourLivraison { get; set; }
+        int AnneeFacture { get; set; }
+        int MoisFacture { get; set; }
+        int JourFacture { get; set; }
+        decimal MontantMarchandiseBrut { get; set; }
+        decimal MontantRemise { get; set; }
+        decimal MontantVignetteSS { get; set; }
+        decimal MontantFraisFacturation { get; set; }
+        decimal MontantFraisPort { get; set; }
+        decimal MontantEscompte { get; set; }
+        decimal MontantAccises1 { get; set; }
+        decimal MontantAccises2 { get; set; }
+        decimal MontantAccises3 { get; set; }
+        decimal MontantAccises4 { get; set; }
+        decimal MontantAccises5 { get; set; }
+        decimal TauxTva1 { get; set; }
+        decimal MontantHT1 { get; set; }
+        decimal MontantTva1 { get; set; }
+        decimal TauxTva2 { get; set; }
+        decimal MontantHT2 { get; set; }
+        decimal MontantTva2 { get; set; }
+        decimal TauxTva3 { get; set; }
+        decimal MontantHT3 { get; set; }
+        decimal MontantTva3 { get; set; }
+        decimal TauxTva4 { get; set; }
+        decimal MontantHT4 { get; set; }
+        decimal MontantTva4 { get; set; }
+        decimal TauxTva5 { get; set; }
+        decimal MontantHT5 { get; set; }
+        decimal MontantTva5 { get; set; }
+        decimal MontantTva { get; set; }
+        decimal MontantTTC { get; set; }
+        decimal MontantConsigne { get; set; }
+        decimal MontantDeconsigne { get; set; }
+        decimal MontantActualise { get; set; }
+        string DateFacturation { get; set; }
+        string DateActualisation { get; set; }
+        string NomFichier { get; set; }
+        string ExtensionFichier { get; set; }
+    }
+}

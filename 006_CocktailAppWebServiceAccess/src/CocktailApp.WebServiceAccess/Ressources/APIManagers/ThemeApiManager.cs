@@ -1,0 +1,161 @@
+using CocktailApp.Common.Extensions;
+using CocktailApp.Model.DataTransferObjects;
+using CocktailApp.WebServiceAccess.APIs;
+using CocktailApp.WebServiceAccess.WebService;
+using Newtonsoft.Json;
+using Refit;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace CocktailApp.WebServiceAccess.APIManagers
+{
+    /// <summary>
+    /// Accès API Theme.
+    /// </summary>
+    public class ThemeApiManager
+    {
+        /// <summary>
+        /// Récupère l'ensemble des Theme du magasin.
+        /// </summary>
+        /// <param name="cocktailWebservice">Instance Webservice.</param>
+        /// <param name="timestampTfr">Filtre sur horodatage de transfert.</param>
+        /// <returns>Liste d'élements.</returns>
+        /// <exception cref="CocktailWebserviceException">Exception en cas d'erreur.</exception>
+        public async static Task<List<ThemeDTO>> ReadAll(CocktailWebservice cocktailWebservice, string timestampTfr = null)
+        {
+            List<ThemeDTO> items = null;
+            IThemeApi ithemeApi = RestService.For<IThemeApi>(cocktailWebservice.HttpClient);
+            ReceiveMessageDTO rdM;
+            try
+            {
+                rdM = await ithemeApi.ReadAll(cocktailWebservice.CancellationToken, timestampTfr).ConfigureAwait(false);
+                if (rdM.Erreur)
+                {
+                    throw new CocktailWebserviceException(rdM.ErreurMessage);
+                }
+                string checksum = rdM.Data.SHA256HexString();
+                if (checksum.ToLower().Equals(rdM.Checksum.ToLower()))
+                {
+                    if (rdM.DataType.ToLower().Equals("json"))
+                    {
+                        items = JsonConvert.DeserializeObject<List<ThemeDTO>>(rdM.Data);
+                    }
+                    else
+                    {
+                        throw new CocktailWebserviceException("Type données non implémenté : " + rdM.DataType);
+                    }
+                }
+                else
+                {
+                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + checksum + " <> " + rdM.Checksum);
+                }
+            }
+            catch (ApiException exApi)
+            {
+                rdM = await exApi.GetContentAsAsync<ReceiveMessageDTO>().ConfigureAwait(false);
+                throw new CocktailWebserviceException(rdM.ErreurHTTP, rdM.ErreurMessage);
+            }
+            catch (JsonReaderException exJson)
+            {
+                throw new CocktailWebserviceException("Retour Webservice au format incorrect. Message : " + exJson.Message);
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// Récupère les Theme supprimés du magasin.
+        /// </summary>
+        /// <param name="cocktailWebservice">Instance Webservice.</param>
+        /// <param name="timestampTfr">Filtre sur horodatage de transfert.</param>
+        /// <returns>Liste d'élements.</returns>
+        /// <exception cref="CocktailWebserviceException">Exception en cas d'erreur.</exception>
+        public async static Task<List<object>> ReadDeleted(CocktailWebservice cocktailWebservice, string timestampTfr = null)
+        {
+            List<object> items = null;
+            IThemeApi ithemeApi = RestService.For<IThemeApi>(cocktailWebservice.HttpClient);
+            ReceiveMessageDTO rdM;
+            try
+            {
+                rdM = await ithemeApi.ReadDeleted(cocktailWebservice.CancellationToken, timestampTfr).ConfigureAwait(false);
+                if (rdM.Erreur)
+                {
+                    throw new CocktailWebserviceException(rdM.ErreurMessage);
+                }
+                string checksum = rdM.Data.SHA256HexString();
+                if (checksum.ToLower().Equals(rdM.Checksum.ToLower()))
+                {
+                    if (rdM.DataType.ToLower().Equals("json"))
+                    {
+                        items = JsonConvert.DeserializeObject<List<object>>(rdM.Data);
+                    }
+                    else
+                    {
+                        throw new CocktailWebserviceException("Type données non implémenté : " + rdM.DataType);
+                    }
+                }
+                else
+                {
+                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + checksum + " <> " + rdM.Checksum);
+                }
+            }
+            catch (ApiException exApi)
+            {
+                rdM = await exApi.GetContentAsAsync<ReceiveMessageDTO>().ConfigureAwait(false);
+                throw new CocktailWebserviceException(rdM.ErreurHTTP, rdM.ErreurMessage);
+            }
+            catch (JsonReaderException exJson)
+            {
+                throw new CocktailWebserviceException("Retour Webservice au format incorrect. Message : " + exJson.Message);
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// Récupère un Theme.
+        /// </summary>
+        /// <param name="cocktailWebservice">Instance Webservice.</param>
+        /// <param name="codeTheme">Code Theme.</param>
+        /// <returns>Elément.</returns>
+        /// <exception cref="CocktailWebserviceException">Exception en cas d'erreur.</exception>
+        public async static Task<ThemeDTO> ReadOne(CocktailWebservice cocktailWebservice, int codeTheme)
+        {
+            ThemeDTO item = null;
+            IThemeApi ithemeApi = RestService.For<IThemeApi>(cocktailWebservice.HttpClient);
+            ReceiveMessageDTO rdM;
+            try
+            {
+                rdM = await ithemeApi.ReadOne(cocktailWebservice.CancellationToken, codeTheme).ConfigureAwait(false);
+                if (rdM.Erreur)
+                {
+                    throw new CocktailWebserviceException(rdM.ErreurMessage);
+                }
+                string checksum = rdM.Data.SHA256HexString();
+                if (checksum.ToLower().Equals(rdM.Checksum.ToLower()))
+                {
+                    if (rdM.DataType.ToLower().Equals("json"))
+                    {
+                        item = JsonConvert.DeserializeObject<ThemeDTO>(rdM.Data);
+                    }
+                    else
+                    {
+                        throw new CocktailWebserviceException("Type données non implémenté : " + rdM.DataType);
+                    }
+                }
+                else
+                {
+                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + checksum + " <> " + rdM.Checksum);
+                }
+            }
+            catch (ApiException exApi)
+            {
+                rdM = await exApi.GetContentAsAsync<ReceiveMessageDTO>().ConfigureAwait(false);
+                throw new CocktailWebserviceException(rdM.ErreurHTTP, rdM.ErreurMessage);
+            }
+            catch (JsonReaderException exJson)
+            {
+                throw new CocktailWebserviceException("Retour Webservice au format incorrect. Message : " + exJson.Message);
+            }
+            return item;
+        }
+    }
+}
