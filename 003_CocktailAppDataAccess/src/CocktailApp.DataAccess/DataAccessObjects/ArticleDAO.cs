@@ -50,7 +50,7 @@ namespace CocktailApp.DataAccess.DataAccessObjects
         public List<ArticleEntity> GetAllByCodeRegroupementArticle(string databasefile, int codeRegroupementArticle)
         {
             var connection = SQLiteDatabase.Instance.GetConnection(databasefile);
-            return connection.Query<ArticleEntity>("select * from Article inner join RegroupementArticle on RegroupementArticle.Type = 'A' and Article.Code = RegroupementArticle.CodeArticle where RegroupementArticle.CodeParent = ?", codeRegroupementArticle);
+            return connection.Query<ArticleEntity>("select Article.* from Article inner join RegroupementArticle on RegroupementArticle.Type = 'A' and Article.Code = RegroupementArticle.CodeArticle where RegroupementArticle.CodeParent = ?", codeRegroupementArticle);
         }
 
         public List<ArticleEntity> GetAllByCodeRegroupementArticleAndCodeEntrepotWithStatutsExclus(string databasefile, int codeRegroupementArticle, int codeEntrepot, string[] statutsExclus)

@@ -56,7 +56,7 @@ namespace CocktailApp.DataAccess.DataAccessObjects
             {
                 foreach (var column in db.Query<IndexedColumn>("pragma index_xinfo(" + index.Name + ")"))
                 {
-                    if (column.Id <= 0)
+                    if (column.Id < 0)
                     {
                         continue;
                     }
@@ -81,6 +81,13 @@ namespace CocktailApp.DataAccess.DataAccessObjects
                         Name = column.Name
                     });
                 }
+            }
+
+            // Index column order as sqlite-net creates it (attribute Order, then declaration order)
+            foreach (var index in indexedColumns.GroupBy(item => item.IndexName).ToList())
+            {
+                var order = 0;
+                index.OrderBy(item => item.Order).ToList().ForEach(item => item.Order = order++);
             }
 
             // Check column migrations
@@ -240,7 +247,7 @@ namespace CocktailApp.DataAccess.DataAccessObjects
         public List<U> GetList(string databasefile, object id)
         {
             List<U> items = new List<U>();
-            if (id is IEnumerable<object> ids)
+            if (id is IEnumerable ids)
             {
                 var db = SQLiteDatabase.Instance.GetConnection(databasefile);
                 db.RunInTransaction(() =>

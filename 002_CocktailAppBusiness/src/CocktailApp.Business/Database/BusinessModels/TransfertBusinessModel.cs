@@ -26,7 +26,7 @@ namespace CocktailApp.Business.Database.BusinessModels
         public static int            Delete(string databasefile, int id) { return TransfertDAO.Instance.Delete(databasefile, id); }
         public static int            Delete(string databasefile, IEnumerable<object> ids) { return TransfertDAO.Instance.Delete(databasefile, ids); }
         public static int         DeleteAll(string databasefile) { int count = TransfertDAO.Instance.DeleteAll(databasefile); TransfertDAO.Instance.ResetAutoIncrement(databasefile); return count; }
-        public static TransfertEntity GetLast(string databasefile, TransfertTypeEnum transfertType = TransfertTypeEnum.Integral, TransfertStatutEnum transfertStatut = TransfertStatutEnum.Completed) { return TransfertDAO.Instance.GetLast(databasefile, transfertType, transfertStatut); }
+        public static TransfertEntity GetLast(string databasefile, TransfertTypeEnum transfertType = TransfertTypeEnum.Societe | TransfertTypeEnum.Article | TransfertTypeEnum.Tarif | TransfertTypeEnum.Client | TransfertTypeEnum.Image | TransfertTypeEnum.Commande, TransfertStatutEnum transfertStatut = TransfertStatutEnum.Termine) { return TransfertDAO.Instance.GetLast(databasefile, transfertType, transfertStatut); }
         public static int DeleteAllBefore(string databasefile, string started) { return TransfertDAO.Instance.DeleteAllBefore(databasefile, started); }
     }
 }

@@ -1,0 +1,5 @@
+namespace CocktailApp.Model.Entities;
+
+public abstract class EntityBase
+{
+}

@@ -1,0 +1,7 @@
+namespace CocktailApp.Model.DataTransferObjects
+{
+    public abstract class DTOBase
+    {
+        protected DTOBase() { }
+    }
+}
