@@ -43,7 +43,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         public static async Task<FactureDTO> ReadOne( CocktailWebservice cocktailWebservice, int codeArticleFavori )
         {
             FactureDTO item = null;
-            var api = RestService.For<IArticleClientApi>( cocktailWebservice.HttpClient );
+            var api = RestService.For<IFactureApi>( cocktailWebservice.HttpClient );
             ReceiveMessageDTO data;
             try {
                 data = await api.ReadOne( cocktailWebservice.CancellationToken, codeArticleFavori );

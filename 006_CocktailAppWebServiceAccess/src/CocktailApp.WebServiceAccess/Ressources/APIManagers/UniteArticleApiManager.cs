@@ -72,7 +72,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         public async static Task<List<object>> ReadDeleted(CocktailWebservice cocktailWebservice, string timestampTfr = null)
         {
             List<object> items = null;
-            IJustificatifPrixZeroApi ijustificatifPrixZeroApi = RestService.For<IJustificatifPrixZeroApi>(cocktailWebservice.HttpClient);
+            IUniteArticleApi ijustificatifPrixZeroApi = RestService.For<IUniteArticleApi>(cocktailWebservice.HttpClient);
             ReceiveMessageDTO rdM;
             try
             {

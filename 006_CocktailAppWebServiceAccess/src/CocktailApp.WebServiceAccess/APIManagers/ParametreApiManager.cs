@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Refit;
+using CocktailApp.Common.Extensions;
+using CocktailApp.Model.DataTransferObjects;
+using CocktailApp.WebServiceAccess.APIs;
+using CocktailApp.WebServiceAccess.WebService;
+
+namespace CocktailApp.WebServiceAccess.APIManagers
+{
+    public static class ParametreApiManager
+    {
+        public static async Task<List<ParametreDTO>> ReadAll(CocktailWebservice cocktailWebservice)
+        {
+            List<ParametreDTO> items = null;
+            var parametreApi = RestService.For<IParametreApi>(cocktailWebservice.HttpClient);
+
+            try
+            {
+                // Lecture webservice
+                var apiResponse = await parametreApi.ReadAll(cocktailWebservice.CancellationToken);
+                if (apiResponse.Erreur)
+                {
+                    throw new CocktailWebserviceException(apiResponse.ErreurMessage);
+                }
+
+                // Contrôle checksum
+                string dataResultChecksum = apiResponse.Data.SHA256HexString();
+                if (dataResultChecksum.ToLower().Equals(apiResponse.Checksum.ToLower()))
+                {
+                    // Conversion des données en liste d'objets
+                    if (apiResponse.DataType.ToLower().Equals("json"))
+                    {
+                        items = JsonConvert.DeserializeObject<List<ParametreDTO>>(apiResponse.Data);
+                    }
+                    else
+                    {
+                        throw new CocktailWebserviceException("Type données non implémenté : " + apiResponse.DataType);
+                    }
+                }
+                else
+                {
+                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + dataResultChecksum + " <> " + apiResponse.Checksum);
+                }
+            }
+            catch (ApiException apiEx)
+            {
+                var messageResult = await apiEx.GetContentAsAsync<ReceiveMessageDTO>();
+                throw new CocktailWebserviceException(messageResult.ErreurHTTP, messageResult.ErreurMessage);
+            }
+            catch (JsonReaderException jex)
+            {
+                throw new CocktailWebserviceException("Retour Webservice au format incorrect. Message : " + jex.Message);
+            }
+
+            return items;
+        }
+    }
+}
