@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace CocktailApp.Services
 {
-    public class SynchroService
+    public partial class SynchroService
     {
         private AppEnvironment _appEnvironment;
 
@@ -70,7 +70,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Famille",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Running,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -78,7 +78,7 @@ namespace CocktailApp.Services
             string tmsact = null;
             if (!complet)
             {
-                var tmsref = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Passed)?.TsReference;
+                var tmsref = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine)?.TsReference;
                 if (tmsref != null)
                 {
                     tmsact = DateTime.Parse(tmsref).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -124,11 +124,11 @@ namespace CocktailApp.Services
                     }
                 }
                 
-                transfertLigne.Statut = TransfertStatutEnum.Passed;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException cwe)
             {
-                transfertLigne.Statut = TransfertStatutEnum.Error;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwe.Message;
             }
 
@@ -144,7 +144,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "FraisFacturation",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Running,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -152,7 +152,7 @@ namespace CocktailApp.Services
             string tmsact = null;
             if (!complet)
             {
-                var tmsref = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Passed)?.TsReference;
+                var tmsref = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine)?.TsReference;
                 if (tmsref != null)
                 {
                     tmsact = DateTime.Parse(tmsref).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -199,11 +199,11 @@ namespace CocktailApp.Services
                     }
                 }
 
-                transfertLigne.Statut = TransfertStatutEnum.Passed;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException cwe)
             {
-                transfertLigne.Statut = TransfertStatutEnum.Error;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwe.Message;
             }
 
@@ -219,7 +219,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "FraisPort",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Running,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -227,7 +227,7 @@ namespace CocktailApp.Services
             string tmsact = null;
             if (!complet)
             {
-                var tmsref = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Passed)?.TsReference;
+                var tmsref = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine)?.TsReference;
                 if (tmsref != null)
                 {
                     tmsact = DateTime.Parse(tmsref).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -274,11 +274,11 @@ namespace CocktailApp.Services
                     }
                 }
                 
-                transfertLigne.Statut = TransfertStatutEnum.Passed;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException cwe)
             {
-                transfertLigne.Statut = TransfertStatutEnum.Error;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwe.Message;
             }
 
@@ -353,7 +353,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = tableNom,
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Running,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -361,7 +361,7 @@ namespace CocktailApp.Services
             string tmsact = null;
             if (!complet)
             {
-                var tmsref = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Passed)?.TsReference;
+                var tmsref = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine)?.TsReference;
                 if (tmsref != null)
                 {
                     tmsact = DateTime.Parse(tmsref).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -403,7 +403,7 @@ namespace CocktailApp.Services
                 }
 
                 imagesEntity = ImageBusinessModel.GetAllByType(_appEnvironment.GetProfileDatabaseFile(), imageType);
-                var imageEntities = imagesEntity.Where(item => string.IsNullOrWhiteSpace(item.TsReference) && AppConstants.ImageMimeTypes.ContainsKey(item.Extension)).ToList().Split(AppConstants.TransfertsNombreImages);
+                var imageEntities = imagesEntity.Where(item => string.IsNullOrWhiteSpace(item.TsReference) && AppConstants.ImageMimeTypes.ContainsKey(item.Extension.ToLower())).ToList().Split(AppConstants.TransfertsNombreImages);
                 foreach (var imageEntity2 in imageEntities)
                 {
                     var imagesCodes = imageEntity2.Select(item => item.Code).ToList();
@@ -428,7 +428,7 @@ namespace CocktailApp.Services
                         TransfertLigneBusinessModel.Update(_appEnvironment.GetProfileDatabaseFile(), transfertLigne);
                     }
 
-                    if (CommandeBusinessModel.GetAllByStatut(_appEnvironment.GetProfileDatabaseFile(), CommandeStatutEnum.Actif)?.Count > 0)
+                    if (CommandeBusinessModel.GetAllByStatut(_appEnvironment.GetProfileDatabaseFile(), CommandeStatutEnum.Validee)?.Count > 0)
                     {
                         stop = true;
                         break;
@@ -437,16 +437,16 @@ namespace CocktailApp.Services
 
                 if (stop)
                 {
-                    transfertLigne.Statut = TransfertStatutEnum.Stopped;
+                    transfertLigne.Statut = TransfertStatutEnum.Arrete;
                 }
                 else
                 {
-                    transfertLigne.Statut = TransfertStatutEnum.Passed;
+                    transfertLigne.Statut = TransfertStatutEnum.Termine;
                 }
             }
             catch (CocktailWebserviceException cwe)
             {
-                transfertLigne.Statut = TransfertStatutEnum.Error;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwe.Message;
             }
 

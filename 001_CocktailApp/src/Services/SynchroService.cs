@@ -44,11 +44,11 @@ namespace CocktailApp.Services
                 TransfertLigneBusinessModel.DeleteAllBefore(_appEnvironment.GetProfileDatabaseFile(), dateDemareeStr);
                 TransfertLigneBusinessModel.DeleteAllOrphans(_appEnvironment.GetProfileDatabaseFile());
 
-                List<TransfertLigneEntity> transfertsLignes = TransfertLigneBusinessModel.GetAll(_appEnvironment.GetProfileDatabaseFile()).Where(item => item.Statut == TransfertStatutEnum.Creation).ToList();
-                transfertsLignes.ForEach(item => item.Statut = TransfertStatutEnum.Attente);
+                List<TransfertLigneEntity> transfertsLignes = TransfertLigneBusinessModel.GetAll(_appEnvironment.GetProfileDatabaseFile()).Where(item => item.Statut == TransfertStatutEnum.Encours).ToList();
+                transfertsLignes.ForEach(item => item.Statut = TransfertStatutEnum.Arrete);
                 TransfertLigneBusinessModel.UpdateAll(_appEnvironment.GetProfileDatabaseFile(), transfertsLignes);
-                List<TransfertEntity> transferts = TransfertBusinessModel.GetAll(_appEnvironment.GetProfileDatabaseFile()).Where(item => item.Statut == TransfertStatutEnum.Creation).ToList();
-                transferts.ForEach(item => item.Statut = TransfertStatutEnum.Attente);
+                List<TransfertEntity> transferts = TransfertBusinessModel.GetAll(_appEnvironment.GetProfileDatabaseFile()).Where(item => item.Statut == TransfertStatutEnum.Encours).ToList();
+                transferts.ForEach(item => item.Statut = TransfertStatutEnum.Arrete);
                 TransfertBusinessModel.UpdateAll(_appEnvironment.GetProfileDatabaseFile(), transferts);
 
                 //GET webservice
@@ -60,13 +60,13 @@ namespace CocktailApp.Services
                 TransfertEntity transfert;
 
                 #region " SYNC - PLATEFORMES "
-                if ((transfertType & TransfertTypeEnum.Plateformes) == TransfertTypeEnum.Plateformes)
+                if ((transfertType & TransfertTypeEnum.Societe) == TransfertTypeEnum.Societe)
                 {
                     transfert = new TransfertEntity()
                     {
-                        Type = TransfertTypeEnum.Plateformes,
+                        Type = TransfertTypeEnum.Societe,
                         Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                        Statut = TransfertStatutEnum.Creation
+                        Statut = TransfertStatutEnum.Encours
                     };
                     TransfertBusinessModel.Insert(_appEnvironment.GetProfileDatabaseFile(), transfert);
 
@@ -84,8 +84,8 @@ namespace CocktailApp.Services
                         await GetThemes(cocktailWebservice, transfert, complet);
                         SetProgression(ref progress, transfert.Type, 100.00M);
 
-                        transfert.Statut = TransfertStatutEnum.Reussi;
-                        await PostTransfertLignes(cocktailWebservice, TransfertTypeEnum.Plateformes, TransfertStatutEnum.Reussi);
+                        transfert.Statut = TransfertStatutEnum.Termine;
+                        await PostTransfertLignes(cocktailWebservice, TransfertTypeEnum.Societe, TransfertStatutEnum.Termine);
                     }
                     catch (CocktailWebserviceException e)
                     {
@@ -115,13 +115,13 @@ namespace CocktailApp.Services
                 #endregion
 
                 #region " SYNC - CHARGEMENT ARTICLES "
-                if ((transfertType & TransfertTypeEnum.ChargementArticles) == TransfertTypeEnum.ChargementArticles)
+                if ((transfertType & TransfertTypeEnum.Article) == TransfertTypeEnum.Article)
                 {
                     transfert = new TransfertEntity()
                     {
-                        Type = TransfertTypeEnum.ChargementArticles,
+                        Type = TransfertTypeEnum.Article,
                         Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                        Statut = TransfertStatutEnum.Creation
+                        Statut = TransfertStatutEnum.Encours
                     };
                     TransfertBusinessModel.Insert(_appEnvironment.GetProfileDatabaseFile(), transfert);
 
@@ -151,8 +151,8 @@ namespace CocktailApp.Services
                         await GetArticlesSuggeres(cocktailWebservice, transfert, complet);
                         SetProgression(ref progress, transfert.Type, 100.00M);
 
-                        transfert.Statut = TransfertStatutEnum.Reussi;
-                        await PostTransfertLignes(cocktailWebservice, TransfertTypeEnum.ChargementArticles, TransfertStatutEnum.Reussi);
+                        transfert.Statut = TransfertStatutEnum.Termine;
+                        await PostTransfertLignes(cocktailWebservice, TransfertTypeEnum.Article, TransfertStatutEnum.Termine);
                     }
                     catch (CocktailWebserviceException e)
                     {
@@ -182,13 +182,13 @@ namespace CocktailApp.Services
                 #endregion
 
                 #region " SYNC - TARIFICATIONS "
-                if ((transfertType & TransfertTypeEnum.Tarifications) == TransfertTypeEnum.Tarifications)
+                if ((transfertType & TransfertTypeEnum.Tarif) == TransfertTypeEnum.Tarif)
                 {
                     transfert = new TransfertEntity()
                     {
-                        Type = TransfertTypeEnum.Tarifications,
+                        Type = TransfertTypeEnum.Tarif,
                         Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                        Statut = TransfertStatutEnum.Creation
+                        Statut = TransfertStatutEnum.Encours
                     };
                     TransfertBusinessModel.Insert(_appEnvironment.GetProfileDatabaseFile(), transfert);
 
@@ -228,8 +228,8 @@ namespace CocktailApp.Services
                         await GetMisesEnAvant(cocktailWebservice, transfert, complet);
                         SetProgression(ref progress, transfert.Type, 100.00M);
 
-                        transfert.Statut = TransfertStatutEnum.Reussi;
-                        await PostTransfertLignes(cocktailWebservice, TransfertTypeEnum.Tarifications, TransfertStatutEnum.Reussi);
+                        transfert.Statut = TransfertStatutEnum.Termine;
+                        await PostTransfertLignes(cocktailWebservice, TransfertTypeEnum.Tarif, TransfertStatutEnum.Termine);
                     }
                     catch (CocktailWebserviceException e)
                     {
@@ -259,13 +259,13 @@ namespace CocktailApp.Services
                 #endregion
 
                 #region " SYNC - CHARGEMENT HISTORIQUES "
-                if ((transfertType & TransfertTypeEnum.ChargementHistoriques) == TransfertTypeEnum.ChargementHistoriques)
+                if ((transfertType & TransfertTypeEnum.Client) == TransfertTypeEnum.Client)
                 {
                     transfert = new TransfertEntity()
                     {
-                        Type = TransfertTypeEnum.ChargementHistoriques,
+                        Type = TransfertTypeEnum.Client,
                         Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                        Statut = TransfertStatutEnum.Creation
+                        Statut = TransfertStatutEnum.Encours
                     };
                     TransfertBusinessModel.Insert(_appEnvironment.GetProfileDatabaseFile(), transfert);
 
@@ -289,8 +289,8 @@ namespace CocktailApp.Services
                             SetProgression(ref progress, transfert.Type, 100.00M);
                         }
 
-                        transfert.Statut = TransfertStatutEnum.Reussi;
-                        await PostTransfertLignes(cocktailWebservice, TransfertTypeEnum.ChargementHistoriques, TransfertStatutEnum.Reussi);
+                        transfert.Statut = TransfertStatutEnum.Termine;
+                        await PostTransfertLignes(cocktailWebservice, TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
                     }
                     catch (CocktailWebserviceException e)
                     {
@@ -321,10 +321,10 @@ namespace CocktailApp.Services
 
 
 
-                if ((transfertType & TransfertTypeEnum.Plateformes) == TransfertTypeEnum.Plateformes ||
-                    (transfertType & TransfertTypeEnum.ChargementArticles) == TransfertTypeEnum.ChargementArticles ||
-                    (transfertType & TransfertTypeEnum.Tarifications) == TransfertTypeEnum.Tarifications ||
-                    (transfertType & TransfertTypeEnum.ChargementHistoriques) == TransfertTypeEnum.ChargementHistoriques)
+                if ((transfertType & TransfertTypeEnum.Societe) == TransfertTypeEnum.Societe ||
+                    (transfertType & TransfertTypeEnum.Article) == TransfertTypeEnum.Article ||
+                    (transfertType & TransfertTypeEnum.Tarif) == TransfertTypeEnum.Tarif ||
+                    (transfertType & TransfertTypeEnum.Client) == TransfertTypeEnum.Client)
                 {
                     // Premier chargement d'un utilisateur, il faut supprimer les Clients inutiles !
                     if (!string.IsNullOrWhiteSpace(_appEnvironment.Utilisateur.CodesClientsAutorises))
@@ -369,13 +369,13 @@ namespace CocktailApp.Services
                 }
 
                 #region " SYNC - IMAGES "
-                if ((transfertType & TransfertTypeEnum.Images) == TransfertTypeEnum.Images)
+                if ((transfertType & TransfertTypeEnum.Image) == TransfertTypeEnum.Image)
                 {
                     transfert = new TransfertEntity()
                     {
-                        Type = TransfertTypeEnum.Images,
+                        Type = TransfertTypeEnum.Image,
                         Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                        Statut = TransfertStatutEnum.Creation
+                        Statut = TransfertStatutEnum.Encours
                     };
                     TransfertBusinessModel.Insert(_appEnvironment.GetProfileDatabaseFile(), transfert);
 
@@ -441,12 +441,12 @@ namespace CocktailApp.Services
 
                         if (imagesPresentes)
                         {
-                            transfert.Statut = TransfertStatutEnum.Attente;
-                            transfertType |= TransfertTypeEnum.CommandesValidees;
+                            transfert.Statut = TransfertStatutEnum.Arrete;
+                            transfertType |= TransfertTypeEnum.Commande;
                         }
                         else
                         {
-                            transfert.Statut = TransfertStatutEnum.Reussi;
+                            transfert.Statut = TransfertStatutEnum.Termine;
                         }
                     }
                     catch (CocktailWebserviceException e)
@@ -477,13 +477,13 @@ namespace CocktailApp.Services
                 #endregion
 
                 #region " SYNC - COMMANDES VALIDEES "
-                if ((transfertType & TransfertTypeEnum.CommandesValidees) == TransfertTypeEnum.CommandesValidees)
+                if ((transfertType & TransfertTypeEnum.Commande) == TransfertTypeEnum.Commande)
                 {
                     transfert = new TransfertEntity()
                     {
-                        Type = TransfertTypeEnum.CommandesValidees,
+                        Type = TransfertTypeEnum.Commande,
                         Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                        Statut = TransfertStatutEnum.Creation
+                        Statut = TransfertStatutEnum.Encours
                     };
                     TransfertBusinessModel.Insert(_appEnvironment.GetProfileDatabaseFile(), transfert);
 
@@ -496,7 +496,7 @@ namespace CocktailApp.Services
 
                         SetProgression(ref progress, transfert.Type, 100.00M);
 
-                        transfert.Statut = TransfertStatutEnum.Reussi;
+                        transfert.Statut = TransfertStatutEnum.Termine;
                     }
                     catch (CocktailWebserviceException e)
                     {

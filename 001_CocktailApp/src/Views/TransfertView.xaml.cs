@@ -14,6 +14,7 @@ namespace CocktailApp.Views
         {
             InitializeComponent();   
             this.TemplateId = 2;
+            this.ListviewTransfert.ItemTemplate = this.LoadDataTemplate();
             this.ListviewTransfert.OnSwipe = this.ListviewTransfert_OnSwipe;
             this.BindingContext = new TransfertViewModel(this.Navigation);
         }

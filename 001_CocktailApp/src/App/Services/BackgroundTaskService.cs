@@ -108,9 +108,9 @@ namespace CocktailApp.Services
 
                             // Synchro Commande
                             bool syncCommande = false;
-                            syncCommande = (action & BackgroundTaskActionEnum.SynchroCommande) == BackgroundTaskActionEnum.SynchroCommande;
+                            syncCommande = (action & BackgroundTaskActionEnum.RunSynchroCourte) == BackgroundTaskActionEnum.RunSynchroCourte;
 
-                            if (CommandeBusinessModel.GetAllByStatut(_appEnvironment.GetProfileDatabaseFile(), CommandeStatutEnum.APreparer).Any())
+                            if (CommandeBusinessModel.GetAllByStatut(_appEnvironment.GetProfileDatabaseFile(), CommandeStatutEnum.Validee).Any())
                             {
                                 syncCommande = true;
                                 DependencyEnvironment.Container.GetInstance<INotificationService>().CreateNotification(AppConstants.NOTIFICATION_COMMANDE_EN_COURS_DE_TRANSFERT, "CocktailApp : Commandes", "Transfert en cours d'une ou plusieurs commande(s)", false, false, false);
@@ -123,11 +123,11 @@ namespace CocktailApp.Services
 
                             try
                             {
-                                var lastTransfertSynchro = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Resultat, TransfertStatutEnum.All);
+                                var lastTransfertSynchro = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Societe | TransfertTypeEnum.Article | TransfertTypeEnum.Tarif | TransfertTypeEnum.Client | TransfertTypeEnum.Image | TransfertTypeEnum.Commande, TransfertStatutEnum.Encours | TransfertStatutEnum.Termine | TransfertStatutEnum.Erreur | TransfertStatutEnum.Arrete);
                                 if (flagSync && ((lastTransfertSynchro == null || DateTime.Parse(lastTransfertSynchro.Started).AddMinutes(_appEnvironment.Parametre.IntervalleSynchronisation) < DateTime.Now) && DateTime.Now.Date.AddHours(heureDebut).AddMinutes(minuteDebut) <= DateTime.Now && DateTime.Now.Date.AddHours(heureFin).AddMinutes(minuteFin) > DateTime.Now || syncCommande))
                                 {
                                     MessagingCenter.Send<SynchronisationMessage>(new SynchronisationMessage(), "STARTED");
-                                    await synchroService.StartSynchro(tokenSource.Token, TransfertTypeEnum.Resultat, new Progress<ProgressionSynchro>(item =>
+                                    await synchroService.StartSynchro(tokenSource.Token, TransfertTypeEnum.Societe | TransfertTypeEnum.Article | TransfertTypeEnum.Tarif | TransfertTypeEnum.Client | TransfertTypeEnum.Image | TransfertTypeEnum.Commande, new Progress<ProgressionSynchro>(item =>
                                     {
                                         MessagingCenter.Send(new SynchronisationMessage(), "PROGRESS", item);
                                     }));
@@ -144,14 +144,14 @@ namespace CocktailApp.Services
                             { }
                             finally
                             {
-                                action &= ~BackgroundTaskActionEnum.SynchroCommande;
+                                action &= ~BackgroundTaskActionEnum.RunSynchroCourte;
                                 MessagingCenter.Send<SynchronisationMessage>(new SynchronisationMessage(), "FINISHED");
                                 tokenSource.Token.ThrowIfCancellationRequested();
                             }
 
                             /*----- RAPPEL COMMANDE EN MEME TEMPS QUE LA SYNCHRO -----*/
 
-                            var commandes = CommandeBusinessModel.GetAllByStatut(_appEnvironment.GetProfileDatabaseFile(), CommandeStatutEnum.APreparer);
+                            var commandes = CommandeBusinessModel.GetAllByStatut(_appEnvironment.GetProfileDatabaseFile(), CommandeStatutEnum.Validee);
                             if (commandes.Where(item => DateTime.Parse(item.DateValidation).AddMinutes(30) < DateTime.Now).Any())
                             {
                                 DependencyEnvironment.Container.GetInstance<INotificationService>().CreateNotification(AppConstants.NOTIFICATION_COMMANDE_NON_TRANSFEREE, "CocktailApp : Commandes", "Attention : Au moins une de vos commandes validées n'a pas été transférée", true, true, false);
@@ -165,17 +165,17 @@ namespace CocktailApp.Services
                             /*----- TRANSFERTS GROS VOLUMES / TIMIDE / POSSEDES -----*/
 
                             bool syncArchives = false;
-                            syncArchives = (action & BackgroundTaskActionEnum.SynchroArchives) == BackgroundTaskActionEnum.SynchroArchives;
+                            syncArchives = (action & BackgroundTaskActionEnum.RunSynchroImage) == BackgroundTaskActionEnum.RunSynchroImage;
 
                             flagSync = Connectivity.NetworkAccess == NetworkAccess.Internet || Connectivity.NetworkAccess == NetworkAccess.Unknown;
 
                             try
                             {
                                 TransfertEntity bigTransfert = null;
-                                var lastTransfertSales = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Sale, TransfertStatutEnum.Terminated);
-                                var lastTransfertProprietes = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.ClientProprietes, TransfertStatutEnum.Terminated);
-                                var lastTransfertPossedes = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.ClientPossedes, TransfertStatutEnum.Terminated);
-                                var lastTransfertTimides = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.ClientRecommandation, TransfertStatutEnum.Terminated);
+                                var lastTransfertSales = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
+                                var lastTransfertProprietes = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
+                                var lastTransfertPossedes = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
+                                var lastTransfertTimides = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
 
                                 if (lastTransfertSales != null && (bigTransfert == null || DateTime.Parse(lastTransfertSales.Started).Date < DateTime.Parse(bigTransfert.Started).Date))
                                 {
@@ -196,30 +196,30 @@ namespace CocktailApp.Services
 
                                 if (flagSync && ((bigTransfert == null || DateTime.Parse(bigTransfert.Started).Date < DateTime.Now.Date) && DateTime.Now.Date.AddHours(heureDebut).AddMinutes(minuteDebut) <= DateTime.Now && DateTime.Now.Date.AddHours(heureFin).AddMinutes(minuteFin) > DateTime.Now || syncArchives)) // Il faut que ce soit la première synchro de la journée
                                 {
-                                    TransfertTypeEnum tt = TransfertTypeEnum.None;
+                                    TransfertTypeEnum tt = TransfertTypeEnum.Indefini;
                                     if (background)
                                     {
                                         if (lastTransfertSales == null || DateTime.Parse(lastTransfertSales.Started).Date < DateTime.Now.Date)
                                         {
-                                            tt = TransfertTypeEnum.Sale;
+                                            tt = TransfertTypeEnum.Client;
                                         }
                                         else
                                         {
                                             if (lastTransfertProprietes == null || DateTime.Parse(lastTransfertProprietes.Started).Date < DateTime.Now.Date)
                                             {
-                                                tt = TransfertTypeEnum.ClientProprietes;
+                                                tt = TransfertTypeEnum.Client;
                                             }
                                             else
                                             {
                                                 if (lastTransfertPossedes == null || DateTime.Parse(lastTransfertPossedes.Started).Date < DateTime.Now.Date)
                                                 {
-                                                    tt = TransfertTypeEnum.ClientPossedes;
+                                                    tt = TransfertTypeEnum.Client;
                                                 }
                                                 else
                                                 {
                                                     if (lastTransfertTimides == null || DateTime.Parse(lastTransfertTimides.Started).Date < DateTime.Now.Date)
                                                     {
-                                                        tt = TransfertTypeEnum.ClientRecommandation;
+                                                        tt = TransfertTypeEnum.Client;
                                                     }
                                                 }
                                             }
@@ -229,19 +229,19 @@ namespace CocktailApp.Services
                                     {
                                         if (lastTransfertSales == null || DateTime.Parse(lastTransfertSales.Started).Date < DateTime.Now.Date || syncArchives)
                                         {
-                                            tt |= TransfertTypeEnum.Sale;
+                                            tt |= TransfertTypeEnum.Client;
                                         }
                                         if (lastTransfertProprietes == null || DateTime.Parse(lastTransfertProprietes.Started).Date < DateTime.Now.Date || syncArchives)
                                         {
-                                            tt |= TransfertTypeEnum.ClientProprietes;
+                                            tt |= TransfertTypeEnum.Client;
                                         }
                                         if (lastTransfertPossedes == null || DateTime.Parse(lastTransfertPossedes.Started).Date < DateTime.Now.Date || syncArchives)
                                         {
-                                            tt |= TransfertTypeEnum.ClientPossedes;
+                                            tt |= TransfertTypeEnum.Client;
                                         }
                                         if (lastTransfertTimides == null || DateTime.Parse(lastTransfertTimides.Started).Date < DateTime.Now.Date || syncArchives)
                                         {
-                                            tt |= TransfertTypeEnum.ClientRecommandation;
+                                            tt |= TransfertTypeEnum.Client;
                                         }
                                     }
 
@@ -262,7 +262,7 @@ namespace CocktailApp.Services
                             { }
                             finally
                             {
-                                action &= ~BackgroundTaskActionEnum.SynchroArchives;
+                                action &= ~BackgroundTaskActionEnum.RunSynchroImage;
                                 MessagingCenter.Send<SynchronisationMessage>(new SynchronisationMessage(), "FINISHED");
                                 tokenSource.Token.ThrowIfCancellationRequested();
                             }
@@ -273,18 +273,18 @@ namespace CocktailApp.Services
                             if (!background)
                             {
                                 bool syncInventaire = false;
-                                syncInventaire = (action & BackgroundTaskActionEnum.SynchroInventaire) == BackgroundTaskActionEnum.SynchroInventaire;
+                                syncInventaire = (action & BackgroundTaskActionEnum.RunSynchroLongue) == BackgroundTaskActionEnum.RunSynchroLongue;
 
                                 flagSync = Connectivity.NetworkAccess == NetworkAccess.Internet || Connectivity.NetworkAccess == NetworkAccess.Unknown;
 
                                 try
                                 {
-                                    var lastTransfertInventaire = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Inventaire, TransfertStatutEnum.Terminated);
+                                    var lastTransfertInventaire = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Article, TransfertStatutEnum.Termine);
 
                                     if (flagSync && ((lastTransfertInventaire == null || DateTime.Parse(lastTransfertInventaire.Started).Date < DateTime.Now.Date) && DateTime.Now.Date.AddHours(heureDebut).AddMinutes(minuteDebut) <= DateTime.Now && DateTime.Now.Date.AddHours(heureFin).AddMinutes(minuteFin) > DateTime.Now || syncInventaire))
                                     {
                                         MessagingCenter.Send<SynchronisationMessage>(new SynchronisationMessage(), "STARTED");
-                                        await synchroService.StartSynchro(tokenSource.Token, TransfertTypeEnum.Inventaire, new Progress<ProgressionSynchro>(item =>
+                                        await synchroService.StartSynchro(tokenSource.Token, TransfertTypeEnum.Article, new Progress<ProgressionSynchro>(item =>
                                         {
                                             MessagingCenter.Send(new SynchronisationMessage(), "PROGRESS", item);
                                         }));
@@ -301,7 +301,7 @@ namespace CocktailApp.Services
                                 { }
                                 finally
                                 {
-                                    action &= ~BackgroundTaskActionEnum.SynchroInventaire;
+                                    action &= ~BackgroundTaskActionEnum.RunSynchroLongue;
                                     MessagingCenter.Send<SynchronisationMessage>(new SynchronisationMessage(), "FINISHED");
                                     tokenSource.Token.ThrowIfCancellationRequested();
                                 }

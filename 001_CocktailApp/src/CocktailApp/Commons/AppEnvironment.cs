@@ -23,8 +23,5 @@ namespace CocktailApp.Commons
             }
             return null;
         }
-
-        static object _instanceLock = new object();
-        static object _databaseLock = new object();
     }
 }

@@ -22,7 +22,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Parametre",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Demarre,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -45,7 +45,7 @@ namespace CocktailApp.Services
                     transfertLigne.NombreElements = parametreDTOs.Count;
                 }
 
-                transfertLigne.Statut = TransfertStatutEnum.Recu;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException ex)
             {
@@ -64,7 +64,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "PrixSpecial",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Demarre,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -72,7 +72,7 @@ namespace CocktailApp.Services
             String tmsact = null;
             if (!complet)
             {
-                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Recu);
+                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine);
                 if (last?.TsReference != null)
                 {
                     tmsact = DateTime.Parse(last.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -111,7 +111,7 @@ namespace CocktailApp.Services
                     PrixSpecialBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), prixSpecialEntities);
                     transfertLigne.NombreElements = prixSpecialDTOs.Count;
                 }
-                transfertLigne.Statut = TransfertStatutEnum.Recu;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException ex)
             {
@@ -130,7 +130,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Promotion",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Demarre,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -138,7 +138,7 @@ namespace CocktailApp.Services
             String tmsact = null;
             if (!complet)
             {
-                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Recu);
+                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine);
                 if (last?.TsReference != null)
                 {
                     tmsact = DateTime.Parse(last.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -177,7 +177,7 @@ namespace CocktailApp.Services
                     PromotionBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), promotionEntities);
                     transfertLigne.NombreElements = promotionDTOs.Count;
                 }
-                transfertLigne.Statut = TransfertStatutEnum.Recu;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException ex)
             {
@@ -196,7 +196,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "RegroupementArticle",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Demarre,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -204,7 +204,7 @@ namespace CocktailApp.Services
             String tmsact = null;
             if (!complet)
             {
-                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Recu);
+                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine);
                 if (last?.TsReference != null)
                 {
                     tmsact = DateTime.Parse(last.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -243,7 +243,7 @@ namespace CocktailApp.Services
                     RegroupementArticleBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), regroupementArticleEntities);
                     transfertLigne.NombreElements = regroupementArticleDTOs.Count;
                 }
-                transfertLigne.Statut = TransfertStatutEnum.Recu;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException ex)
             {
@@ -262,7 +262,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "RegroupementFamille",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Demarre,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -270,7 +270,7 @@ namespace CocktailApp.Services
             String tmsact = null;
             if (!complet)
             {
-                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Recu);
+                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine);
                 if (last?.TsReference != null)
                 {
                     tmsact = DateTime.Parse(last.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -309,7 +309,7 @@ namespace CocktailApp.Services
                     RegroupementFamilleBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), regroupementFamilleEntities);
                     transfertLigne.NombreElements = regroupementFamilleDTOs.Count;
                 }
-                transfertLigne.Statut = TransfertStatutEnum.Recu;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException ex)
             {
@@ -327,7 +327,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Remise",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Demarre,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -335,7 +335,7 @@ namespace CocktailApp.Services
             String tmsact = null;
             if (!complet)
             {
-                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Recu);
+                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine);
                 if (last?.TsReference != null)
                 {
                     tmsact = DateTime.Parse(last.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -374,7 +374,7 @@ namespace CocktailApp.Services
                     RemiseBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), remiseEntities);
                     transfertLigne.NombreElements = remiseDTOs.Count;
                 }
-                transfertLigne.Statut = TransfertStatutEnum.Recu;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException ex)
             {
@@ -393,7 +393,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "RemiseQuantitative",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Demarre,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -401,7 +401,7 @@ namespace CocktailApp.Services
             String tmsact = null;
             if (!complet)
             {
-                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Recu);
+                TransfertLigneEntity last = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine);
                 if (last?.TsReference != null)
                 {
                     tmsact = DateTime.Parse(last.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -440,7 +440,7 @@ namespace CocktailApp.Services
                     RemiseQuantitativeBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), remiseQuantitativeEntities);
                     transfertLigne.NombreElements = remiseQuantitativeDTOs.Count;
                 }
-                transfertLigne.Statut = TransfertStatutEnum.Recu;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException ex)
             {

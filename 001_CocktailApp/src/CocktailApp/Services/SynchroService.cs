@@ -19,7 +19,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Article",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.IN_PROGRESS,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -27,7 +27,7 @@ namespace CocktailApp.Services
             string tmsact = null;
             if (!complet)
             {
-                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.COMPLETED)?.TsReference;
+                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine)?.TsReference;
                 if (lastReference != null)
                 {
                     tmsact = DateTime.Parse(lastReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -67,11 +67,11 @@ namespace CocktailApp.Services
                     transfertLigne.NombreElements = listItems.Count;
                 }
 
-                transfertLigne.Statut = TransfertStatutEnum.COMPLETED;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException cwe)
             {
-                transfertLigne.Statut = TransfertStatutEnum.ERROR;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwe.Message;
             }
 
@@ -88,7 +88,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "ArticleClient",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.IN_PROGRESS,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -96,7 +96,7 @@ namespace CocktailApp.Services
             string tmsact = null;
             if (!complet)
             {
-                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.COMPLETED)?.TsReference;
+                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine)?.TsReference;
                 if (lastReference != null)
                 {
                     tmsact = DateTime.Parse(lastReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -136,11 +136,11 @@ namespace CocktailApp.Services
                     transfertLigne.NombreElements = listItems.Count;
                 }
 
-                transfertLigne.Statut = TransfertStatutEnum.COMPLETED;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException cwe)
             {
-                transfertLigne.Statut = TransfertStatutEnum.ERROR;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwe.Message;
             }
 
@@ -158,7 +158,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "ArticleFavori",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.IN_PROGRESS,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -166,7 +166,7 @@ namespace CocktailApp.Services
             string tmsact = null;
             if (!complet)
             {
-                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.COMPLETED)?.TsReference;
+                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine)?.TsReference;
                 if (lastReference != null)
                 {
                     tmsact = DateTime.Parse(lastReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -213,11 +213,11 @@ namespace CocktailApp.Services
                     transfertLigne.NombreElements = listItems.Count;
                 }
 
-                transfertLigne.Statut = TransfertStatutEnum.COMPLETED;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException cwe)
             {
-                transfertLigne.Statut = TransfertStatutEnum.ERROR;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwe.Message;
             }
 
@@ -236,7 +236,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "ArticleSpecification",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.IN_PROGRESS,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -244,7 +244,7 @@ namespace CocktailApp.Services
             string tmsact = null;
             if (!complet)
             {
-                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.COMPLETED)?.TsReference;
+                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine)?.TsReference;
                 if (lastReference != null)
                 {
                     tmsact = DateTime.Parse(lastReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -284,11 +284,11 @@ namespace CocktailApp.Services
                     transfertLigne.NombreElements = listItems.Count;
                 }
 
-                transfertLigne.Statut = TransfertStatutEnum.COMPLETED;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException cwe)
             {
-                transfertLigne.Statut = TransfertStatutEnum.ERROR;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwe.Message;
             }
 
@@ -306,7 +306,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "ArticleSuggere",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.IN_PROGRESS,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -314,7 +314,7 @@ namespace CocktailApp.Services
             string tmsact = null;
             if (!complet)
             {
-                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.COMPLETED)?.TsReference;
+                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine)?.TsReference;
                 if (lastReference != null)
                 {
                     tmsact = DateTime.Parse(lastReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -354,11 +354,11 @@ namespace CocktailApp.Services
                     transfertLigne.NombreElements = listItems.Count;
                 }
 
-                transfertLigne.Statut = TransfertStatutEnum.COMPLETED;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException cwe)
             {
-                transfertLigne.Statut = TransfertStatutEnum.ERROR;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwe.Message;
             }
 
@@ -376,7 +376,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "ArticleZone",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.IN_PROGRESS,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -384,7 +384,7 @@ namespace CocktailApp.Services
             string tmsact = null;
             if (!complet)
             {
-                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.COMPLETED)?.TsReference;
+                string lastReference = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigne.TableNom, TransfertStatutEnum.Termine)?.TsReference;
                 if (lastReference != null)
                 {
                     tmsact = DateTime.Parse(lastReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -424,11 +424,11 @@ namespace CocktailApp.Services
                     transfertLigne.NombreElements = listItems.Count;
                 }
 
-                transfertLigne.Statut = TransfertStatutEnum.COMPLETED;
+                transfertLigne.Statut = TransfertStatutEnum.Termine;
             }
             catch (CocktailWebserviceException cwe)
             {
-                transfertLigne.Statut = TransfertStatutEnum.ERROR;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwe.Message;
             }
 

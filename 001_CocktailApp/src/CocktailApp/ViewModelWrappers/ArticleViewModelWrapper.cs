@@ -1040,7 +1040,7 @@ namespace CocktailApp.ViewModelWrappers
                 if (_Hashtags == null)
                 {
                     if (ArticleSpecification != null && !string.IsNullOrWhiteSpace(_ArticleSpecification.Hashtag))
-                        _Hashtags = new List<string>(HtmlEntity.DeEntitize(_ArticleSpecification.Hashtag).RemoveDiacritics().Split(AppConstants.HashtagSeparator, StringSplitOptions.RemoveEmptyEntries));
+                        _Hashtags = new List<string>(HtmlEntity.DeEntitize(_ArticleSpecification.Hashtag).RemoveDiacritics().ToLower().Split(AppConstants.HashtagSeparator, StringSplitOptions.RemoveEmptyEntries));
                     else
                         _Hashtags = new List<string>();
                 }

@@ -196,6 +196,7 @@ namespace CocktailApp.ViewModelWrappers
                             case "SOCIETE": folderName = "societe"; break;
                             case "WEBMEA": folderName = "miseenavant"; break;
                             case "CATEXT": folderName = "catext"; break;
+                            case "ARTSPEC": folderName = "artspec"; break;
                         }
                         _PictureData = DependencyEnvironment.Container.GetInstance<IFileUtility>().GetFile(AppEnvironment.Instance.GetProfilePictureFolder() +
                             DependencyEnvironment.Container.GetInstance<IFileUtility>().GetDirectorySeparator() + folderName + DependencyEnvironment.Container.GetInstance<IFileUtility>().GetDirectorySeparator() + Code + "." + Extension);

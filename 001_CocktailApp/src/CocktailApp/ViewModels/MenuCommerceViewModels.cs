@@ -383,7 +383,7 @@ namespace CocktailApp.ViewModels
         }
         private void DoForcerSynchronisationCommand(object param)
         {
-            MessagingCenter.Send<BackgroundTaskMessage, BackgroundTaskActionEnum>(new BackgroundTaskMessage(), "RUN", BackgroundTaskActionEnum.SynchronizeInventaireJob);
+            MessagingCenter.Send<BackgroundTaskMessage, BackgroundTaskActionEnum>(new BackgroundTaskMessage(), "RUN", BackgroundTaskActionEnum.RunSynchroLongue);
         }
 
 

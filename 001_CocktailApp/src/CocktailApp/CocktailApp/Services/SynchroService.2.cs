@@ -21,7 +21,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "RemiseQuantitativeCumul",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Lancer,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -81,7 +81,7 @@ namespace CocktailApp.Services
             }
             catch (CocktailWebserviceException e)
             {
-                transfertLigne.Statut = TransfertStatutEnum.Interromptu;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = e.Message;
             }
 
@@ -97,7 +97,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Societe",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Lancer,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -157,7 +157,7 @@ namespace CocktailApp.Services
             }
             catch (CocktailWebserviceException e)
             {
-                transfertLigne.Statut = TransfertStatutEnum.Interromptu;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = e.Message;
             }
 
@@ -173,7 +173,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Tarif",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Lancer,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -233,7 +233,7 @@ namespace CocktailApp.Services
             }
             catch (CocktailWebserviceException e)
             {
-                transfertLigne.Statut = TransfertStatutEnum.Interromptu;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = e.Message;
             }
 
@@ -249,7 +249,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "TarifArticle",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Lancer,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -309,7 +309,7 @@ namespace CocktailApp.Services
             }
             catch (CocktailWebserviceException e)
             {
-                transfertLigne.Statut = TransfertStatutEnum.Interromptu;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = e.Message;
             }
 
@@ -325,7 +325,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Theme",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Lancer,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -385,7 +385,7 @@ namespace CocktailApp.Services
             }
             catch (CocktailWebserviceException e)
             {
-                transfertLigne.Statut = TransfertStatutEnum.Interromptu;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = e.Message;
             }
 
@@ -401,7 +401,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "UniteArticle",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.Lancer,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -461,7 +461,7 @@ namespace CocktailApp.Services
             }
             catch (CocktailWebserviceException e)
             {
-                transfertLigne.Statut = TransfertStatutEnum.Interromptu;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = e.Message;
             }
 

@@ -24,7 +24,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Commande",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.EnCours,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -63,7 +63,7 @@ namespace CocktailApp.Services
                             {
                                 commandeEntity.CodeIntegration = commande.CodeIntegration;
                                 commandeEntity.DateTransfert = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
-                                commandeEntity.Statut = CommandeStatutEnum.EnvoyeeAuWs;
+                                commandeEntity.Statut = CommandeStatutEnum.Transferee;
                                 CommandeBusinessModel.Update(_appEnvironment.GetProfileDatabaseFile(), commandeEntity);
                                 nbCommandesIntegrees++;
                             }
@@ -71,7 +71,7 @@ namespace CocktailApp.Services
 
                         foreach (var commande in commandes.Where(item => item.CodeIntegration == 0))
                         {
-                            commande.Statut = CommandeStatutEnum.Erreur;
+                            commande.Statut = CommandeStatutEnum.EnErreur;
                             CommandeBusinessModel.Update(_appEnvironment.GetProfileDatabaseFile(), commande);
                             nbCommandesNonIntegrees++;
                         }
@@ -84,7 +84,7 @@ namespace CocktailApp.Services
                         {
                             foreach (var commande in commandes)
                             {
-                                commande.Statut = CommandeStatutEnum.ValideeAndNonEnvoyeeAuWs;
+                                commande.Statut = CommandeStatutEnum.NonIntegree;
                                 CommandeBusinessModel.Update(_appEnvironment.GetProfileDatabaseFile(), commande);
                                 nbCommandesNonIntegrees++;
                             }
@@ -148,7 +148,7 @@ namespace CocktailApp.Services
             }
             catch (CocktailWebserviceException cwex)
             {
-                transfertLigne.Statut = TransfertStatutEnum.AvecErreur;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwex.Message;
             }
 
@@ -168,7 +168,7 @@ namespace CocktailApp.Services
                 {
                     await PostCommande(cocktailWebservice, transfert, commande);
 
-                    if (commande.Statut == CommandeStatutEnum.EnvoyeeAuWs)
+                    if (commande.Statut == CommandeStatutEnum.Transferee)
                     {
                         nbCommandesIntegrees++;
                     }
@@ -235,7 +235,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Commande",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.EnCours,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -265,13 +265,13 @@ namespace CocktailApp.Services
                         {
                             commande.CodeIntegration = commandeIntegration.CodeIntegration;
                             commande.DateTransfert = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
-                            commande.Statut = CommandeStatutEnum.EnvoyeeAuWs;
+                            commande.Statut = CommandeStatutEnum.Transferee;
                             CommandeBusinessModel.Update(_appEnvironment.GetProfileDatabaseFile(), new CommandeEntity(commande));
                         }
                     }
                     if (commande.CodeIntegration == 0)
                     {
-                        commande.Statut = CommandeStatutEnum.Erreur;
+                        commande.Statut = CommandeStatutEnum.EnErreur;
                         CommandeBusinessModel.Update(_appEnvironment.GetProfileDatabaseFile(), new CommandeEntity(commande));
                     }
 
@@ -281,7 +281,7 @@ namespace CocktailApp.Services
                 {
                     if (cex.Type == "INTEGRATION_NON_ACTIVE")
                     {
-                        commande.Statut = CommandeStatutEnum.ValideeAndNonEnvoyeeAuWs;
+                        commande.Statut = CommandeStatutEnum.NonIntegree;
                         CommandeBusinessModel.Update(_appEnvironment.GetProfileDatabaseFile(), new CommandeEntity(commande));
                     }
                     else
@@ -292,7 +292,7 @@ namespace CocktailApp.Services
             }
             catch (CocktailWebserviceException cwex)
             {
-                transfertLigne.Statut = TransfertStatutEnum.AvecErreur;
+                transfertLigne.Statut = TransfertStatutEnum.Erreur;
                 transfertLigne.MessageErreur = cwex.Message;
             }
 
@@ -307,9 +307,9 @@ namespace CocktailApp.Services
             UtilisateurBusinessModel.Update(_appEnvironment.GetMasterDatabaseFile(), new UtilisateurEntity(_appEnvironment.Utilisateur));
             var transfert = new TransfertEntity
             {
-                Type = TransfertTypeEnum.COMMANDE,
+                Type = TransfertTypeEnum.Commande,
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.EnCours,
+                Statut = TransfertStatutEnum.Encours,
             };
             TransfertBusinessModel.Insert(_appEnvironment.GetProfileDatabaseFile(), transfert);
             try
@@ -319,7 +319,7 @@ namespace CocktailApp.Services
 
                 await PostCommande(cocktailWebservice, transfert, commande);
 
-                if (commande.Statut == CommandeStatutEnum.EnvoyeeAuWs)
+                if (commande.Statut == CommandeStatutEnum.Transferee)
                 {
                     nbCommandesIntegrees++;
                 }
@@ -377,24 +377,25 @@ namespace CocktailApp.Services
                     MessagingCenter.Send(new SynchronisationMessage(), "ALERT", stats);
                 }
 
+                transfert.Statut = TransfertStatutEnum.Termine;
                 retour = true;
             }
             catch (CocktailWebserviceException cwex)
             {
-                transfert.Statut = TransfertStatutEnum.AvecErreur;
+                transfert.Statut = TransfertStatutEnum.Erreur;
                 transfert.MessageErreur = cwex.Message;
                 retour = false;
             }
             catch (OperationCanceledException ocex)
             {
-                transfert.Statut = TransfertStatutEnum.AvecErreur;
+                transfert.Statut = TransfertStatutEnum.Erreur;
                 transfert.MessageErreur = ocex.Message;
                 retour = false;
                 throw ocex;
             }
             catch (Exception ex)
             {
-                transfert.Statut = TransfertStatutEnum.AvecErreur;
+                transfert.Statut = TransfertStatutEnum.Erreur;
                 transfert.MessageErreur = ex.Message;
                 retour = false;
             }
@@ -410,14 +411,14 @@ namespace CocktailApp.Services
         public async Task<bool> PostTransfertLignes(CocktailWebservice cocktailWebservice, TransfertTypeEnum transfertType, TransfertStatutEnum transfertStatut)
         {
             var transfertTables = new List<string>();
-            if ((transfertType & TransfertTypeEnum.PARAMETRE) != 0)
+            if ((transfertType & TransfertTypeEnum.Societe) != 0)
             {
                 transfertTables.Add("Parametre");
                 transfertTables.Add("Societe");
                 transfertTables.Add("Entrepot");
                 transfertTables.Add("Theme");
             }
-            if ((transfertType & TransfertTypeEnum.COMMERCIAL) != 0)
+            if ((transfertType & TransfertTypeEnum.Article) != 0)
             {
                 transfertTables.Add("RegroupementFamille");
                 transfertTables.Add("Famille");
@@ -428,7 +429,7 @@ namespace CocktailApp.Services
                 transfertTables.Add("ArticleZone");
                 transfertTables.Add("ArticleSuggere");
             }
-            if ((transfertType & TransfertTypeEnum.TARIF) != 0)
+            if ((transfertType & TransfertTypeEnum.Tarif) != 0)
             {
                 transfertTables.Add("JustificatifPrixZero");
                 transfertTables.Add("FraisPort");
@@ -446,14 +447,14 @@ namespace CocktailApp.Services
                 transfertTables.Add("RemiseQuantitativeCumul");
                 transfertTables.Add("MiseEnAvant");
             }
-            if ((transfertType & TransfertTypeEnum.CLIENT) != 0)
+            if ((transfertType & TransfertTypeEnum.Client) != 0)
             {
                 transfertTables.Add("Client");
                 transfertTables.Add("ArticleFavori");
                 transfertTables.Add("ArticleClient");
                 transfertTables.Add("Facture");
             }
-            if ((transfertType & TransfertTypeEnum.MEDIA) != 0)
+            if ((transfertType & TransfertTypeEnum.Image) != 0)
             {
                 transfertTables.Add("ImageSociete");
                 transfertTables.Add("ImageRegroupementFamille");
@@ -463,7 +464,7 @@ namespace CocktailApp.Services
                 transfertTables.Add("ArticleSpecification");
                 transfertTables.Add("ImageArticle");
             }
-            if ((transfertType & TransfertTypeEnum.PARAMETRE) != 0)
+            if ((transfertType & TransfertTypeEnum.Commande) != 0)
             {
                 transfertTables.Add("Commande");
             }

@@ -70,14 +70,14 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "JustificatifPrixZero",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = Model.Enums.TransfertStatutEnum.Running,
+                Statut = Model.Enums.TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false,
             };
             String tmsact = null;
             if (!complet)
             {
-                TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Success);
+                TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Termine);
                 if (transfertLigneEntityLast?.TsReference != null)
                 {
                     tmsact = DateTime.Parse(transfertLigneEntityLast.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -112,11 +112,11 @@ namespace CocktailApp.Services
                     JustificatifPrixZeroBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), lstentity);
                     transfertLigneEntity.NombreElements = lstdto.Count;
                 }
-                transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Success;
+                transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Termine;
             }
             catch (WebService.CocktailWebserviceException cex)
             {
-                transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Error;
+                transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Erreur;
                 transfertLigneEntity.MessageErreur = cex.Message;
             }
             transfertLigneEntity.TsReference = transfertLigneEntity.Started;
@@ -131,14 +131,14 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "ListeArticle",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = Model.Enums.TransfertStatutEnum.Running,
+                Statut = Model.Enums.TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false,
             };
             String tmsact = null;
             if (!complet)
             {
-                 TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Success);
+                 TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Termine);
                  if (transfertLigneEntityLast?.TsReference != null)
                  {
                      tmsact = DateTime.Parse(transfertLigneEntityLast.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -173,11 +173,11 @@ namespace CocktailApp.Services
                      ListeArticleBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), lstentity);
                      transfertLigneEntity.NombreElements = lstdto.Count;
                  }
-                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Success;
+                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Termine;
              }
              catch (WebService.CocktailWebserviceException cex)
              {
-                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Error;
+                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Erreur;
                  transfertLigneEntity.MessageErreur = cex.Message;
              }
              transfertLigneEntity.TsReference = transfertLigneEntity.Started;
@@ -192,14 +192,14 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "ListeArticleLigne",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = Model.Enums.TransfertStatutEnum.Running,
+                Statut = Model.Enums.TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false,
             };
             String tmsact = null;
             if (!complet)
             {
-                 TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Success);
+                 TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Termine);
                  if (transfertLigneEntityLast?.TsReference != null)
                  {
                      tmsact = DateTime.Parse(transfertLigneEntityLast.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -234,11 +234,11 @@ namespace CocktailApp.Services
                      ListeArticleLigneBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), lstentity);
                      transfertLigneEntity.NombreElements = lstdto.Count;
                  }
-                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Success;
+                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Termine;
              }
              catch (WebService.CocktailWebserviceException cex)
              {
-                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Error;
+                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Erreur;
                  transfertLigneEntity.MessageErreur = cex.Message;
              }
              transfertLigneEntity.TsReference = transfertLigneEntity.Started;
@@ -253,14 +253,14 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Marche",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = Model.Enums.TransfertStatutEnum.Running,
+                Statut = Model.Enums.TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false,
             };
             String tmsact = null;
             if (!complet)
             {
-                 TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Success);
+                 TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Termine);
                  if (transfertLigneEntityLast?.TsReference != null)
                  {
                      tmsact = DateTime.Parse(transfertLigneEntityLast.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -295,11 +295,11 @@ namespace CocktailApp.Services
                      MarcheBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), lstentity);
                      transfertLigneEntity.NombreElements = lstdto.Count;
                  }
-                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Success;
+                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Termine;
              }
              catch (WebService.CocktailWebserviceException cex)
              {
-                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Error;
+                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Erreur;
                  transfertLigneEntity.MessageErreur = cex.Message;
              }
              transfertLigneEntity.TsReference = transfertLigneEntity.Started;
@@ -314,14 +314,14 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "MarcheArticle",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = Model.Enums.TransfertStatutEnum.Running,
+                Statut = Model.Enums.TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false,
             };
             String tmsact = null;
             if (!complet)
             {
-                 TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Success);
+                 TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Termine);
                  if (transfertLigneEntityLast?.TsReference != null)
                  {
                      tmsact = DateTime.Parse(transfertLigneEntityLast.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -356,11 +356,11 @@ namespace CocktailApp.Services
                      MarcheArticleBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), lstentity);
                      transfertLigneEntity.NombreElements = lstdto.Count;
                  }
-                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Success;
+                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Termine;
              }
              catch (WebService.CocktailWebserviceException cex)
              {
-                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Error;
+                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Erreur;
                  transfertLigneEntity.MessageErreur = cex.Message;
              }
              transfertLigneEntity.TsReference = transfertLigneEntity.Started;
@@ -375,14 +375,14 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "MiseEnAvant",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = Model.Enums.TransfertStatutEnum.Running,
+                Statut = Model.Enums.TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false,
             };
             String tmsact = null;
             if (!complet)
              {
-                 TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Success);
+                 TransfertLigneEntity transfertLigneEntityLast = TransfertLigneBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), transfertLigneEntity.TableNom, Model.Enums.TransfertStatutEnum.Termine);
                  if (transfertLigneEntityLast?.TsReference != null)
                  {
                      tmsact = DateTime.Parse(transfertLigneEntityLast.TsReference).ToString("yyyy-MM-dd-HH.mm.ss.ffffff");
@@ -417,11 +417,11 @@ namespace CocktailApp.Services
                      MiseEnAvantBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), lstentity);
                      transfertLigneEntity.NombreElements = lstdto.Count;
                  }
-                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Success;
+                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Termine;
              }
              catch (WebService.CocktailWebserviceException cex)
              {
-                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Error;
+                 transfertLigneEntity.Statut = Model.Enums.TransfertStatutEnum.Erreur;
                  transfertLigneEntity.MessageErreur = cex.Message;
              }
              transfertLigneEntity.TsReference = transfertLigneEntity.Started;

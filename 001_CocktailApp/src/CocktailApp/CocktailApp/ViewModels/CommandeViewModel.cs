@@ -107,11 +107,11 @@ namespace CocktailApp.ViewModels
                 ViewTitle = "COMMANDE " + Commande.Code.ToString();
                 Commande.Lignes = new ObservableCollection<CommandeLigneViewModelWrapper>(CommandeLigneBusinessModel.GetAllByCodeCommande(AppEnvironment.Instance.GetProfileDatabaseFile(), Commande.Code).Select(item => new CommandeLigneViewModelWrapper(item)));
 
-                if (Commande.Statut == CommandeStatutEnum.Panier)
+                if (Commande.Statut == CommandeStatutEnum.EnCours)
                 {
                     ToutAjouterIsVisible = false;
                 }
-                else if (Commande.Statut == CommandeStatutEnum.EnAttente || Commande.Statut == CommandeStatutEnum.Envoyee || Commande.Statut == CommandeStatutEnum.Livree)
+                else if (Commande.Statut == CommandeStatutEnum.Validee || Commande.Statut == CommandeStatutEnum.Transferee || Commande.Statut == CommandeStatutEnum.Integree)
                 {
                     if (Commande.DateValidationDateTime.HasValue && Commande.DateValidationDateTime.Value.AddHours(48) > DateTime.Now)
                     {
@@ -169,7 +169,7 @@ namespace CocktailApp.ViewModels
             Commande.Lignes = new ObservableCollection<CommandeLigneViewModelWrapper>();
             Commande.CodeClient = Client.Code;
             Commande.CodeEntrepot = Client.CodeEntrepot;
-            Commande.Statut = CommandeStatutEnum.Panier;
+            Commande.Statut = CommandeStatutEnum.EnCours;
 
             Task.Run(() =>
             {
@@ -395,7 +395,7 @@ namespace CocktailApp.ViewModels
                     _CommandeLigneSelected = value;
                     RaisePropertyChanged("CommandeLigneSelected");
 
-                    if (Commande.Statut != CommandeStatutEnum.Panier)
+                    if (Commande.Statut != CommandeStatutEnum.EnCours)
                     {
                         var article = ArticleBusinessModel.Get(AppEnvironment.Instance.GetProfileDatabaseFile(), _CommandeLigneSelected.CodeArticle);
                         if (article != null)
@@ -729,7 +729,7 @@ namespace CocktailApp.ViewModels
                     }
 
                     MessageView msg;
-                    if (commande.Statut == CommandeStatutEnum.Panier)
+                    if (commande.Statut == CommandeStatutEnum.EnCours)
                     {
                         if ((Utilisateur.CommandeImmediate ?? "N").Equals("O"))
                         {
@@ -745,7 +745,7 @@ namespace CocktailApp.ViewModels
                         }
                         else
                         {
-                            CommandeBusinessModel.UpdateStatut(AppEnvironment.Instance.GetProfileDatabaseFile(), commande.Code, CommandeStatutEnum.EnAttente);
+                            CommandeBusinessModel.UpdateStatut(AppEnvironment.Instance.GetProfileDatabaseFile(), commande.Code, CommandeStatutEnum.Validee);
 
                             ProfileDatabaseBusinessModel.Commit(AppEnvironment.Instance.GetProfileDatabaseFile());
 
@@ -756,7 +756,7 @@ namespace CocktailApp.ViewModels
                                 DependencyEnvironment.Container.GetInstance<IAlertService>().ShortAlert("Commande en cours de transfert...");
                             });
 
-                            MessagingCenter.Send(new BackgroundTaskMessage(), "RUN", BackgroundTaskActionEnum.PostCommandes);
+                            MessagingCenter.Send(new BackgroundTaskMessage(), "RUN", BackgroundTaskActionEnum.RunSynchroCourte);
 
                             GoToSpecificView(new HomeView());
                         }

@@ -175,7 +175,7 @@ namespace CocktailApp.ViewModels
 
         private async void Open(CommandeViewModelWrapper commande)
         {
-            if (commande.Statut == CommandeStatutEnum.Factures)
+            if (commande.Statut == CommandeStatutEnum.Facturee)
             {
                 MessageView loading;
                 var launchfacture = true;

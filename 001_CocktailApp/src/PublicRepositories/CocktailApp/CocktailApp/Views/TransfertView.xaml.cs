@@ -1,11 +1,6 @@
 using CocktailApp.Common;
 using CocktailApp.CustomControls;
-using CocktailApp.facades;
-using CocktailApp.Facades;
 using CocktailApp.Model;
-using CocktailApp.Model.Database;
-using CocktailApp.Model.facade;
-using CocktailApp.Model.Message;
 using SimpleInjector;
 using System;
 using System.Globalization;

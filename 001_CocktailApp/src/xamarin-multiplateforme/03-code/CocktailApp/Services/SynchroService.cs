@@ -23,7 +23,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "CategorieProfessionnelle",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.EnCours,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -96,7 +96,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Client",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.EnCours,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -187,27 +187,27 @@ namespace CocktailApp.Services
                                     break;
                                 case "mardi":
                                     item.AppelMardi = true;
-                                    item.HeureAppelLundi = appel.Heure;
+                                    item.HeureAppelMardi = appel.Heure;
                                     break;
                                 case "mercredi":
                                     item.AppelMercredi = true;
-                                    item.HeureAppelLundi = appel.Heure;
+                                    item.HeureAppelMercredi = appel.Heure;
                                     break;
                                 case "jeudi":
                                     item.AppelJeudi = true;
-                                    item.HeureAppelLundi = appel.Heure;
+                                    item.HeureAppelJeudi = appel.Heure;
                                     break;
                                 case "vendredi":
                                     item.AppelVendredi = true;
-                                    item.HeureAppelLundi = appel.Heure;
+                                    item.HeureAppelVendredi = appel.Heure;
                                     break;
                                 case "samedi":
                                     item.AppelSamedi = true;
-                                    item.HeureAppelLundi = appel.Heure;
+                                    item.HeureAppelSamedi = appel.Heure;
                                     break;
                                 case "dimanche":
                                     item.AppelDimanche = true;
-                                    item.HeureAppelLundi = appel.Heure;
+                                    item.HeureAppelDimanche = appel.Heure;
                                     break;
                             }
                         }
@@ -221,27 +221,27 @@ namespace CocktailApp.Services
                                     break;
                                 case "mardi":
                                     item.VisiteMardi = true;
-                                    item.HeureVisiteLundi = visite.Heure;
+                                    item.HeureVisiteMardi = visite.Heure;
                                     break;
                                 case "mercredi":
                                     item.VisiteMercredi = true;
-                                    item.HeureVisiteLundi = visite.Heure;
+                                    item.HeureVisiteMercredi = visite.Heure;
                                     break;
                                 case "jeudi":
                                     item.VisiteJeudi = true;
-                                    item.HeureVisiteLundi = visite.Heure;
+                                    item.HeureVisiteJeudi = visite.Heure;
                                     break;
                                 case "vendredi":
                                     item.VisiteVendredi = true;
-                                    item.HeureVisiteLundi = visite.Heure;
+                                    item.HeureVisiteVendredi = visite.Heure;
                                     break;
                                 case "samedi":
                                     item.VisiteSamedi = true;
-                                    item.HeureVisiteLundi = visite.Heure;
+                                    item.HeureVisiteSamedi = visite.Heure;
                                     break;
                                 case "dimanche":
                                     item.VisiteDimanche = true;
-                                    item.HeureVisiteLundi = visite.Heure;
+                                    item.HeureVisiteDimanche = visite.Heure;
                                     break;
                             }
                         }
@@ -255,27 +255,27 @@ namespace CocktailApp.Services
                                     break;
                                 case "mardi":
                                     item.LivraisonMardi = true;
-                                    item.HeureLivraisonLundi = livraison.Heure;
+                                    item.HeureLivraisonMardi = livraison.Heure;
                                     break;
                                 case "mercredi":
                                     item.LivraisonMercredi = true;
-                                    item.HeureLivraisonLundi = livraison.Heure;
+                                    item.HeureLivraisonMercredi = livraison.Heure;
                                     break;
                                 case "jeudi":
                                     item.LivraisonJeudi = true;
-                                    item.HeureLivraisonLundi = livraison.Heure;
+                                    item.HeureLivraisonJeudi = livraison.Heure;
                                     break;
                                 case "vendredi":
                                     item.LivraisonVendredi = true;
-                                    item.HeureLivraisonLundi = livraison.Heure;
+                                    item.HeureLivraisonVendredi = livraison.Heure;
                                     break;
                                 case "samedi":
                                     item.LivraisonSamedi = true;
-                                    item.HeureLivraisonLundi = livraison.Heure;
+                                    item.HeureLivraisonSamedi = livraison.Heure;
                                     break;
                                 case "dimanche":
                                     item.LivraisonDimanche = true;
-                                    item.HeureLivraisonLundi = livraison.Heure;
+                                    item.HeureLivraisonDimanche = livraison.Heure;
                                     break;
                             }
                         }
@@ -306,7 +306,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Entrepot",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.EnCours,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -379,7 +379,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "ExceptionRemise",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.EnCours,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -452,7 +452,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "ExceptionTarif",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.EnCours,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };
@@ -525,7 +525,7 @@ namespace CocktailApp.Services
                 CodeTransfert = transfert.Code,
                 TableNom = "Facture",
                 Started = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff"),
-                Statut = TransfertStatutEnum.EnCours,
+                Statut = TransfertStatutEnum.Encours,
                 NombreElements = 0,
                 Partiel = false
             };

@@ -1,0 +1,65 @@
+using CocktailApp.Business.Database.BusinessModels;
+using CocktailApp.Commons;
+using CocktailApp.Model.Interfaces;
+using CocktailApp.Services;
+using CocktailApp.ViewModels;
+using FFImageLoading.Svg.Forms;
+using System;
+using System.IO;
+
+namespace CocktailApp.ViewModelWrappers
+{
+    public class RegroupementFamilleViewModelWrapper : BaseViewModel, IRegroupementFamille
+    {
+        private byte[] _PictureData;
+
+        public RegroupementFamilleViewModelWrapper(IRegroupementFamille regroupementFamille)
+        {
+            Code = regroupementFamille.Code;
+            Libelle = regroupementFamille.Libelle;
+            ConditionsSpecifiquesClient = regroupementFamille.ConditionsSpecifiquesClient;
+            AfficheFamilles = regroupementFamille.AfficheFamilles;
+        }
+
+        public int Code { get; set; }
+
+        public string Libelle { get; set; }
+
+        public string ConditionsSpecifiquesClient { get; set; }
+
+        public string AfficheFamilles { get; set; }
+
+        public byte[] PictureData
+        {
+            get
+            {
+                if (_PictureData == null)
+                {
+                    try
+                    {
+                        var image = ImageBusinessModel.GetByTypeAndCodeFichierAndOrdre(AppEnvironment.Instance.GetProfileDatabaseFile(), "RFAMILLE", Code, 1);
+                        IFileUtility fileUtility = DependencyEnvironment.Container.GetInstance<IFileUtility>();
+                        _PictureData = fileUtility.GetFile(AppEnvironment.Instance.GetProfilePictureFolder() + fileUtility.GetDirectorySeparator() + "rfamille" + fileUtility.GetDirectorySeparator() + image.Code + "." + image.Extension);
+                    }
+                    catch (Exception)
+                    {
+                        _PictureData = null;
+                    }
+                }
+
+                return _PictureData;
+            }
+        }
+
+        public object PictureStream
+        {
+            get
+            {
+                if (PictureData == null)
+                    return SvgImageSource.FromResource("CocktailApp.Resources.categorie_defaut.svg");
+
+                return SvgImageSource.FromStream(() => new MemoryStream(PictureData));
+            }
+        }
+    }
+}

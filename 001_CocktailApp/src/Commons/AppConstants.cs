@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+namespace CocktailApp.Commons
+{
+    public static class AppConstants
+    {
+        public const string ApplicationId = "COCKTAILAPP";
+
+        public const int TransfertsEpurationJours = 15;
+
+        public const int TransfertsNombreImages = 20;
+
+        public const int NOTIFICATION_COMMANDE_EN_COURS_DE_TRANSFERT = 1;
+
+        public const int NOTIFICATION_COMMANDE_NON_TRANSFEREE = 2;
+
+        public static readonly char[] HashtagSeparator = { '#', ',', ';', ' ' };
+
+        public static readonly Dictionary<string, string> ImageMimeTypes = new Dictionary<string, string>
+        {
+            { "jpg", "image/jpeg" }, { "jpeg", "image/jpeg" }, { "png", "image/png" }, { "gif", "image/gif" }, { "bmp", "image/bmp" }, { "svg", "image/svg+xml" }
+        };
+
+        public static readonly Dictionary<string, string> DocumentMimeTypes = new Dictionary<string, string>
+        {
+            { "pdf", "application/pdf" }
+        };
+    }
+}

@@ -1,0 +1,12 @@
+namespace CocktailApp.Messages
+{
+    public class NavigationMessage { }
+
+    public class PanierMessage { }
+
+    public class BackgroundTaskMessage { }
+
+    public class SynchronisationMessage { }
+
+    public class ChoixArticleDonneMessage { }
+}
