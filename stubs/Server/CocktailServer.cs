@@ -97,7 +97,6 @@ namespace CocktailApp.Stubs.Server
             {
                 string name = res;
                 app.MapGet("/api/" + name, (HttpContext c) => Run(c, u => Json(Changed(store.Get(name), u, name == "parametre" ? null : Since(c)).Select(r => r.Dto))));
-                app.MapGet("/api/" + name + "/{id:int}", (HttpContext c, int id) => Run(c, u => Json(One(store.Get(name), u, id).Dto)));
                 if (name != "parametre" && name != "facture")
                     app.MapGet("/api/" + name + "/deleted", (HttpContext c) => Run(c, u => Json(Deleted(store.Get(name), u, Since(c)))));
             }
