@@ -4,7 +4,6 @@ using CocktailApp.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Forms.PlatformConfiguration;
-using CocktailApp.Model.Data;
 using CocktailApp.Business;
 using CocktailApp.Model.Interfaces;
 

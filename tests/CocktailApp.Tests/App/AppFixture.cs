@@ -31,6 +31,14 @@ namespace CocktailApp.Tests.App
             return AppEnvironment.Instance.GetProfileDatabaseFile();
         }
 
+        // The app opens on the profiles; the other top views are in MainPage's menu.
+        public static void OpenFromMenu(string entry)
+        {
+            WaitForScreen("[MENU]");
+            Host.Tap("MENU");
+            Host.Tap(entry);
+        }
+
         public static string WaitForScreen(string text)
         {
             var watch = Stopwatch.StartNew();

@@ -14,15 +14,15 @@ namespace CocktailApp.Tests.App
     public class AppTests
     {
         [Fact]
-        public void NewApp_ShowsTheMainPageOpenOnTheTransfers()
+        public void NewApp_ShowsTheMainPageOpenOnTheProfiles()
         {
             AppFixture.NewPhone(withProfile: false);
 
             Host.LoadApplication(Host.Invoke(() => new CocktailApplication(null)));
 
-            var screen = AppFixture.WaitForScreen("TRANSFERTS");
+            var screen = AppFixture.WaitForScreen("PROFILS");
             Assert.True(Host.Invoke(() => Application.Current.MainPage is MainPage));
-            Assert.Contains("[FORCER SYNCHRONISATION]", screen);
+            Assert.Contains("[AJOUTER PROFIL]", screen);
         }
 
         [Fact]
@@ -31,6 +31,7 @@ namespace CocktailApp.Tests.App
             AppFixture.NewPhone(withProfile: true);
 
             Host.LoadApplication(Host.Invoke(() => new CocktailApplication(null)));
+            AppFixture.OpenFromMenu("TRANSFERTS");
 
             var screen = AppFixture.WaitForScreen("PAS DE TRANSFERTS");
             Assert.Contains("TRANSFERTS", screen.Split(Environment.NewLine));
@@ -45,6 +46,7 @@ namespace CocktailApp.Tests.App
             TransfertBusinessModel.Insert(database, transfert);
             TransfertLigneBusinessModel.Insert(database, new TransfertLigneEntity { CodeTransfert = transfert.Code, TableNom = "Article", Statut = TransfertStatutEnum.Termine });
             Host.LoadApplication(Host.Invoke(() => new CocktailApplication(null)));
+            AppFixture.OpenFromMenu("TRANSFERTS");
             AppFixture.WaitForScreen("ARTICLES");
 
             Host.Tap("VIDER");

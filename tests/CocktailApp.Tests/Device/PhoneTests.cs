@@ -16,7 +16,7 @@ namespace CocktailApp.Tests.Device
             using var phone = new Phone(Path.Combine(Path.GetTempPath(), "cocktail-phone-" + Guid.NewGuid().ToString("N")));
             phone.Start();
 
-            Assert.True(phone.WaitFor("[FORCER SYNCHRONISATION]", TimeSpan.FromSeconds(10)), phone.Screen);
+            Assert.True(phone.WaitFor("[AJOUTER PROFIL]", TimeSpan.FromSeconds(10)), phone.Screen);
             Assert.IsType<MainActivity>(MainActivity.GetActivity());
             Assert.DoesNotContain("(app minimised)", phone.Screen);
 

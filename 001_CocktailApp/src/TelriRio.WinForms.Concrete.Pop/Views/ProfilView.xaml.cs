@@ -1,7 +1,6 @@
 using CocktailApp.Behaviors;
 using CocktailApp.CustomControls;
 using CocktailApp.ViewModels;
-using CocktailApp.ViewModels.Authentication;
 using FFImageLoading.Svg.Forms;
 using FFImageLoading.Transformations;
 using Xamarin.Forms;
@@ -16,6 +15,8 @@ namespace CocktailApp.Views
         public ProfilView()
         {
             InitializeComponent();
+            CarouselViewProfil.ItemTemplate = new DataTemplate(CreateProfilCell);
+            BindingContext = new ProfilViewModel(Navigation);
         }
 
         private object FindStaticResource(string key)

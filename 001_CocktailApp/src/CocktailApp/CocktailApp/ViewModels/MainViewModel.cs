@@ -2,9 +2,12 @@ using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Messages;
 using CocktailApp.Model.Models;
+using CocktailApp.Models;
 using CocktailApp.Services;
 using CocktailApp.Views;
 using System;
+using System.Collections.Generic;
+using System.Windows.Input;
 using Xamarin.Forms;
 
 namespace CocktailApp.ViewModels
@@ -18,6 +21,16 @@ namespace CocktailApp.ViewModels
         private bool _SynchronisationEnCours;
         private double _Progression;
         private int _NombreArticlesPanier;
+        private bool _MenuOuvert;
+
+        // Menu déroulant : une entrée par vue du haut (libellé, vue ouverte par GoToSpecificView).
+        public Dictionary<string, Func<CustomContentView>> Menu { get; } = new Dictionary<string, Func<CustomContentView>>
+        {
+            { "PROFILS", () => new ProfilView() },
+            { "TRANSFERTS", () => new TransfertView() },
+            { "CLIENT", () => new ClientView() },
+            { "MOT DE PASSE", () => new ChangePasswordView() },
+        };
 
         public MainViewModel(INavigation navigation, string viewName)
         {
@@ -27,10 +40,11 @@ namespace CocktailApp.ViewModels
             {
                 VueCourante = vue;
                 TemplateId = vue.TemplateId;
+                RaisePropertyChanged(nameof(ProfilOuvert));
             });
 
             MessagingCenter.Subscribe<NavigationMessage, int>(this, "LOADTEMPLATE", (sender, templateId) => SurInterface(() => TemplateId = templateId));
-            MessagingCenter.Subscribe<NavigationMessage, string>(this, "uriAction", (sender, uri) => SurInterface(() => OuvrirVue(uri)));
+            MessagingCenter.Subscribe<NavigationMessage, string>(this, "uriAction", (sender, uri) => SurInterface(() => OuvrirLien(uri)));
             MessagingCenter.Subscribe<PanierMessage>(this, "SETCADDYCOUNTER", sender => SurInterface(CompterPanier));
             MessagingCenter.Subscribe<SynchronisationMessage>(this, "STARTED", sender => SurInterface(() =>
             {
@@ -46,8 +60,8 @@ namespace CocktailApp.ViewModels
             MessagingCenter.Subscribe<SynchronisationMessage, string>(this, "ALERT", (sender, message) => SurInterface(() => DependencyEnvironment.Container.GetInstance<IAlertService>().ShortAlert(message)));
 
             CompterPanier();
-            if (!OuvrirVue(viewName))
-                GoToSpecificView(new TransfertView());
+            GoToSpecificView(new ProfilView());
+            OuvrirLien(viewName);
         }
 
         public CustomContentView VueCourante
@@ -73,6 +87,42 @@ namespace CocktailApp.ViewModels
         }
 
         public bool IsEnteteEtendu => TemplateId != 2;
+
+        public bool ProfilOuvert => AppEnvironment.Instance.Utilisateur != null;
+
+        public bool MenuOuvert
+        {
+            get => _MenuOuvert;
+            set
+            {
+                _MenuOuvert = value;
+                RaisePropertyChanged(nameof(MenuOuvert));
+            }
+        }
+
+        private ICommand _MenuCommand;
+        public ICommand MenuCommand
+        {
+            get
+            {
+                _MenuCommand = _MenuCommand ?? new RelayCommand(param => MenuOuvert = !MenuOuvert);
+                return _MenuCommand;
+            }
+        }
+
+        private ICommand _EntreeMenuCommand;
+        public ICommand EntreeMenuCommand
+        {
+            get
+            {
+                _EntreeMenuCommand = _EntreeMenuCommand ?? new RelayCommand(param =>
+                {
+                    MenuOuvert = false;
+                    GoToSpecificView(((Func<CustomContentView>)param)());
+                });
+                return _EntreeMenuCommand;
+            }
+        }
 
         public bool SynchronisationEnCours
         {
@@ -111,19 +161,12 @@ namespace CocktailApp.ViewModels
             NombreArticlesPanier = AppEnvironment.Instance.Utilisateur == null ? 0 : ArticlePanierBusinessModel.Count(AppEnvironment.Instance.GetProfileDatabaseFile());
         }
 
-        // Ouvre la vue nommée par viewName ou par un lien "cocktailapp://NomDeLaVue".
-        private bool OuvrirVue(string nom)
+        // Lien cocktailapp:// portant le code du serveur : le formulaire de connexion à ce serveur.
+        private void OuvrirLien(string lien)
         {
-            CustomContentView vue;
-            switch (nom?.Replace("cocktailapp://", "").Trim('/'))
-            {
-                case nameof(TransfertView): vue = new TransfertView(); break;
-                case nameof(ClientView): vue = new ClientView(); break;
-                case nameof(ChangePasswordView): vue = new ChangePasswordView(); break;
-                default: return false;
-            }
-            GoToSpecificView(vue);
-            return true;
+            ServerInfo serverInfo = ServerInfo.Lire(lien);
+            if (serverInfo != null)
+                GoToSpecificView(new AjoutProfilView(serverInfo));
         }
     }
 }
