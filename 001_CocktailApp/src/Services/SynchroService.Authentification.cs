@@ -51,6 +51,7 @@ namespace CocktailApp.Services
             utilisateur.CommandeImmediate = auth.CommandeImmediate;
             utilisateur.TriRegroupements = auth.TriRegroupements;
 
+            cocktailWebservice = SetUserAuthentification(utilisateur, cancellationToken, motDePasse, oneShot); // un client neuf : son délai (SetTimeout) peut encore changer
             cocktailWebservice.SetAuthToken(auth.Token);
             return cocktailWebservice;
         }

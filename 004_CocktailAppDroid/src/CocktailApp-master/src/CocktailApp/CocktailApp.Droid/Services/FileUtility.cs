@@ -20,6 +20,7 @@ namespace CocktailApp.Droid.Services
         {
             if (overwrite || !File.Exists(path))
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(path)); // picture/<type>/ : nothing else creates it
                 File.WriteAllBytes(path, data);
             }
         }
