@@ -1,20 +1,19 @@
 using Android.App.Job;
-using CocktailApp.Messages;
-using CocktailApp.Model.Enums;
 using CocktailApp.Services;
-using Xamarin.Forms;
+using System.Threading;
 
 namespace CocktailApp.Droid
 {
-    // The job MainActivity schedules (id 110, every 15 minutes): a scheduled synchronisation, through the "RUN"
-    // message that MainActivity handles. MainActivity turns background tasks off while it sets up; the first run
-    // of the job, which Android fires once the app is up, turns them on again.
+    // The job MainActivity schedules (id 110, every 15 minutes): the background synchronisation, BackgroundTaskService.Run
+    // as the background task (background: true). A sync the user asks for goes through "RUN", which MainActivity runs with
+    // background: false. MainActivity turns background tasks off while it sets up; the first run of the job, which Android
+    // fires once the app is up, turns them on again.
     public class AndroidBackgroundJobService : JobService
     {
         public override bool OnStartJob(JobParameters jobParams)
         {
             BackgroundTaskService.IsEnabled = true;
-            MessagingCenter.Send(new BackgroundTaskMessage(), "RUN", BackgroundTaskActionEnum.None);
+            BackgroundTaskService.Run(new CancellationTokenSource());
             return false;
         }
     }

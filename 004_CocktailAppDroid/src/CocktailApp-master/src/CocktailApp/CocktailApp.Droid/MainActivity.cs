@@ -84,7 +84,7 @@ namespace CocktailApp.Droid
                     {
                         try
                         {
-                            BackgroundTaskService.Run(_cancellationTokenSource, arg).Wait();
+                            BackgroundTaskService.Run(_cancellationTokenSource, arg, false).Wait();
                         }
                         catch (TaskCanceledException e)
                         {
