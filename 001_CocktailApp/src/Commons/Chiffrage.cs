@@ -1,9 +1,17 @@
+using System;
+using System.Collections.Generic;
+using CocktailApp.Business.Database.BusinessModels;
+using CocktailApp.Model.Entities;
 using CocktailApp.Model.Interfaces;
+using CocktailApp.Model.Models;
 
 namespace CocktailApp.Commons
 {
-    // Moteur de chiffrage : ici le contexte qu'il charge (paramètres, client, utilisateur) ;
-    // le calcul des prix (CalculePrixArticle, ChiffreCommande) vient avec la tarification du panier.
+    // Moteur de chiffrage : les prix sont par unité de consommation (col), les lignes en Quantite x Conditionnement cols.
+    // - tarif : Client.CodeTarif, sinon Utilisateur.CodeTarif ; TarifArticle (CodeArticle, CodeTarif) PrixVenteHT/TTCVigueur,
+    //   ou ...Futur à partir de AnneeFutur/MoisFutur/JourFutur ; Tarif.TarifHtTtc ("T" : le TTC fait le prix, sinon le HT).
+    // - HT/TTC : TTC = (HT + Article.MontantDroitsExclus + Article.MontantVignetteSS) x (1 + Article.TauxTva / 100),
+    //   arrondi à Parametre.DecimalesArrondiTTC ; MontantDroitsInclus de l'article.
     public class Chiffrage
     {
         public static Chiffrage Instance { get; } = new Chiffrage();
@@ -13,6 +21,17 @@ namespace CocktailApp.Commons
         public IClient Client { get; private set; }
 
         public IUtilisateur Utilisateur { get; private set; }
+
+        public Chiffrage()
+        {
+        }
+
+        public Chiffrage(Chiffrage chiffrage)
+        {
+            this.Parametre = chiffrage.Parametre;
+            this.Client = chiffrage.Client;
+            this.Utilisateur = chiffrage.Utilisateur;
+        }
 
         public void LoadParametre(IParametre parametre, bool recharger)
         {
@@ -27,6 +46,136 @@ namespace CocktailApp.Commons
         public void LoadUtilisateur(IUtilisateur utilisateur, bool recharger)
         {
             this.Utilisateur = utilisateur;
+        }
+
+        public PrixArticle CalculePrixArticle(IArticle article, string unite = "", decimal quantite = 0, decimal remise = 0, bool isDonne = false, string codeJustificatifPrixZero = "", List<IRemiseQuantitativeCumul> cumuls = null, ICommandeDonne commandeDonne = null)
+        {
+            var database = AppEnvironment.Instance.GetProfileDatabaseFile();
+            var prix = new PrixArticle
+            {
+                TypePrix = "T",
+                TauxTva = article.TauxTva,
+                MontantDroitsInclus = article.MontantDroitsInclus,
+                MontantDroitsExclus = article.MontantDroitsExclus,
+                MontantVignetteSS = article.MontantVignetteSS,
+                LignesDonnees = new List<IArticleDonne>()
+            };
+
+            // Tarif du client, sinon de l'utilisateur
+            int codeTarif = this.Client != null && this.Client.CodeTarif != 0 ? this.Client.CodeTarif : (this.Utilisateur != null ? this.Utilisateur.CodeTarif : 0);
+            var tarif = TarifBusinessModel.Get(database, codeTarif);
+            var tarifArticle = TarifArticleBusinessModel.GetByCodeArticleAndCodeTarif(database, article.Code, codeTarif);
+            if (tarifArticle != null)
+            {
+                bool futur = EstAtteinte(tarifArticle.AnneeFutur, tarifArticle.MoisFutur, tarifArticle.JourFutur);
+                if (tarif != null && tarif.TarifHtTtc == "T")
+                {
+                    prix.PrixVenteTTC = futur ? tarifArticle.PrixVenteTTCFutur : tarifArticle.PrixVenteTTCVigueur;
+                    prix.PrixVenteHT = this.CalculeHT(prix, prix.PrixVenteTTC);
+                }
+                else
+                {
+                    prix.PrixVenteHT = futur ? tarifArticle.PrixVenteHTFutur : tarifArticle.PrixVenteHTVigueur;
+                    prix.PrixVenteTTC = this.CalculeTTC(prix, prix.PrixVenteHT);
+                }
+            }
+
+            return prix;
+        }
+
+        public ICommande ChiffreCommande(ICommande commande, IEnumerable<ICommandeLigne> lignes)
+        {
+            var result = new CommandeEntity(commande);
+            decimal[] taux = new decimal[5];
+            decimal[] marchandise = new decimal[5];
+            decimal[] droitsExclus = new decimal[5];
+            int nbTaux = 0;
+            decimal vignette = 0;
+            decimal consigne = 0;
+
+            foreach (var ligne in lignes)
+            {
+                decimal cols = ligne.Quantite * (ligne.Conditionnement != 0 ? ligne.Conditionnement : 1);
+                int index = Array.IndexOf(taux, ligne.TauxTva, 0, nbTaux);
+                if (index < 0)
+                {
+                    index = nbTaux++;
+                    taux[index] = ligne.TauxTva;
+                }
+
+                marchandise[index] += ligne.PrixVenteHT * cols;
+                droitsExclus[index] += ligne.MontantDroitsExclus * cols;
+                vignette += ligne.MontantVignetteSS * cols;
+                consigne += ligne.MontantConsigne * cols;
+            }
+
+            result.MontantMarchandise1 = Math.Round(marchandise[0], 2); result.MontantMarchandise2 = Math.Round(marchandise[1], 2); result.MontantMarchandise3 = Math.Round(marchandise[2], 2); result.MontantMarchandise4 = Math.Round(marchandise[3], 2); result.MontantMarchandise5 = Math.Round(marchandise[4], 2);
+            result.MontantDroitsExclus1 = Math.Round(droitsExclus[0], 2); result.MontantDroitsExclus2 = Math.Round(droitsExclus[1], 2); result.MontantDroitsExclus3 = Math.Round(droitsExclus[2], 2); result.MontantDroitsExclus4 = Math.Round(droitsExclus[3], 2); result.MontantDroitsExclus5 = Math.Round(droitsExclus[4], 2);
+            result.MontantMarchandise = result.MontantMarchandise1 + result.MontantMarchandise2 + result.MontantMarchandise3 + result.MontantMarchandise4 + result.MontantMarchandise5;
+            result.MontantDroitsExclus = result.MontantDroitsExclus1 + result.MontantDroitsExclus2 + result.MontantDroitsExclus3 + result.MontantDroitsExclus4 + result.MontantDroitsExclus5;
+            result.MontantVignetteSS = Math.Round(vignette, 2);
+            result.MontantConsigne = Math.Round(consigne, 2);
+
+            decimal[] ht = new decimal[5];
+            for (int i = 0; i < 5; i++)
+                ht[i] = Math.Round(marchandise[i], 2) + Math.Round(droitsExclus[i], 2);
+
+            // La vignette sécurité sociale prend le taux de TVA des paramètres
+            ht[this.IndexTaux(taux, ref nbTaux, this.Parametre != null ? this.Parametre.TauxTVAVignetteSS : 0, result.MontantVignetteSS)] += result.MontantVignetteSS;
+
+            this.Totalise(result, taux, ht);
+            return result;
+        }
+
+        private int IndexTaux(decimal[] taux, ref int nbTaux, decimal tauxTva, decimal montant)
+        {
+            int index = Array.IndexOf(taux, tauxTva, 0, nbTaux);
+            if (index < 0 && montant != 0)
+            {
+                index = nbTaux++;
+                taux[index] = tauxTva;
+            }
+            return index < 0 ? 0 : index;
+        }
+
+        private void Totalise(CommandeEntity commande, decimal[] taux, decimal[] ht)
+        {
+            decimal[] tva = new decimal[5];
+            for (int i = 0; i < 5; i++)
+                tva[i] = Math.Round(ht[i] * taux[i] / 100, 2);
+
+            commande.TauxTva1 = taux[0]; commande.TauxTva2 = taux[1]; commande.TauxTva3 = taux[2]; commande.TauxTva4 = taux[3]; commande.TauxTva5 = taux[4];
+            commande.MontantHT1 = ht[0]; commande.MontantHT2 = ht[1]; commande.MontantHT3 = ht[2]; commande.MontantHT4 = ht[3]; commande.MontantHT5 = ht[4];
+            commande.MontantTva1 = tva[0]; commande.MontantTva2 = tva[1]; commande.MontantTva3 = tva[2]; commande.MontantTva4 = tva[3]; commande.MontantTva5 = tva[4];
+            commande.MontantTTC1 = ht[0] + tva[0]; commande.MontantTTC2 = ht[1] + tva[1]; commande.MontantTTC3 = ht[2] + tva[2]; commande.MontantTTC4 = ht[3] + tva[3]; commande.MontantTTC5 = ht[4] + tva[4];
+            commande.MontantHT = ht[0] + ht[1] + ht[2] + ht[3] + ht[4];
+            commande.MontantTva = tva[0] + tva[1] + tva[2] + tva[3] + tva[4];
+            commande.MontantTTC = commande.MontantHT + commande.MontantTva;
+            commande.MontantTotal = commande.MontantTTC + commande.MontantConsigne;
+        }
+
+        private decimal CalculeTTC(PrixArticle prix, decimal prixHT)
+        {
+            return this.ArrondiTTC((prixHT + prix.MontantDroitsExclus + prix.MontantVignetteSS) * (1 + prix.TauxTva / 100));
+        }
+
+        private decimal CalculeHT(PrixArticle prix, decimal prixTTC)
+        {
+            return prixTTC / (1 + prix.TauxTva / 100) - prix.MontantDroitsExclus - prix.MontantVignetteSS;
+        }
+
+        private decimal ArrondiTTC(decimal montant)
+        {
+            if (this.Parametre != null && this.Parametre.ArrondiTTC05 == "O")
+                return Math.Round(montant * 20, MidpointRounding.AwayFromZero) / 20;
+
+            return Math.Round(montant, this.Parametre != null ? this.Parametre.DecimalesArrondiTTC : 2, MidpointRounding.AwayFromZero);
+        }
+
+        // Vrai si la date (année, mois, jour) est renseignée et atteinte aujourd'hui
+        private static bool EstAtteinte(int annee, int mois, int jour)
+        {
+            return annee > 0 && new DateTime(annee, Math.Max(mois, 1), Math.Max(jour, 1)) <= DateTime.Today;
         }
     }
 }

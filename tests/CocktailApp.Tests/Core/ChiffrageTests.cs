@@ -1,0 +1,51 @@
+using System;
+using CocktailApp.Business.Database.BusinessModels;
+using CocktailApp.Commons;
+using CocktailApp.Model.Entities;
+using CocktailApp.Tests.App;
+using Xunit;
+
+namespace CocktailApp.Tests.Core
+{
+    // The pricing engine as the view models call it, on a profile database filled with the rows each rule reads.
+    [Collection("App")]
+    public class ChiffrageTests : IDisposable
+    {
+        private readonly string _db;
+        private readonly Chiffrage _chiffrage = new Chiffrage();
+        private readonly ClientEntity _client = new ClientEntity { Code = 1, CodeEntrepot = 1, CodeTarif = 1, CodeCategorieProfessionnelle = 1, NombreDecimales = 3, ApplicationPrixSpeciaux = "O", ApplicationRemises = "O", ApplicationPromotions = "O", ApplicationRemisesQte = "O" };
+
+        // A beer sold by crates of 24 (20 % TVA, duties outside the price), a spirit (duties inside, vignette SS).
+        private readonly ArticleEntity _biere = new ArticleEntity { Code = 10, UniteConso = "U", CdtUniteConso = 1, UniteVente = "C", CdtUniteVente = 24, PrixEmballageUniteConso = 0.1m, PrixEmballageUniteVente = 4.8m, TauxTva = 20, MontantDroitsExclus = 0.1m };
+        private readonly ArticleEntity _pastis = new ArticleEntity { Code = 20, UniteConso = "U", CdtUniteConso = 1, UniteVente = "K", CdtUniteVente = 6, TauxTva = 20, MontantDroitsInclus = 7.8m, MontantVignetteSS = 2.5m };
+
+        public ChiffrageTests()
+        {
+            _db = AppFixture.NewPhone(withProfile: true);
+            _chiffrage.LoadParametre(new ParametreEntity { Code = 1, DecimalesArrondiTTC = 2, ArrondiTTC05 = "N", TauxTVAVignetteSS = 20, TauxTVAPort = 20, TauxTVAFacturation = 20 }, true);
+            _chiffrage.LoadClient(_client, true);
+            _chiffrage.LoadUtilisateur(new UtilisateurEntity { Code = 1, CodeTarif = 2 }, true);
+            TarifBusinessModel.Insert(_db, new TarifEntity { Code = 1, TarifHtTtc = "H" });
+            TarifArticleBusinessModel.Insert(_db, new TarifArticleEntity { Code = 1, CodeArticle = 10, CodeTarif = 1, PrixVenteHTVigueur = 2m });
+            TarifArticleBusinessModel.Insert(_db, new TarifArticleEntity { Code = 2, CodeArticle = 20, CodeTarif = 1, PrixVenteHTVigueur = 14.5m });
+        }
+
+        // The next test of the collection starts on a phone without this profile.
+        public void Dispose() => AppEnvironment.Instance.Utilisateur = null;
+
+        [Fact]
+        public void TariffPrice_HtFromTheClientsTariff_TtcWithDutiesVignetteAndTva()
+        {
+            var biere = _chiffrage.CalculePrixArticle(_biere);
+            var pastis = _chiffrage.CalculePrixArticle(_pastis, "", 0, 0, false, "", null, null);
+
+            Assert.Equal(2m, biere.PrixVenteHT);
+            Assert.Equal(2.52m, biere.PrixVenteTTC);       // (2 + 0.1 duties) x 1.2
+            Assert.Equal(0.1m, biere.MontantDroitsExclus);
+            Assert.Equal(14.5m, pastis.PrixVenteHT);
+            Assert.Equal(20.4m, pastis.PrixVenteTTC);      // (14.5 + 2.5 vignette) x 1.2, duties 7.8 inside the HT
+            Assert.Equal(7.8m, pastis.MontantDroitsInclus);
+            Assert.Equal("T", biere.TypePrix);
+        }
+    }
+}
