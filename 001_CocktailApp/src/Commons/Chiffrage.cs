@@ -7,11 +7,18 @@ using CocktailApp.Model.Models;
 
 namespace CocktailApp.Commons
 {
-    // Moteur de chiffrage : les prix sont par unité de consommation (col), les lignes en Quantite x Conditionnement cols.
+    // Moteur de chiffrage : les prix sont par unité de base (Cdt d'une unité = nombre d'unités de base), une ligne vaut
+    // Quantite x Conditionnement unités de base. Règles et champs lus :
     // - tarif : Client.CodeTarif, sinon Utilisateur.CodeTarif ; TarifArticle (CodeArticle, CodeTarif) PrixVenteHT/TTCVigueur,
     //   ou ...Futur à partir de AnneeFutur/MoisFutur/JourFutur ; Tarif.TarifHtTtc ("T" : le TTC fait le prix, sinon le HT).
-    // - HT/TTC : TTC = (HT + Article.MontantDroitsExclus + Article.MontantVignetteSS) x (1 + Article.TauxTva / 100),
-    //   arrondi à Parametre.DecimalesArrondiTTC ; MontantDroitsInclus de l'article.
+    // - exception de tarif : ExceptionTarif du client (CodeFamille, CodeRegroupementFamille, CodeRegroupementBoissons,
+    //   CodeFournisseur ; 0 = tous) donne le CodeTarif ; sans prix dans ce tarif, celui du client si
+    //   Parametre.ApplicationTarifClientSiExceptionInexistant = "O", sinon aucun prix.
+    // - marché : Client.CodeMarche, Marche et MarcheArticle en cours (Debut/Fin), PrixVenteVigueur/Futur, Marche.DroitsInclus.
+    // - prix spécial : Client.ApplicationPrixSpeciaux = "O", PrixSpecial du client ou de Client.CodeClientPrixSpecial, en cours.
+    // - HT/TTC : TTC = (HT + Article.MontantDroitsExclus + Article.MontantVignetteSS) x (1 + Article.TauxTva / 100), arrondi à
+    //   Parametre.DecimalesArrondiTTC (ou à 0,05 si ArrondiTTC05 = "O") ; DroitsInclus "N" du tarif ou du marché : le prix
+    //   est sans les droits de l'article, Article.MontantDroitsInclus s'y ajoute.
     public class Chiffrage
     {
         public static Chiffrage Instance { get; } = new Chiffrage();
@@ -61,24 +68,87 @@ namespace CocktailApp.Commons
                 LignesDonnees = new List<IArticleDonne>()
             };
 
-            // Tarif du client, sinon de l'utilisateur
+            // Tarif du client, sinon de l'utilisateur ; une exception de tarif du client pour l'article en donne un autre
             int codeTarif = this.Client != null && this.Client.CodeTarif != 0 ? this.Client.CodeTarif : (this.Utilisateur != null ? this.Utilisateur.CodeTarif : 0);
+            bool changementTarif = false;
+            ITarifArticle tarifArticle = null;
+            if (this.Client != null)
+            {
+                foreach (var exceptionTarif in ExceptionTarifBusinessModel.GetAllByCodeClient(database, this.Client.Code))
+                {
+                    if (Correspond(exceptionTarif.CodeFamille, article.CodeFamille) && Correspond(exceptionTarif.CodeRegroupementFamille, article.CodeRegroupementFamille) && Correspond(exceptionTarif.CodeRegroupementBoissons, article.CodeRegroupementBoissons) && Correspond(exceptionTarif.CodeFournisseur, article.CodeFournisseur))
+                    {
+                        tarifArticle = TarifArticleBusinessModel.GetByCodeArticleAndCodeTarif(database, article.Code, exceptionTarif.CodeTarif);
+                        if (tarifArticle != null)
+                        {
+                            codeTarif = exceptionTarif.CodeTarif;
+                            changementTarif = true;
+                        }
+                        else if (this.Parametre == null || this.Parametre.ApplicationTarifClientSiExceptionInexistant != "O")
+                        {
+                            return prix;
+                        }
+                        break;
+                    }
+                }
+            }
+
             var tarif = TarifBusinessModel.Get(database, codeTarif);
-            var tarifArticle = TarifArticleBusinessModel.GetByCodeArticleAndCodeTarif(database, article.Code, codeTarif);
+            if (tarifArticle == null)
+                tarifArticle = TarifArticleBusinessModel.GetByCodeArticleAndCodeTarif(database, article.Code, codeTarif);
+
+            bool ttc = tarif != null && tarif.TarifHtTtc == "T";
+            string droitsInclus = tarif != null ? tarif.DroitsInclus : "";
+            decimal prixVente = 0;
             if (tarifArticle != null)
             {
                 bool futur = EstAtteinte(tarifArticle.AnneeFutur, tarifArticle.MoisFutur, tarifArticle.JourFutur);
-                if (tarif != null && tarif.TarifHtTtc == "T")
-                {
-                    prix.PrixVenteTTC = futur ? tarifArticle.PrixVenteTTCFutur : tarifArticle.PrixVenteTTCVigueur;
-                    prix.PrixVenteHT = this.CalculeHT(prix, prix.PrixVenteTTC);
-                }
+                if (ttc)
+                    prixVente = futur ? tarifArticle.PrixVenteTTCFutur : tarifArticle.PrixVenteTTCVigueur;
                 else
+                    prixVente = futur ? tarifArticle.PrixVenteHTFutur : tarifArticle.PrixVenteHTVigueur;
+            }
+
+            // Marché du client : le prix de l'article dans le marché en cours
+            if (this.Client != null && this.Client.CodeMarche != 0)
+            {
+                var marche = MarcheBusinessModel.Get(database, this.Client.CodeMarche);
+                if (marche != null && EstEnCours(marche.AnneeDebut, marche.MoisDebut, marche.JourDebut, marche.AnneeFin, marche.MoisFin, marche.JourFin))
                 {
-                    prix.PrixVenteHT = futur ? tarifArticle.PrixVenteHTFutur : tarifArticle.PrixVenteHTVigueur;
-                    prix.PrixVenteTTC = this.CalculeTTC(prix, prix.PrixVenteHT);
+                    foreach (var marcheArticle in MarcheArticleBusinessModel.GetAllByCodeMarche(database, marche.Code))
+                    {
+                        if (marcheArticle.CodeArticle == article.Code && EstEnCours(marcheArticle.AnneeDebut, marcheArticle.MoisDebut, marcheArticle.JourDebut, marcheArticle.AnneeFin, marcheArticle.MoisFin, marcheArticle.JourFin))
+                        {
+                            prixVente = EstAtteinte(marcheArticle.AnneeFutur, marcheArticle.MoisFutur, marcheArticle.JourFutur) ? marcheArticle.PrixVenteFutur : marcheArticle.PrixVenteVigueur;
+                            droitsInclus = marche.DroitsInclus;
+                            changementTarif = true;
+                            break;
+                        }
+                    }
                 }
             }
+
+            // Prix spécial du client (ou du client dont il prend les prix spéciaux)
+            if (this.Client != null && this.Client.ApplicationPrixSpeciaux == "O")
+            {
+                foreach (var prixSpecial in PrixSpecialBusinessModel.GetAllByCodeCient(database, this.Client.Code, this.Client.CodeClientPrixSpecial))
+                {
+                    if (prixSpecial.CodeArticle == article.Code && EstEnCours(prixSpecial.AnneeDebut, prixSpecial.MoisDebut, prixSpecial.JourDebut, prixSpecial.AnneeFin, prixSpecial.MoisFin, prixSpecial.JourFin))
+                    {
+                        prixVente = EstAtteinte(prixSpecial.AnneeFutur, prixSpecial.MoisFutur, prixSpecial.JourFutur) ? prixSpecial.PrixVenteFutur : prixSpecial.PrixVenteVigueur;
+                        changementTarif = true;
+                        break;
+                    }
+                }
+            }
+
+            prix.PrixVenteHT = ttc ? this.CalculeHT(prix, prixVente) : prixVente;
+
+            // Un prix donné sans les droits que l'article porte dans son prix
+            if (droitsInclus == "N")
+                prix.PrixVenteHT += article.MontantDroitsInclus;
+
+            prix.PrixVenteTTC = ttc && droitsInclus != "N" ? prixVente : this.CalculeTTC(prix, prix.PrixVenteHT);
 
             return prix;
         }
@@ -170,6 +240,18 @@ namespace CocktailApp.Commons
                 return Math.Round(montant * 20, MidpointRounding.AwayFromZero) / 20;
 
             return Math.Round(montant, this.Parametre != null ? this.Parametre.DecimalesArrondiTTC : 2, MidpointRounding.AwayFromZero);
+        }
+
+        // Vrai si le code de la règle est 0 (tous) ou celui de l'article
+        private static bool Correspond(int codeRegle, int codeArticle)
+        {
+            return codeRegle == 0 || codeRegle == codeArticle;
+        }
+
+        // Vrai si aujourd'hui est entre le début et la fin (une date non renseignée ne limite pas)
+        private static bool EstEnCours(int anneeDebut, int moisDebut, int jourDebut, int anneeFin, int moisFin, int jourFin)
+        {
+            return (anneeDebut == 0 || EstAtteinte(anneeDebut, moisDebut, jourDebut)) && (anneeFin == 0 || new DateTime(anneeFin, Math.Max(moisFin, 1), Math.Max(jourFin, 1)) >= DateTime.Today);
         }
 
         // Vrai si la date (année, mois, jour) est renseignée et atteinte aujourd'hui

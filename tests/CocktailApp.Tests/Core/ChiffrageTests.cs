@@ -47,5 +47,51 @@ namespace CocktailApp.Tests.Core
             Assert.Equal(7.8m, pastis.MontantDroitsInclus);
             Assert.Equal("T", biere.TypePrix);
         }
+
+        [Fact]
+        public void FuturePrice_AppliesFromItsDate()
+        {
+            var hier = DateTime.Today.AddDays(-1);
+            var demain = DateTime.Today.AddDays(1);
+            TarifArticleBusinessModel.Update(_db, new TarifArticleEntity { Code = 1, CodeArticle = 10, CodeTarif = 1, PrixVenteHTVigueur = 2m, PrixVenteHTFutur = 2.2m, AnneeFutur = demain.Year, MoisFutur = demain.Month, JourFutur = demain.Day });
+            Assert.Equal(2m, _chiffrage.CalculePrixArticle(_biere).PrixVenteHT);
+
+            TarifArticleBusinessModel.Update(_db, new TarifArticleEntity { Code = 1, CodeArticle = 10, CodeTarif = 1, PrixVenteHTVigueur = 2m, PrixVenteHTFutur = 2.2m, AnneeFutur = hier.Year, MoisFutur = hier.Month, JourFutur = hier.Day });
+            Assert.Equal(2.2m, _chiffrage.CalculePrixArticle(_biere).PrixVenteHT);
+        }
+
+        [Fact]
+        public void ExceptionTariff_ForTheArticlesFamily_ElseTheClientsTariffWhenTheParametreSaysSo()
+        {
+            _biere.CodeFamille = 102;
+            ExceptionTarifBusinessModel.Insert(_db, new ExceptionTarifEntity { Code = 1, CodeClient = 1, CodeFamille = 102, CodeTarif = 3 });
+            TarifArticleBusinessModel.Insert(_db, new TarifArticleEntity { Code = 3, CodeArticle = 10, CodeTarif = 3, PrixVenteHTVigueur = 1.8m });
+
+            Assert.Equal(1.8m, _chiffrage.CalculePrixArticle(_biere).PrixVenteHT);
+            Assert.Equal(14.5m, _chiffrage.CalculePrixArticle(_pastis).PrixVenteHT);    // another family
+
+            TarifArticleBusinessModel.Delete(_db, 3);
+            Assert.Equal(0m, _chiffrage.CalculePrixArticle(_biere).PrixVenteHT);
+            _chiffrage.LoadParametre(new ParametreEntity { DecimalesArrondiTTC = 2, ApplicationTarifClientSiExceptionInexistant = "O" }, true);
+            Assert.Equal(2m, _chiffrage.CalculePrixArticle(_biere).PrixVenteHT);
+        }
+
+        [Fact]
+        public void SpecialPriceAndMarket_ReplaceTheTariffPriceWhileInForce()
+        {
+            _client.CodeMarche = 5;
+            MarcheBusinessModel.Insert(_db, new MarcheEntity { Code = 5, AnneeDebut = 2020, MoisDebut = 1, JourDebut = 1, AnneeFin = 2099, MoisFin = 12, JourFin = 31 });
+            MarcheArticleBusinessModel.Insert(_db, new MarcheArticleEntity { Code = 1, CodeMarche = 5, CodeArticle = 20, PrixVenteVigueur = 13m });
+            PrixSpecialBusinessModel.Insert(_db, new PrixSpecialEntity { Code = 1, CodeArticle = 10, CodeClient = 1, PrixVenteVigueur = 1.5m, AnneeDebut = 2020, MoisDebut = 1, JourDebut = 1, AnneeFin = 2099, MoisFin = 12, JourFin = 31 });
+            PrixSpecialBusinessModel.Insert(_db, new PrixSpecialEntity { Code = 2, CodeArticle = 20, CodeClient = 1, PrixVenteVigueur = 9m, AnneeFin = 2021, MoisFin = 12, JourFin = 31 });
+
+            var biere = _chiffrage.CalculePrixArticle(_biere);
+            Assert.Equal(1.5m, biere.PrixVenteHT);
+            Assert.Equal(1.92m, biere.PrixVenteTTC);
+            Assert.Equal(13m, _chiffrage.CalculePrixArticle(_pastis).PrixVenteHT);      // the special price ended in 2021
+
+            _client.ApplicationPrixSpeciaux = "N";
+            Assert.Equal(2m, _chiffrage.CalculePrixArticle(_biere).PrixVenteHT);
+        }
     }
 }
