@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Model.Entities;
 using CocktailApp.Model.Interfaces;
@@ -19,6 +20,11 @@ namespace CocktailApp.Commons
     // - HT/TTC : TTC = (HT + Article.MontantDroitsExclus + Article.MontantVignetteSS) x (1 + Article.TauxTva / 100), arrondi à
     //   Parametre.DecimalesArrondiTTC (ou à 0,05 si ArrondiTTC05 = "O") ; DroitsInclus "N" du tarif ou du marché : le prix
     //   est sans les droits de l'article, Article.MontantDroitsInclus s'y ajoute.
+    // - remise : Client.ApplicationRemises = "O" ; Remise du client ou de sa catégorie (CodeArticle, CodeFamille,
+    //   CodeRegroupementFamille, CodeTarif ; 0 = tous ; la plus précise), en cours, PourcentageVigeur/Futur et MontantVigueur/Futur
+    //   ôtés du HT ; aucune si une ExceptionRemise du client ou de sa catégorie couvre l'article ; sur un prix de marché,
+    //   spécial ou d'exception de tarif seulement si Parametre.ApplicationRemisePrixSpecialChangementTarif = "O".
+    //   Le paramètre remise de CalculePrixArticle est un pourcentage ôté de plus ; HT remisé arrondi à Client.NombreDecimales.
     public class Chiffrage
     {
         public static Chiffrage Instance { get; } = new Chiffrage();
@@ -148,7 +154,35 @@ namespace CocktailApp.Commons
             if (droitsInclus == "N")
                 prix.PrixVenteHT += article.MontantDroitsInclus;
 
-            prix.PrixVenteTTC = ttc && droitsInclus != "N" ? prixVente : this.CalculeTTC(prix, prix.PrixVenteHT);
+            bool remisee = false;
+
+            // Remises du client ou de sa catégorie pour l'article, sa famille ou son regroupement, sauf exception de remise
+            if (this.Client != null && this.Client.ApplicationRemises == "O" && (!changementTarif || (this.Parametre != null && this.Parametre.ApplicationRemisePrixSpecialChangementTarif == "O")))
+            {
+                bool exceptionRemise = ExceptionRemiseBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelle(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle).Any(item => Correspond(item.CodeArticle, article.Code) && Correspond(item.CodeFamille, article.CodeFamille) && Correspond(item.CodeRegroupementFamille, article.CodeRegroupementFamille));
+                var remiseArticle = RemiseBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelle(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle)
+                    .Where(item => Correspond(item.CodeArticle, article.Code) && Correspond(item.CodeFamille, article.CodeFamille) && Correspond(item.CodeRegroupementFamille, article.CodeRegroupementFamille) && Correspond(item.CodeTarif, codeTarif) && EstEnCours(item.AnneeDebut, item.MoisDebut, item.JourDebut, item.AnneeFin, item.MoisFin, item.JourFin))
+                    .OrderByDescending(item => item.CodeArticle).ThenByDescending(item => item.CodeFamille).ThenByDescending(item => item.CodeRegroupementFamille)
+                    .FirstOrDefault();
+                if (remiseArticle != null && !exceptionRemise)
+                {
+                    bool futur = EstAtteinte(remiseArticle.AnneeFutur, remiseArticle.MoisFutur, remiseArticle.JourFutur);
+                    prix.PrixVenteHT -= prix.PrixVenteHT * (futur ? remiseArticle.PourcentageFutur : remiseArticle.PourcentageVigeur) / 100 + (futur ? remiseArticle.MontantFutur : remiseArticle.MontantVigueur);
+                    remisee = true;
+                }
+            }
+
+            // Remise en pourcentage donnée par l'appelant
+            if (remise != 0)
+            {
+                prix.PrixVenteHT -= prix.PrixVenteHT * remise / 100;
+                remisee = true;
+            }
+
+            if (remisee && this.Client != null && this.Client.NombreDecimales > 0)
+                prix.PrixVenteHT = Math.Round(prix.PrixVenteHT, this.Client.NombreDecimales, MidpointRounding.AwayFromZero);
+
+            prix.PrixVenteTTC = ttc && droitsInclus != "N" && !remisee ? prixVente : this.CalculeTTC(prix, prix.PrixVenteHT);
 
             return prix;
         }

@@ -93,5 +93,24 @@ namespace CocktailApp.Tests.Core
             _client.ApplicationPrixSpeciaux = "N";
             Assert.Equal(2m, _chiffrage.CalculePrixArticle(_biere).PrixVenteHT);
         }
+
+        [Fact]
+        public void Discounts_PercentOrAmount_MostPreciseFirst_NoneUnderAnException()
+        {
+            _biere.CodeFamille = 102;
+            RemiseBusinessModel.Insert(_db, new RemiseEntity { Code = 1, CodeClient = 1, CodeFamille = 102, PourcentageVigeur = 10 });
+            RemiseBusinessModel.Insert(_db, new RemiseEntity { Code = 2, CodeCategorieProfessionnelle = 1, CodeArticle = 10, MontantVigueur = 0.3m });
+            RemiseBusinessModel.Insert(_db, new RemiseEntity { Code = 3, CodeClient = 1, CodeArticle = 20, PourcentageVigeur = 10 });
+
+            var biere = _chiffrage.CalculePrixArticle(_biere);
+            var pastis = _chiffrage.CalculePrixArticle(_pastis);
+
+            Assert.Equal(1.7m, biere.PrixVenteHT);         // the article's amount before the family's percent
+            Assert.Equal(2.16m, biere.PrixVenteTTC);
+            Assert.Equal(13.05m, pastis.PrixVenteHT);
+
+            ExceptionRemiseBusinessModel.Insert(_db, new ExceptionRemiseEntity { Code = 1, CodeClient = 1, CodeArticle = 20 });
+            Assert.Equal(14.5m, _chiffrage.CalculePrixArticle(_pastis).PrixVenteHT);
+        }
     }
 }
