@@ -1,4 +1,3 @@
-using CocktailApp.ViewControls;
 using CocktailApp.ViewModels;
 
 using Xamarin.Forms;

@@ -1,6 +1,8 @@
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Messages;
+using CocktailApp.Model.Entities;
+using CocktailApp.Model.Interfaces;
 using CocktailApp.Model.Models;
 using CocktailApp.Services;
 using CocktailApp.Views;
@@ -111,6 +113,15 @@ namespace CocktailApp.ViewModels
             NombreArticlesPanier = AppEnvironment.Instance.Utilisateur == null ? 0 : ArticlePanierBusinessModel.Count(AppEnvironment.Instance.GetProfileDatabaseFile());
         }
 
+        // Client choisi dans ClientView : il devient le client courant, celui du chiffrage, et le dernier client de l'utilisateur (base maître).
+        private void ClientSelectionne(object sender, IClient client)
+        {
+            AppEnvironment.Instance.Client = client;
+            AppEnvironment.Instance.Utilisateur.DernierCodeClient = client.Code;
+            UtilisateurBusinessModel.Update(AppEnvironment.Instance.GetMasterDatabaseFile(), new UtilisateurEntity(AppEnvironment.Instance.Utilisateur));
+            Chiffrage.Instance.LoadClient(client, true);
+        }
+
         // Ouvre la vue nommée par viewName ou par un lien "cocktailapp://NomDeLaVue".
         private bool OuvrirVue(string nom)
         {
@@ -118,8 +129,10 @@ namespace CocktailApp.ViewModels
             switch (nom?.Replace("cocktailapp://", "").Trim('/'))
             {
                 case nameof(TransfertView): vue = new TransfertView(); break;
-                case nameof(ClientView): vue = new ClientView(); break;
+                case nameof(ClientView): vue = new ClientView(); ((ClientViewModel)vue.BindingContext).OnSelected += ClientSelectionne; break;
                 case nameof(ChangePasswordView): vue = new ChangePasswordView(); break;
+                case nameof(MonCompteView): vue = new MonCompteView(); break;
+                case nameof(ContactView): vue = new ContactView(); break;
                 default: return false;
             }
             GoToSpecificView(vue);
