@@ -34,7 +34,7 @@ namespace CocktailApp.Views
         /// <param name="LastTop">The last top.</param>
         private void ListviewClient_OnSwipe(object sender, Swipe swipe, double YPosition, double LastTop)
         {
-            if (swipe == Swipe.RightSwipe)
+            if (swipe == Swipe.DownSwipe)
             {
                 MessagingCenter.Send(new NavigationMessage(), "LOADTEMPLATE", 3);
             }
