@@ -1,6 +1,8 @@
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Messages;
+using CocktailApp.Model.Entities;
+using CocktailApp.Model.Interfaces;
 using CocktailApp.Model.Models;
 using CocktailApp.Models;
 using CocktailApp.Services;
@@ -28,8 +30,8 @@ namespace CocktailApp.ViewModels
         {
             { "PROFILS", () => new ProfilView() },
             { "TRANSFERTS", () => new TransfertView() },
-            { "CLIENT", () => new ClientView() },
-            { "MOT DE PASSE", () => new ChangePasswordView() },
+            { "CLIENT", () => { var vue = new ClientView(); ((ClientViewModel)vue.BindingContext).OnSelected += ClientSelectionne; return vue; } },
+            { "MON COMPTE", () => new MonCompteView() },
         };
 
         public MainViewModel(INavigation navigation, string viewName)
@@ -159,6 +161,15 @@ namespace CocktailApp.ViewModels
         private void CompterPanier()
         {
             NombreArticlesPanier = AppEnvironment.Instance.Utilisateur == null ? 0 : ArticlePanierBusinessModel.Count(AppEnvironment.Instance.GetProfileDatabaseFile());
+        }
+
+        // Client choisi dans ClientView : il devient le client courant, celui du chiffrage, et le dernier client de l'utilisateur (base maître).
+        private static void ClientSelectionne(object sender, IClient client)
+        {
+            AppEnvironment.Instance.Client = client;
+            AppEnvironment.Instance.Utilisateur.DernierCodeClient = client.Code;
+            UtilisateurBusinessModel.Update(AppEnvironment.Instance.GetMasterDatabaseFile(), new UtilisateurEntity(AppEnvironment.Instance.Utilisateur));
+            Chiffrage.Instance.LoadClient(client, true);
         }
 
         // Lien cocktailapp:// portant le code du serveur : le formulaire de connexion à ce serveur.
