@@ -68,6 +68,7 @@ namespace CocktailApp.ViewModels
             Chiffrage.Instance.LoadClient(AppEnvironment.Instance.Client, true);
             Chiffrage.Instance.LoadUtilisateur(AppEnvironment.Instance.Utilisateur, true);
             (Application.Current as App)?.ChargerTheme();
+            Services.BackgroundTaskService.IsEnabled = true; // MainActivity les coupe le temps de démarrer : un profil ouvert les remet
 
             GoToSpecificView(new TransfertView());
         }

@@ -6,13 +6,11 @@ namespace CocktailApp.Droid
 {
     // The job MainActivity schedules (id 110, every 15 minutes): the background synchronisation, BackgroundTaskService.Run
     // as the background task (background: true). A sync the user asks for goes through "RUN", which MainActivity runs with
-    // background: false. MainActivity turns background tasks off while it sets up; the first run of the job, which Android
-    // fires once the app is up, turns them on again.
+    // background: false. Background tasks are off while MainActivity sets up, on once a profile is opened (ProfilViewModel).
     public class AndroidBackgroundJobService : JobService
     {
         public override bool OnStartJob(JobParameters jobParams)
         {
-            BackgroundTaskService.IsEnabled = true;
             BackgroundTaskService.Run(new CancellationTokenSource());
             return false;
         }
