@@ -62,6 +62,9 @@ namespace CocktailApp.Tests.Jobs
             return WaitFor("[MENU]");
         }
 
+        // The company's server goes away (the phone's later calls fail).
+        public void StopServer() => server.StopAsync().Wait();
+
         public void Dispose()
         {
             Phone.Dispose();
