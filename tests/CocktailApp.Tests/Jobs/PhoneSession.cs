@@ -2,6 +2,7 @@
 // folder, and a phone (stubs/Device) on a temp storage folder, started through MainActivity as Android does.
 using System;
 using System.IO;
+using System.Threading;
 using CocktailApp.Commons;
 using CocktailApp.Stubs.Device;
 using CocktailApp.Stubs.Server;
@@ -32,6 +33,7 @@ namespace CocktailApp.Tests.Jobs
             AppEnvironment.Instance.Utilisateur = null;
             Phone = new Phone(Path.Combine(Path.GetTempPath(), "cocktail-phone-" + name));
             Phone.Start(deepLink);
+            Command("network on");
         }
 
         // The server's data folder (its JSON files can be read and edited while it runs).
@@ -59,7 +61,14 @@ namespace CocktailApp.Tests.Jobs
             Command("scan " + ServerInfoCode);
             Command("type \"ADRESSE EMAIL\" " + email);
             Command("type \"MOT DE PASSE\" " + password);
-            return WaitFor("[MENU]");
+            // The form stays until the sync has run; then the profile's first view replaces it.
+            var end = DateTime.UtcNow + Limit;
+            while (Phone.Screen.Contains("AJOUTER PROFIL"))
+            {
+                Assert.True(DateTime.UtcNow < end, "The profile did not open:\n" + Phone.Screen);
+                Thread.Sleep(100);
+            }
+            return Phone.Screen;
         }
 
         public void Dispose()
