@@ -31,7 +31,7 @@ namespace CocktailApp.ViewModels
         {
             _navigation = navigation;
             ViewTitle = "AJOUTER PROFIL";
-            PagePrecedenteText = "SCANNER";
+            PagePrecedenteText = GetLast()?.ViewTitle;
 
             Utilisateur = new UtilisateurViewModelWrapper()
             {

@@ -23,7 +23,7 @@ namespace CocktailApp.ViewModels
         {
             _navigation = navigation;
             ViewTitle = "SCANNER LE CODE DU SERVEUR";
-            PagePrecedenteText = "PROFILS";
+            PagePrecedenteText = GetLast()?.ViewTitle;
 
             IsScanning = true;
             IsAnalyzing = true;
