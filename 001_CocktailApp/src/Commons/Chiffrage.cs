@@ -25,6 +25,14 @@ namespace CocktailApp.Commons
     //   ôtés du HT ; aucune si une ExceptionRemise du client ou de sa catégorie couvre l'article ; sur un prix de marché,
     //   spécial ou d'exception de tarif seulement si Parametre.ApplicationRemisePrixSpecialChangementTarif = "O".
     //   Le paramètre remise de CalculePrixArticle est un pourcentage ôté de plus ; HT remisé arrondi à Client.NombreDecimales.
+    // - promotion (TypePrix "P") : Client.ApplicationPromotions = "O" ; Promotion de l'article (TypePromotion T tous, C client,
+    //   P catégorie, I tarif), CodeEntrepot 0 ou celui du client, en cours, QuantiteVendue < QuantiteEnPromo si limitée ;
+    //   PrixPromo (TypeMontant "P" : le prix, sinon ôté du prix), sans remise ; QuantiteDonnee en UniteDonnee de CodeArticleDonne
+    //   (0 : l'article) par QuantiteDonnant en UniteDonnant commandée (LignesDonnees, Parametre.CodeJPZPromotion) ;
+    //   MiseEnAvant "PROMO" de la promotion.
+    // - unités : quantités converties par les Cdt des unités de l'article (UniteConso, UniteVente, UnitePalette, UniteDivers1/2).
+    // - consigne : PrixEmballage de l'unité / son Cdt. Article donné (isDonne) : HT 0, droits exclus si
+    //   Parametre.DroitsFacturesGratuites = "O", vignette et consigne si JustificatifPrixZero.ImpacteVignetteSS/ImpacteConsigne = "O".
     public class Chiffrage
     {
         public static Chiffrage Instance { get; } = new Chiffrage();
@@ -71,8 +79,23 @@ namespace CocktailApp.Commons
                 MontantDroitsInclus = article.MontantDroitsInclus,
                 MontantDroitsExclus = article.MontantDroitsExclus,
                 MontantVignetteSS = article.MontantVignetteSS,
+                MontantConsigne = Emballage(article, string.IsNullOrEmpty(unite) ? article.UniteConso : unite) / Conditionnement(article, string.IsNullOrEmpty(unite) ? article.UniteConso : unite),
                 LignesDonnees = new List<IArticleDonne>()
             };
+
+            // Article donné : prix zéro ; droits si Parametre.DroitsFacturesGratuites = "O", vignette et consigne si le justificatif les impacte
+            if (isDonne)
+            {
+                var justificatif = JustificatifPrixZeroBusinessModel.GetByCodeJustificatifPrixZero(database, codeJustificatifPrixZero);
+                if (this.Parametre == null || this.Parametre.DroitsFacturesGratuites != "O")
+                    prix.MontantDroitsExclus = 0;
+                if (justificatif == null || justificatif.ImpacteVignetteSS != "O")
+                    prix.MontantVignetteSS = 0;
+                if (justificatif == null || justificatif.ImpacteConsigne != "O")
+                    prix.MontantConsigne = 0;
+                prix.PrixVenteTTC = this.CalculeTTC(prix, 0);
+                return prix;
+            }
 
             // Tarif du client, sinon de l'utilisateur ; une exception de tarif du client pour l'article en donne un autre
             int codeTarif = this.Client != null && this.Client.CodeTarif != 0 ? this.Client.CodeTarif : (this.Utilisateur != null ? this.Utilisateur.CodeTarif : 0);
@@ -148,6 +171,41 @@ namespace CocktailApp.Commons
                 }
             }
 
+            // Promotion du client, de sa catégorie, de son tarif ou de tous, en cours et pas épuisée : prix promo ("P" : le prix,
+            // sinon un montant ôté) et quantités données par QuantiteDonnant atteinte
+            if (this.Client != null && this.Client.ApplicationPromotions == "O")
+            {
+                var promotion = PromotionBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelleOrCodeTarif(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle, codeTarif)
+                    .FirstOrDefault(item => item.CodeArticle == article.Code && Correspond(item.CodeEntrepot, this.Client.CodeEntrepot) && EstEnCours(item.AnneeDebut, item.MoisDebut, item.JourDebut, item.AnneeFin, item.MoisFin, item.JourFin) && (item.QuantiteEnPromo == 0 || item.QuantiteVendue < item.QuantiteEnPromo));
+                if (promotion != null)
+                {
+                    prix.TypePrix = "P";
+                    prix.Promotion = promotion;
+                    prix.MiseEnAvantPromotion = MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClientAndTypeAndCode(database, this.Client.CodeEntrepot, this.Client.CodeCategorieProfessionnelle, codeTarif, this.Client.Code, "PROMO", promotion.Code);
+                    if (promotion.PrixPromo != 0)
+                        prixVente = promotion.TypeMontant == "P" ? promotion.PrixPromo : prixVente - promotion.PrixPromo;
+
+                    if (promotion.QuantiteDonnant > 0 && promotion.QuantiteDonnee > 0)
+                    {
+                        decimal fois = Math.Floor(Convertit(article, quantite, unite, promotion.UniteDonnant) / promotion.QuantiteDonnant);
+                        if (fois > 0)
+                        {
+                            var articleDonne = promotion.CodeArticleDonne != 0 ? ArticleBusinessModel.Get(database, promotion.CodeArticleDonne) : article;
+                            prix.LignesDonnees.Add(new ArticleDonne
+                            {
+                                CodeArticle = articleDonne.Code,
+                                Unite = promotion.UniteDonnee,
+                                Conditionnement = Conditionnement(articleDonne, promotion.UniteDonnee),
+                                Quantite = fois * promotion.QuantiteDonnee,
+                                TypeDonne = "P",
+                                CodePromotion = promotion.Code,
+                                CodeJustificatifPrixZero = this.Parametre != null ? this.Parametre.CodeJPZPromotion : ""
+                            });
+                        }
+                    }
+                }
+            }
+
             prix.PrixVenteHT = ttc ? this.CalculeHT(prix, prixVente) : prixVente;
 
             // Un prix donné sans les droits que l'article porte dans son prix
@@ -157,7 +215,7 @@ namespace CocktailApp.Commons
             bool remisee = false;
 
             // Remises du client ou de sa catégorie pour l'article, sa famille ou son regroupement, sauf exception de remise
-            if (this.Client != null && this.Client.ApplicationRemises == "O" && (!changementTarif || (this.Parametre != null && this.Parametre.ApplicationRemisePrixSpecialChangementTarif == "O")))
+            if (this.Client != null && this.Client.ApplicationRemises == "O" && (prix.Promotion == null || prix.Promotion.PrixPromo == 0) && (!changementTarif || (this.Parametre != null && this.Parametre.ApplicationRemisePrixSpecialChangementTarif == "O")))
             {
                 bool exceptionRemise = ExceptionRemiseBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelle(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle).Any(item => Correspond(item.CodeArticle, article.Code) && Correspond(item.CodeFamille, article.CodeFamille) && Correspond(item.CodeRegroupementFamille, article.CodeRegroupementFamille));
                 var remiseArticle = RemiseBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelle(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle)
@@ -274,6 +332,50 @@ namespace CocktailApp.Commons
                 return Math.Round(montant * 20, MidpointRounding.AwayFromZero) / 20;
 
             return Math.Round(montant, this.Parametre != null ? this.Parametre.DecimalesArrondiTTC : 2, MidpointRounding.AwayFromZero);
+        }
+
+        // Quantité d'une unité de l'article exprimée dans une autre (une unité vide : celle de la quantité)
+        private static decimal Convertit(IArticle article, decimal quantite, string unite, string uniteCible)
+        {
+            if (string.IsNullOrEmpty(unite) || string.IsNullOrEmpty(uniteCible))
+                return quantite;
+
+            return quantite * Conditionnement(article, unite) / Conditionnement(article, uniteCible);
+        }
+
+        // Nombre d'unités de base d'une unité de l'article
+        private static int Conditionnement(IArticle article, string unite)
+        {
+            int conditionnement = 0;
+            if (unite == article.UniteConso)
+                conditionnement = article.CdtUniteConso;
+            else if (unite == article.UniteVente)
+                conditionnement = article.CdtUniteVente;
+            else if (unite == article.UnitePalette)
+                conditionnement = article.CdtUnitePalette;
+            else if (unite == article.UniteDivers1)
+                conditionnement = article.CdtUniteDivers1;
+            else if (unite == article.UniteDivers2)
+                conditionnement = article.CdtUniteDivers2;
+
+            return conditionnement > 0 ? conditionnement : 1;
+        }
+
+        // Prix de l'emballage (consigne) d'une unité de l'article
+        private static decimal Emballage(IArticle article, string unite)
+        {
+            if (unite == article.UniteConso)
+                return article.PrixEmballageUniteConso;
+            if (unite == article.UniteVente)
+                return article.PrixEmballageUniteVente;
+            if (unite == article.UnitePalette)
+                return article.PrixEmballageUnitePalette;
+            if (unite == article.UniteDivers1)
+                return article.PrixEmballageUniteDivers1;
+            if (unite == article.UniteDivers2)
+                return article.PrixEmballageUniteDivers2;
+
+            return 0;
         }
 
         // Vrai si le code de la règle est 0 (tous) ou celui de l'article

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Model.Entities;
+using CocktailApp.Model.Interfaces;
 using CocktailApp.Tests.App;
 using Xunit;
 
@@ -111,6 +113,46 @@ namespace CocktailApp.Tests.Core
 
             ExceptionRemiseBusinessModel.Insert(_db, new ExceptionRemiseEntity { Code = 1, CodeClient = 1, CodeArticle = 20 });
             Assert.Equal(14.5m, _chiffrage.CalculePrixArticle(_pastis).PrixVenteHT);
+        }
+
+        [Fact]
+        public void PromotionPrice_ForAllClients_NotDiscounted_AndShownWithItsMiseEnAvant()
+        {
+            PromotionBusinessModel.Insert(_db, new PromotionEntity { Code = 1, CodeEntrepot = 1, CodeArticle = 10, TypePromotion = "T", PrixPromo = 1.85m, TypeMontant = "P", AnneeFin = 2099, MoisFin = 12, JourFin = 31 });
+            PromotionBusinessModel.Insert(_db, new PromotionEntity { Code = 2, CodeArticle = 20, TypePromotion = "C", CodeClient = 2, PrixPromo = 1m, TypeMontant = "P" });
+            MiseEnAvantBusinessModel.Insert(_db, new MiseEnAvantEntity { Code = 7, TypeFichier = "PROMO", CodeFichier = 1 });
+            RemiseBusinessModel.Insert(_db, new RemiseEntity { Code = 1, CodeClient = 1, PourcentageVigeur = 10 });
+
+            var biere = _chiffrage.CalculePrixArticle(_biere, "", 0, 0, false, "", null, null);
+            var pastis = _chiffrage.CalculePrixArticle(_pastis, "", 0, 0, false, "", null, null);
+
+            Assert.Equal("P", biere.TypePrix);
+            Assert.Equal(1.85m, biere.PrixVenteHT);
+            Assert.Equal(2.34m, biere.PrixVenteTTC);
+            Assert.Equal(7, biere.MiseEnAvantPromotion.Code);
+            Assert.Equal("T", pastis.TypePrix);                 // another client's promotion
+            Assert.Equal(13.05m, pastis.PrixVenteHT);
+        }
+
+        [Fact]
+        public void PromotionFreeQuantity_PerQuantityBought_InItsUnits_AndTheFreeLineIsPricedAtZero()
+        {
+            JustificatifPrixZeroBusinessModel.Insert(_db, new JustificatifPrixZeroEntity { Code = 1, CodeJustificatifPrixZero = "P", ImpacteConsigne = "O" });
+            _chiffrage.LoadParametre(new ParametreEntity { DecimalesArrondiTTC = 2, CodeJPZPromotion = "P", DroitsFacturesGratuites = "O" }, true);
+            PromotionBusinessModel.Insert(_db, new PromotionEntity { Code = 1, CodeArticle = 10, TypePromotion = "T", QuantiteDonnant = 48, UniteDonnant = "U", QuantiteDonnee = 1, UniteDonnee = "C" });
+
+            var une = _chiffrage.CalculePrixArticle(_biere, "C", 1, 0, false, "", new List<IRemiseQuantitativeCumul>(), null);
+            var cinq = _chiffrage.CalculePrixArticle(_biere, "C", 5, 0, false, "", new List<IRemiseQuantitativeCumul>(), null);
+
+            Assert.Equal("P", une.TypePrix);
+            Assert.Empty(une.LignesDonnees);
+            var donnee = Assert.Single(cinq.LignesDonnees);     // 5 crates = 120 bottles: twice 48
+            Assert.Equal((10, "C", 24, 2m, 1, "P"), (donnee.CodeArticle, donnee.Unite, donnee.Conditionnement, donnee.Quantite, donnee.CodePromotion, donnee.CodeJustificatifPrixZero));
+            Assert.Equal(2m, cinq.PrixVenteHT);
+            Assert.Equal(0.2m, cinq.MontantConsigne);           // the crate's 4.80 over 24 bottles
+
+            var gratuit = _chiffrage.CalculePrixArticle(_biere, donnee.Unite, donnee.Quantite, 0, true, donnee.CodeJustificatifPrixZero, null, null);
+            Assert.Equal((0m, 0.1m, 0.2m, 0.12m), (gratuit.PrixVenteHT, gratuit.MontantDroitsExclus, gratuit.MontantConsigne, gratuit.PrixVenteTTC));
         }
     }
 }
