@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Model.Entities;
@@ -30,6 +31,14 @@ namespace CocktailApp.Commons
     //   PrixPromo (TypeMontant "P" : le prix, sinon ôté du prix), sans remise ; QuantiteDonnee en UniteDonnee de CodeArticleDonne
     //   (0 : l'article) par QuantiteDonnant en UniteDonnant commandée (LignesDonnees, Parametre.CodeJPZPromotion) ;
     //   MiseEnAvant "PROMO" de la promotion.
+    // - remise quantitative (TypePrix "Q" sans promotion) : Client.ApplicationRemisesQte = "O" ; RemiseQuantitative (TypeClient
+    //   T, C, P, I), CodeEntrepot, CodeArticle/CodeFamille/CodeRegroupementFamille/CodeFournisseur/CodeRegroupementBoissons (0 = tous),
+    //   en cours, par Priorite ; champs ...Vigueur ou ...Futur selon AnneeFutur/MoisFutur/JourFutur : QuantiteMinimum en
+    //   UniteMinimum, TypeMontant ("G" articles donnés, "P" pourcentage, sinon montant) et Montant, Groupe ("O" : par minimum),
+    //   QuantiteDonnee en UniteDonnee de CodeArticleDonne ou de la liste CodeListeArticle (TypeArticleDonne "L", le choix de
+    //   ICommandeDonne), QuantiteLimite/QuantiteLimiteAcquise, CodeJustificatifPrixZero (sinon Parametre.CodeJPZRemiseQuantitative) ;
+    //   GratuiteCumulee "O"/"C" : QuantiteCum = quantité + reste des cumuls (sinon RemiseQuantitativeCumul du client),
+    //   QuantiteConso = la quantité consommée par la remise ; MiseEnAvant "REMQTE" de la remise.
     // - unités : quantités converties par les Cdt des unités de l'article (UniteConso, UniteVente, UnitePalette, UniteDivers1/2).
     // - consigne : PrixEmballage de l'unité / son Cdt. Article donné (isDonne) : HT 0, droits exclus si
     //   Parametre.DroitsFacturesGratuites = "O", vignette et consigne si JustificatifPrixZero.ImpacteVignetteSS/ImpacteConsigne = "O".
@@ -237,6 +246,92 @@ namespace CocktailApp.Commons
                 remisee = true;
             }
 
+            // Remise quantitative (la première par Priorite dont le minimum est atteint, sinon la première offerte) : minimum en
+            // UniteMinimum, cumulé avec le reste des lignes précédentes (cumuls) ou acquis (RemiseQuantitativeCumul) si
+            // GratuiteCumulee "O"/"C" ; TypeMontant "G" : articles donnés, "P" : pourcentage, sinon montant ôté du HT
+            if (this.Client != null && this.Client.ApplicationRemisesQte == "O")
+            {
+                var remisesQuantitatives = RemiseQuantitativeBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelleOrCodeTarif(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle, codeTarif)
+                    .Where(item => Correspond(item.CodeEntrepot, this.Client.CodeEntrepot) && Correspond(item.CodeArticle, article.Code) && Correspond(item.CodeFamille, article.CodeFamille) && Correspond(item.CodeRegroupementFamille, article.CodeRegroupementFamille) && Correspond(item.CodeFournisseur, article.CodeFournisseur) && Correspond(item.CodeRegroupementBoissons, article.CodeRegroupementBoissons) && EstEnCours(item.AnneeDebut, item.MoisDebut, item.JourDebut, item.AnneeFin, item.MoisFin, item.JourFin))
+                    .OrderBy(item => item.Priorite)
+                    .ToList();
+                foreach (var remiseQuantitative in remisesQuantitatives)
+                {
+                    bool futur = EstAtteinte(remiseQuantitative.AnneeFutur, remiseQuantitative.MoisFutur, remiseQuantitative.JourFutur);
+                    decimal quantiteMinimum = Nombre(futur ? remiseQuantitative.QuantiteMinimumFutur : remiseQuantitative.QuantiteMinimumVigueur);
+                    string uniteMinimum = futur ? remiseQuantitative.UniteMinimumFutur : remiseQuantitative.UniteMinimumVigueur;
+                    decimal quantiteCum = Convertit(article, quantite, unite, uniteMinimum);
+                    if (remiseQuantitative.GratuiteCumulee == "O" || remiseQuantitative.GratuiteCumulee == "C")
+                    {
+                        var cumul = cumuls?.LastOrDefault(item => item.CodeRemiseQuantitative == remiseQuantitative.Code);
+                        quantiteCum += cumul != null ? cumul.Quantite : RemiseQuantitativeCumulBusinessModel.GetAllByCodeClient(database, this.Client.Code).Where(item => item.CodeRemiseQuantitative == remiseQuantitative.Code).Sum(item => item.Quantite);
+                    }
+
+                    bool atteint = quantite > 0 && quantiteMinimum > 0 && quantiteCum >= quantiteMinimum;
+                    if (prix.RemiseQuantitative != null && !atteint)
+                        continue;
+
+                    prix.RemiseQuantitative = remiseQuantitative;
+                    prix.MiseEnAvantRemiseQuantitative = MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClientAndTypeAndCode(database, this.Client.CodeEntrepot, this.Client.CodeCategorieProfessionnelle, codeTarif, this.Client.Code, "REMQTE", remiseQuantitative.Code);
+                    prix.QuantiteCum = quantiteCum;
+                    prix.QuantiteConso = 0;
+                    if (prix.TypePrix != "P")
+                        prix.TypePrix = "Q";
+
+                    if (atteint)
+                    {
+                        // GroupeVigueur/Futur "O" : une fois par minimum atteint, sinon une fois
+                        decimal fois = (futur ? remiseQuantitative.GroupeFutur : remiseQuantitative.GroupeVigueur) == "O" ? Math.Floor(quantiteCum / quantiteMinimum) : 1;
+                        string typeMontant = futur ? remiseQuantitative.TypeMontantFutur : remiseQuantitative.TypeMontantVigueur;
+                        decimal montant = Nombre(futur ? remiseQuantitative.MontantFutur : remiseQuantitative.MontantVigueur);
+                        prix.QuantiteConso = fois * quantiteMinimum;
+                        if (typeMontant == "G")
+                        {
+                            // Article donné : choisi dans la liste (CommandeDonne, sinon le premier de la liste) si TypeArticleDonne "L",
+                            // sinon CodeArticleDonne, sinon l'article ; QuantiteLimite moins QuantiteLimiteAcquise au plus
+                            string uniteDonnee = futur ? remiseQuantitative.UniteDonneeFutur : remiseQuantitative.UniteDonneeVigueur;
+                            decimal quantiteDonnee = fois * Nombre(futur ? remiseQuantitative.QuantiteDonneeFutur : remiseQuantitative.QuantiteDonneeVigueur);
+                            if (remiseQuantitative.QuantiteLimite > 0)
+                                quantiteDonnee = Math.Min(quantiteDonnee, remiseQuantitative.QuantiteLimite - remiseQuantitative.QuantiteLimiteAcquise);
+
+                            bool liste = (futur ? remiseQuantitative.TypeArticleDonneFutur : remiseQuantitative.TypeArticleDonneVigueur) == "L";
+                            int codeArticleDonne = (int)Nombre(futur ? remiseQuantitative.CodeArticleDonneFutur : remiseQuantitative.CodeArticleDonneVigueur);
+                            IArticle articleDonne = article;
+                            if (liste)
+                                articleDonne = commandeDonne != null && commandeDonne.CodeRemiseQuantitative == remiseQuantitative.Code && commandeDonne.CodeArticle != 0 ? ArticleBusinessModel.Get(database, commandeDonne.CodeArticle) : ArticleBusinessModel.GetAllByCodeListeArticle(database, remiseQuantitative.CodeListeArticle, uniteDonnee).FirstOrDefault();
+                            else if (codeArticleDonne != 0)
+                                articleDonne = ArticleBusinessModel.Get(database, codeArticleDonne);
+
+                            if (articleDonne != null && quantiteDonnee > 0)
+                            {
+                                prix.LignesDonnees.Add(new ArticleDonne
+                                {
+                                    CodeArticle = articleDonne.Code,
+                                    Unite = uniteDonnee,
+                                    Conditionnement = Conditionnement(articleDonne, uniteDonnee),
+                                    Quantite = quantiteDonnee,
+                                    TypeDonne = "Q",
+                                    CodeRemiseQuantitative = remiseQuantitative.Code,
+                                    CodeListeArticle = liste ? remiseQuantitative.CodeListeArticle : 0,
+                                    CodeJustificatifPrixZero = !string.IsNullOrEmpty(remiseQuantitative.CodeJustificatifPrixZero) ? remiseQuantitative.CodeJustificatifPrixZero : (this.Parametre != null ? this.Parametre.CodeJPZRemiseQuantitative : "")
+                                });
+                            }
+                        }
+                        else if (typeMontant == "P")
+                        {
+                            prix.PrixVenteHT -= prix.PrixVenteHT * montant / 100;
+                            remisee = true;
+                        }
+                        else
+                        {
+                            prix.PrixVenteHT -= montant;
+                            remisee = true;
+                        }
+                        break;
+                    }
+                }
+            }
+
             if (remisee && this.Client != null && this.Client.NombreDecimales > 0)
                 prix.PrixVenteHT = Math.Round(prix.PrixVenteHT, this.Client.NombreDecimales, MidpointRounding.AwayFromZero);
 
@@ -332,6 +427,13 @@ namespace CocktailApp.Commons
                 return Math.Round(montant * 20, MidpointRounding.AwayFromZero) / 20;
 
             return Math.Round(montant, this.Parametre != null ? this.Parametre.DecimalesArrondiTTC : 2, MidpointRounding.AwayFromZero);
+        }
+
+        // Nombre écrit dans un champ texte (0 si vide)
+        private static decimal Nombre(string texte)
+        {
+            decimal nombre;
+            return decimal.TryParse(texte, NumberStyles.Any, CultureInfo.InvariantCulture, out nombre) ? nombre : 0;
         }
 
         // Quantité d'une unité de l'article exprimée dans une autre (une unité vide : celle de la quantité)

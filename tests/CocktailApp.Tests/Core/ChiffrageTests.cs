@@ -154,5 +154,49 @@ namespace CocktailApp.Tests.Core
             var gratuit = _chiffrage.CalculePrixArticle(_biere, donnee.Unite, donnee.Quantite, 0, true, donnee.CodeJustificatifPrixZero, null, null);
             Assert.Equal((0m, 0.1m, 0.2m, 0.12m), (gratuit.PrixVenteHT, gratuit.MontantDroitsExclus, gratuit.MontantConsigne, gratuit.PrixVenteTTC));
         }
+
+        [Fact]
+        public void QuantityDiscountAmount_FromItsMinimumInItsUnit()
+        {
+            RemiseQuantitativeBusinessModel.Insert(_db, new RemiseQuantitativeEntity { Code = 1, TypeClient = "C", CodeClient = 1, CodeArticle = 10, QuantiteMinimumVigueur = "48", UniteMinimumVigueur = "U", TypeMontantVigueur = "M", MontantVigueur = "0.25" });
+            MiseEnAvantBusinessModel.Insert(_db, new MiseEnAvantEntity { Code = 8, TypeFichier = "REMQTE", CodeFichier = 1 });
+
+            var catalogue = _chiffrage.CalculePrixArticle(_biere);
+            var une = _chiffrage.CalculePrixArticle(_biere, "C", 1);
+            var deux = _chiffrage.CalculePrixArticle(_biere, "C", 2);
+
+            Assert.Equal(("Q", 2m, 8), (catalogue.TypePrix, catalogue.PrixVenteHT, catalogue.MiseEnAvantRemiseQuantitative.Code));
+            Assert.Equal(2m, une.PrixVenteHT);
+            Assert.Equal(1.75m, deux.PrixVenteHT);           // 2 crates = 48 bottles
+            Assert.Equal(2.22m, deux.PrixVenteTTC);
+        }
+
+        [Fact]
+        public void QuantityDiscountFreeArticle_OfAList_ChosenByTheClient_WithItsCumul()
+        {
+            _chiffrage.LoadParametre(new ParametreEntity { DecimalesArrondiTTC = 2, CodeJPZRemiseQuantitative = "G" }, true);
+            var cola = new ArticleEntity { Code = 30, UniteConso = "U", CdtUniteConso = 1, UniteVente = "K", CdtUniteVente = 24, TauxTva = 5.5m };
+            var light = new ArticleEntity { Code = 31, UniteConso = "U", CdtUniteConso = 1, UniteVente = "K", CdtUniteVente = 24, TauxTva = 5.5m };
+            ArticleBusinessModel.InsertAll(_db, new[] { cola, light });
+            TarifArticleBusinessModel.Insert(_db, new TarifArticleEntity { Code = 3, CodeArticle = 30, CodeTarif = 1, PrixVenteHTVigueur = 0.5m });
+            ListeArticleLigneBusinessModel.InsertAll(_db, new[] { new ListeArticleLigneEntity { Code = 1, CodeListeArticle = 4, Rang = 1, CodeArticle = 30 }, new ListeArticleLigneEntity { Code = 2, CodeListeArticle = 4, Rang = 2, CodeArticle = 31 } });
+            RemiseQuantitativeBusinessModel.Insert(_db, new RemiseQuantitativeEntity { Code = 1, TypeClient = "T", CodeArticle = 30, CodeListeArticle = 4, QuantiteMinimumVigueur = "10", UniteMinimumVigueur = "K", TypeMontantVigueur = "G", QuantiteDonneeVigueur = "1", UniteDonneeVigueur = "K", TypeArticleDonneVigueur = "L", GroupeVigueur = "O", GratuiteCumulee = "O" });
+            RemiseQuantitativeCumulBusinessModel.Insert(_db, new RemiseQuantitativeCumulEntity { Code = 1, CodeClient = 1, CodeRemiseQuantitative = 1, Quantite = 3 });
+
+            // 8 cartons with the 3 acquired earlier: one free carton of the list's first article, 1 carton left over
+            var cumuls = new List<IRemiseQuantitativeCumul>();
+            var premiere = _chiffrage.CalculePrixArticle(cola, "K", 8, 0, false, "", cumuls, null);
+            Assert.Equal(("Q", 11m, 10m), (premiere.TypePrix, premiere.QuantiteCum, premiere.QuantiteConso));
+            var donnee = Assert.Single(premiere.LignesDonnees);
+            Assert.Equal((30, "K", 24, 1m, 1, 4, "G"), (donnee.CodeArticle, donnee.Unite, donnee.Conditionnement, donnee.Quantite, donnee.CodeRemiseQuantitative, donnee.CodeListeArticle, donnee.CodeJustificatifPrixZero));
+
+            // next line, as CommandeViewModel hands the rest on: 1 + 19 = 20 cartons, twice the minimum; the client chose the light cola
+            cumuls.Add(new RemiseQuantitativeCumulEntity { CodeClient = 1, CodeRemiseQuantitative = 1, Quantite = premiere.QuantiteCum - premiere.QuantiteConso });
+            var seconde = _chiffrage.CalculePrixArticle(cola, "K", 19, 0, false, "", cumuls, new CommandeDonneEntity { CodeLigne = 2, CodeRemiseQuantitative = 1, CodeListeArticle = 4, CodeArticle = 31 });
+            Assert.Equal((20m, 20m), (seconde.QuantiteCum, seconde.QuantiteConso));
+            donnee = Assert.Single(seconde.LignesDonnees);
+            Assert.Equal((31, 2m), (donnee.CodeArticle, donnee.Quantite));
+            Assert.Equal(0.5m, seconde.PrixVenteHT);
+        }
     }
 }
