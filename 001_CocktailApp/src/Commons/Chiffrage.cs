@@ -39,6 +39,11 @@ namespace CocktailApp.Commons
     //   ICommandeDonne), QuantiteLimite/QuantiteLimiteAcquise, CodeJustificatifPrixZero (sinon Parametre.CodeJPZRemiseQuantitative) ;
     //   GratuiteCumulee "O"/"C" : QuantiteCum = quantité + reste des cumuls (sinon RemiseQuantitativeCumul du client),
     //   QuantiteConso = la quantité consommée par la remise ; MiseEnAvant "REMQTE" de la remise.
+    // - commande (ChiffreCommande) : lignes (Quantite x Conditionnement x PrixVenteHT, MontantDroitsExclus, MontantVignetteSS,
+    //   MontantConsigne) totalisées par TauxTva (5 au plus) ; vignette au Parametre.TauxTVAVignetteSS ; frais de port du
+    //   Tarif.CodeFraisPort (FraisPort.TypeFraisPort "C" : tranches en colis de Parametre.NombreColsParColis, sinon en montant HT,
+    //   Parametre.TauxTVAPort) et de facturation du Client.CodeFraisFacturation (tranches du montant HT, Parametre.TauxTVAFacturation)
+    //   si la commande a des lignes ; MontantTotal = MontantTTC + MontantConsigne. Un dépassement (OverflowException) remonte.
     // - unités : quantités converties par les Cdt des unités de l'article (UniteConso, UniteVente, UnitePalette, UniteDivers1/2).
     // - consigne : PrixEmballage de l'unité / son Cdt. Article donné (isDonne) : HT 0, droits exclus si
     //   Parametre.DroitsFacturesGratuites = "O", vignette et consigne si JustificatifPrixZero.ImpacteVignetteSS/ImpacteConsigne = "O".
@@ -107,7 +112,7 @@ namespace CocktailApp.Commons
             }
 
             // Tarif du client, sinon de l'utilisateur ; une exception de tarif du client pour l'article en donne un autre
-            int codeTarif = this.Client != null && this.Client.CodeTarif != 0 ? this.Client.CodeTarif : (this.Utilisateur != null ? this.Utilisateur.CodeTarif : 0);
+            int codeTarif = this.CodeTarif();
             bool changementTarif = false;
             ITarifArticle tarifArticle = null;
             if (this.Client != null)
@@ -349,39 +354,104 @@ namespace CocktailApp.Commons
             int nbTaux = 0;
             decimal vignette = 0;
             decimal consigne = 0;
+            decimal nbCols = 0;
+            bool vide = true;
 
             foreach (var ligne in lignes)
             {
                 decimal cols = ligne.Quantite * (ligne.Conditionnement != 0 ? ligne.Conditionnement : 1);
-                int index = Array.IndexOf(taux, ligne.TauxTva, 0, nbTaux);
-                if (index < 0)
-                {
-                    index = nbTaux++;
-                    taux[index] = ligne.TauxTva;
-                }
+                int index = this.IndexTaux(taux, ref nbTaux, ligne.TauxTva, 1);
+                nbCols += cols;
 
                 marchandise[index] += ligne.PrixVenteHT * cols;
                 droitsExclus[index] += ligne.MontantDroitsExclus * cols;
                 vignette += ligne.MontantVignetteSS * cols;
                 consigne += ligne.MontantConsigne * cols;
+                vide = false;
             }
 
-            result.MontantMarchandise1 = Math.Round(marchandise[0], 2); result.MontantMarchandise2 = Math.Round(marchandise[1], 2); result.MontantMarchandise3 = Math.Round(marchandise[2], 2); result.MontantMarchandise4 = Math.Round(marchandise[3], 2); result.MontantMarchandise5 = Math.Round(marchandise[4], 2);
-            result.MontantDroitsExclus1 = Math.Round(droitsExclus[0], 2); result.MontantDroitsExclus2 = Math.Round(droitsExclus[1], 2); result.MontantDroitsExclus3 = Math.Round(droitsExclus[2], 2); result.MontantDroitsExclus4 = Math.Round(droitsExclus[3], 2); result.MontantDroitsExclus5 = Math.Round(droitsExclus[4], 2);
+            result.MontantMarchandise1 = Math.Round(marchandise[0], 2, MidpointRounding.AwayFromZero); result.MontantMarchandise2 = Math.Round(marchandise[1], 2, MidpointRounding.AwayFromZero); result.MontantMarchandise3 = Math.Round(marchandise[2], 2, MidpointRounding.AwayFromZero); result.MontantMarchandise4 = Math.Round(marchandise[3], 2, MidpointRounding.AwayFromZero); result.MontantMarchandise5 = Math.Round(marchandise[4], 2, MidpointRounding.AwayFromZero);
+            result.MontantDroitsExclus1 = Math.Round(droitsExclus[0], 2, MidpointRounding.AwayFromZero); result.MontantDroitsExclus2 = Math.Round(droitsExclus[1], 2, MidpointRounding.AwayFromZero); result.MontantDroitsExclus3 = Math.Round(droitsExclus[2], 2, MidpointRounding.AwayFromZero); result.MontantDroitsExclus4 = Math.Round(droitsExclus[3], 2, MidpointRounding.AwayFromZero); result.MontantDroitsExclus5 = Math.Round(droitsExclus[4], 2, MidpointRounding.AwayFromZero);
             result.MontantMarchandise = result.MontantMarchandise1 + result.MontantMarchandise2 + result.MontantMarchandise3 + result.MontantMarchandise4 + result.MontantMarchandise5;
             result.MontantDroitsExclus = result.MontantDroitsExclus1 + result.MontantDroitsExclus2 + result.MontantDroitsExclus3 + result.MontantDroitsExclus4 + result.MontantDroitsExclus5;
-            result.MontantVignetteSS = Math.Round(vignette, 2);
-            result.MontantConsigne = Math.Round(consigne, 2);
+            result.MontantVignetteSS = Math.Round(vignette, 2, MidpointRounding.AwayFromZero);
+            result.MontantConsigne = Math.Round(consigne, 2, MidpointRounding.AwayFromZero);
 
             decimal[] ht = new decimal[5];
             for (int i = 0; i < 5; i++)
-                ht[i] = Math.Round(marchandise[i], 2) + Math.Round(droitsExclus[i], 2);
+                ht[i] = Math.Round(marchandise[i], 2, MidpointRounding.AwayFromZero) + Math.Round(droitsExclus[i], 2, MidpointRounding.AwayFromZero);
 
             // La vignette sécurité sociale prend le taux de TVA des paramètres
             ht[this.IndexTaux(taux, ref nbTaux, this.Parametre != null ? this.Parametre.TauxTVAVignetteSS : 0, result.MontantVignetteSS)] += result.MontantVignetteSS;
 
+            if (!vide)
+            {
+                var database = AppEnvironment.Instance.GetProfileDatabaseFile();
+
+                // Frais de port du tarif : tranche QuantiteMinimum <= quantité < QuantiteMaximum, en colis (TypeFraisPort "C" :
+                // unités de base / Parametre.NombreColsParColis), sinon en montant HT ; TVA Parametre.TauxTVAPort
+                var tarif = TarifBusinessModel.Get(database, this.CodeTarif());
+                var fraisPort = tarif != null && tarif.CodeFraisPort != 0 ? FraisPortBusinessModel.Get(database, tarif.CodeFraisPort) : null;
+                if (fraisPort != null)
+                {
+                    decimal quantitePort = fraisPort.TypeFraisPort == "C" ? nbCols / (this.Parametre != null && this.Parametre.NombreColsParColis > 0 ? this.Parametre.NombreColsParColis : 1) : ht.Sum();
+                    decimal[,] tranches =
+                    {
+                        { fraisPort.QuantiteMinimumVigueur01, fraisPort.QuantiteMaximumVigueur01, fraisPort.MontantPortVigueur01 },
+                        { fraisPort.QuantiteMinimumVigueur02, fraisPort.QuantiteMaximumVigueur02, fraisPort.MontantPortVigueur02 },
+                        { fraisPort.QuantiteMinimumVigueur03, fraisPort.QuantiteMaximumVigueur03, fraisPort.MontantPortVigueur03 },
+                        { fraisPort.QuantiteMinimumVigueur04, fraisPort.QuantiteMaximumVigueur04, fraisPort.MontantPortVigueur04 },
+                        { fraisPort.QuantiteMinimumVigueur05, fraisPort.QuantiteMaximumVigueur05, fraisPort.MontantPortVigueur05 },
+                        { fraisPort.QuantiteMinimumVigueur06, fraisPort.QuantiteMaximumVigueur06, fraisPort.MontantPortVigueur06 },
+                        { fraisPort.QuantiteMinimumVigueur07, fraisPort.QuantiteMaximumVigueur07, fraisPort.MontantPortVigueur07 },
+                        { fraisPort.QuantiteMinimumVigueur08, fraisPort.QuantiteMaximumVigueur08, fraisPort.MontantPortVigueur08 },
+                        { fraisPort.QuantiteMinimumVigueur09, fraisPort.QuantiteMaximumVigueur09, fraisPort.MontantPortVigueur09 },
+                        { fraisPort.QuantiteMinimumVigueur10, fraisPort.QuantiteMaximumVigueur10, fraisPort.MontantPortVigueur10 }
+                    };
+                    for (int i = 0; i < 10; i++)
+                    {
+                        if (quantitePort >= tranches[i, 0] && quantitePort < tranches[i, 1])
+                        {
+                            result.MontantFraisPort = tranches[i, 2];
+                            break;
+                        }
+                    }
+                }
+
+                // Frais de facturation du client : tranche MontantFactureDebut <= montant HT <= MontantFactureFin ; TVA Parametre.TauxTVAFacturation
+                var fraisFacturation = this.Client != null && this.Client.CodeFraisFacturation != 0 ? FraisFacturationBusinessModel.Get(database, this.Client.CodeFraisFacturation) : null;
+                if (fraisFacturation != null)
+                {
+                    decimal montant = ht.Sum();
+                    decimal[,] tranches =
+                    {
+                        { fraisFacturation.MontantFactureDebut1, fraisFacturation.MontantFactureFin1, fraisFacturation.MontantFrais1 },
+                        { fraisFacturation.MontantFactureDebut2, fraisFacturation.MontantFactureFin2, fraisFacturation.MontantFrais2 },
+                        { fraisFacturation.MontantFactureDebut3, fraisFacturation.MontantFactureFin3, fraisFacturation.MontantFrais3 },
+                        { fraisFacturation.MontantFactureDebut4, fraisFacturation.MontantFactureFin4, fraisFacturation.MontantFrais4 },
+                        { fraisFacturation.MontantFactureDebut5, fraisFacturation.MontantFactureFin5, fraisFacturation.MontantFrais5 }
+                    };
+                    for (int i = 0; i < 5; i++)
+                    {
+                        if (montant >= tranches[i, 0] && montant <= tranches[i, 1])
+                        {
+                            result.MontantFraisFacturation = tranches[i, 2];
+                            break;
+                        }
+                    }
+                }
+
+                ht[this.IndexTaux(taux, ref nbTaux, this.Parametre != null ? this.Parametre.TauxTVAPort : 0, result.MontantFraisPort)] += result.MontantFraisPort;
+                ht[this.IndexTaux(taux, ref nbTaux, this.Parametre != null ? this.Parametre.TauxTVAFacturation : 0, result.MontantFraisFacturation)] += result.MontantFraisFacturation;
+            }
+
             this.Totalise(result, taux, ht);
             return result;
+        }
+
+        private int CodeTarif()
+        {
+            return this.Client != null && this.Client.CodeTarif != 0 ? this.Client.CodeTarif : (this.Utilisateur != null ? this.Utilisateur.CodeTarif : 0);
         }
 
         private int IndexTaux(decimal[] taux, ref int nbTaux, decimal tauxTva, decimal montant)
@@ -399,7 +469,7 @@ namespace CocktailApp.Commons
         {
             decimal[] tva = new decimal[5];
             for (int i = 0; i < 5; i++)
-                tva[i] = Math.Round(ht[i] * taux[i] / 100, 2);
+                tva[i] = Math.Round(ht[i] * taux[i] / 100, 2, MidpointRounding.AwayFromZero);
 
             commande.TauxTva1 = taux[0]; commande.TauxTva2 = taux[1]; commande.TauxTva3 = taux[2]; commande.TauxTva4 = taux[3]; commande.TauxTva5 = taux[4];
             commande.MontantHT1 = ht[0]; commande.MontantHT2 = ht[1]; commande.MontantHT3 = ht[2]; commande.MontantHT4 = ht[3]; commande.MontantHT5 = ht[4];

@@ -198,5 +198,34 @@ namespace CocktailApp.Tests.Core
             Assert.Equal((31, 2m), (donnee.CodeArticle, donnee.Quantite));
             Assert.Equal(0.5m, seconde.PrixVenteHT);
         }
+
+        [Fact]
+        public void OrderTotal_ByTvaRate_WithShippingAndInvoicingFees()
+        {
+            _chiffrage.LoadParametre(new ParametreEntity { DecimalesArrondiTTC = 2, TauxTVAVignetteSS = 20, TauxTVAPort = 20, TauxTVAFacturation = 20, NombreColsParColis = 6 }, true);
+            _client.CodeFraisFacturation = 1;
+            TarifBusinessModel.Update(_db, new TarifEntity { Code = 1, TarifHtTtc = "H", CodeFraisPort = 1 });
+            FraisPortBusinessModel.Insert(_db, new FraisPortEntity { Code = 1, TypeFraisPort = "C", QuantiteMaximumVigueur01 = 15, MontantPortVigueur01 = 5, QuantiteMinimumVigueur02 = 15, QuantiteMaximumVigueur02 = 30, MontantPortVigueur02 = 10 });
+            FraisFacturationBusinessModel.Insert(_db, new FraisFacturationEntity { Code = 1, MontantFactureFin1 = 199.999m, MontantFrais1 = 4.5m, MontantFactureDebut2 = 200, MontantFactureFin2 = 99999, MontantFrais2 = 1 });
+            var lignes = new List<CommandeLigneEntity>
+            {
+                new CommandeLigneEntity { CodeArticle = 10, Unite = "C", Conditionnement = 24, Quantite = 2, TauxTva = 20, PrixVenteHT = 2m, MontantDroitsExclus = 0.1m, MontantConsigne = 0.2m },
+                new CommandeLigneEntity { CodeArticle = 40, Unite = "U", Conditionnement = 1, Quantite = 6, TauxTva = 5.5m, PrixVenteHT = 1.5m },
+                new CommandeLigneEntity { CodeArticle = 20, Unite = "K", Conditionnement = 6, Quantite = 1, TauxTva = 20, PrixVenteHT = 14.5m, MontantDroitsInclus = 7.8m, MontantVignetteSS = 2.5m },
+                new CommandeLigneEntity { CodeArticle = 10, Unite = "C", Conditionnement = 24, Quantite = 1, TauxTva = 20, MontantDroitsExclus = 0.1m, IsLigneDonnee = true }
+            };
+
+            var commande = _chiffrage.ChiffreCommande(new CommandeEntity { CodeClient = 1 }, lignes);
+
+            // 84 bottles = 14 parcels: 5 shipping; 214.20 HT of goods: 1 invoicing
+            Assert.Equal((192m, 7.2m, 15m, 9.6m), (commande.MontantMarchandise, commande.MontantDroitsExclus, commande.MontantVignetteSS, commande.MontantConsigne));
+            Assert.Equal((5m, 1m), (commande.MontantFraisPort, commande.MontantFraisFacturation));
+            Assert.Equal((20m, 211.2m, 42.24m, 253.44m), (commande.TauxTva1, commande.MontantHT1, commande.MontantTva1, commande.MontantTTC1));
+            Assert.Equal((5.5m, 9m, 0.5m, 9.5m), (commande.TauxTva2, commande.MontantHT2, commande.MontantTva2, commande.MontantTTC2));
+            Assert.Equal((220.2m, 42.74m, 262.94m, 272.54m), (commande.MontantHT, commande.MontantTva, commande.MontantTTC, commande.MontantTotal));
+
+            var vide = _chiffrage.ChiffreCommande(new CommandeEntity { CodeClient = 1 }, new List<CommandeLigneEntity>());
+            Assert.Equal((0m, 0m), (vide.MontantFraisPort, vide.MontantTotal));
+        }
     }
 }
