@@ -1,10 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Model.Entities;
 using CocktailApp.Model.Interfaces;
+using CocktailApp.Stubs.Device;
+using CocktailApp.Stubs.Server;
 using CocktailApp.Tests.App;
+using Microsoft.AspNetCore.Builder;
 using Xunit;
 
 namespace CocktailApp.Tests.Core
@@ -226,6 +232,59 @@ namespace CocktailApp.Tests.Core
 
             var vide = _chiffrage.ChiffreCommande(new CommandeEntity { CodeClient = 1 }, new List<CommandeLigneEntity>());
             Assert.Equal((0m, 0m), (vide.MontantFraisPort, vide.MontantTotal));
+        }
+    }
+
+    // The engine on what a sync brought from the server's data files, for rep@cocktail.test's first client.
+    [Collection("App")]
+    public sealed class ChiffrageSynchroTests : IDisposable
+    {
+        private readonly string _data = Path.Combine(Path.GetTempPath(), "cocktail-server-" + Guid.NewGuid().ToString("N"));
+        private readonly WebApplication _server;
+        private readonly Phone _phone;
+
+        public ChiffrageSynchroTests()
+        {
+            foreach (var file in Directory.GetFiles(CocktailServer.DefaultDataDir(), "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(_data, Path.GetRelativePath(CocktailServer.DefaultDataDir(), file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            _server = CocktailServer.Start("http://127.0.0.1:0", _data);
+            _phone = new Phone(Path.Combine(Path.GetTempPath(), "cocktail-phone-" + Guid.NewGuid().ToString("N")));
+        }
+
+        public void Dispose()
+        {
+            _phone.Dispose();
+            _server.DisposeAsync().AsTask().Wait();
+            Directory.Delete(_data, true);
+            AppEnvironment.Instance.Utilisateur = null;
+        }
+
+        [Fact]
+        public void AfterTheFirstSync_EveryArticleOfTheServerIsPricedAboveZero_WithTheRulesOfItsData()
+        {
+            _phone.Start();
+            _phone.Command("tap AJOUTER PROFIL");
+            _phone.Command("scan " + CocktailServer.ServerInfoCode(_server, _data));
+            _phone.Command("type EmailRoundedEntry rep@cocktail.test");
+            _phone.Command("type PasswordRoundedEntry secret");
+            Assert.True(_phone.WaitFor("COMMANDES | TERMINÉ", TimeSpan.FromSeconds(60)), _phone.Screen);
+
+            var database = AppEnvironment.Instance.GetProfileDatabaseFile();
+            var articles = ArticleBusinessModel.GetAll(database);
+            Assert.Equal(JsonDocument.Parse(File.ReadAllText(Path.Combine(_data, "article.json"))).RootElement.GetArrayLength(), articles.Count);
+            Assert.Equal(1, Chiffrage.Instance.Client.Code);
+            var prix = articles.ToDictionary(article => article.Code, article => Chiffrage.Instance.CalculePrixArticle(article, "", 0, 0, false, "", null, null));
+            Assert.All(prix, item => Assert.True(item.Value.PrixVenteHT > 0 && item.Value.PrixVenteTTC > item.Value.PrixVenteHT, item.Key + " is not priced"));
+
+            Assert.Equal((2.397m, 3.07m), (prix[102003].PrixVenteHT, prix[102003].PrixVenteTTC));
+            Assert.Equal(("P", 1.85m, 1), (prix[102001].TypePrix, prix[102001].PrixVenteHT, prix[102001].MiseEnAvantPromotion.Code));
+            Assert.Equal(1.369m, prix[302004].PrixVenteHT);        // 10 % discount
+            var cola = Chiffrage.Instance.CalculePrixArticle(articles.Single(article => article.Code == 301001), "K", 10, 0, false, "", new List<IRemiseQuantitativeCumul>(), null);
+            Assert.Equal(("Q", 2, 301001, 1m), (cola.TypePrix, cola.MiseEnAvantRemiseQuantitative.Code, cola.LignesDonnees.Single().CodeArticle, cola.LignesDonnees.Single().Quantite));
         }
     }
 }
