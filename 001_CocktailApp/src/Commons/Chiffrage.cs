@@ -9,44 +9,26 @@ using CocktailApp.Model.Models;
 
 namespace CocktailApp.Commons
 {
-    // Moteur de chiffrage : les prix sont par unité de base (Cdt d'une unité = nombre d'unités de base), une ligne vaut
-    // Quantite x Conditionnement unités de base. Règles et champs lus :
-    // - tarif : Client.CodeTarif, sinon Utilisateur.CodeTarif ; TarifArticle (CodeArticle, CodeTarif) PrixVenteHT/TTCVigueur,
-    //   ou ...Futur à partir de AnneeFutur/MoisFutur/JourFutur ; Tarif.TarifHtTtc ("T" : le TTC fait le prix, sinon le HT).
-    // - exception de tarif : ExceptionTarif du client (CodeFamille, CodeRegroupementFamille, CodeRegroupementBoissons,
-    //   CodeFournisseur ; 0 = tous) donne le CodeTarif ; sans prix dans ce tarif, celui du client si
-    //   Parametre.ApplicationTarifClientSiExceptionInexistant = "O", sinon aucun prix.
-    // - marché : Client.CodeMarche, Marche et MarcheArticle en cours (Debut/Fin), PrixVenteVigueur/Futur, Marche.DroitsInclus.
-    // - prix spécial : Client.ApplicationPrixSpeciaux = "O", PrixSpecial du client ou de Client.CodeClientPrixSpecial, en cours.
-    // - HT/TTC : TTC = (HT + Article.MontantDroitsExclus + Article.MontantVignetteSS) x (1 + Article.TauxTva / 100), arrondi à
-    //   Parametre.DecimalesArrondiTTC (ou à 0,05 si ArrondiTTC05 = "O") ; DroitsInclus "N" du tarif ou du marché : le prix
-    //   est sans les droits de l'article, Article.MontantDroitsInclus s'y ajoute.
-    // - remise : Client.ApplicationRemises = "O" ; Remise du client ou de sa catégorie (CodeArticle, CodeFamille,
-    //   CodeRegroupementFamille, CodeTarif ; 0 = tous ; la plus précise), en cours, PourcentageVigeur/Futur et MontantVigueur/Futur
-    //   ôtés du HT ; aucune si une ExceptionRemise du client ou de sa catégorie couvre l'article ; sur un prix de marché,
-    //   spécial ou d'exception de tarif seulement si Parametre.ApplicationRemisePrixSpecialChangementTarif = "O".
-    //   Le paramètre remise de CalculePrixArticle est un pourcentage ôté de plus ; HT remisé arrondi à Client.NombreDecimales.
-    // - promotion (TypePrix "P") : Client.ApplicationPromotions = "O" ; Promotion de l'article (TypePromotion T tous, C client,
-    //   P catégorie, I tarif), CodeEntrepot 0 ou celui du client, en cours, QuantiteVendue < QuantiteEnPromo si limitée ;
-    //   PrixPromo (TypeMontant "P" : le prix, sinon ôté du prix), sans remise ; QuantiteDonnee en UniteDonnee de CodeArticleDonne
-    //   (0 : l'article) par QuantiteDonnant en UniteDonnant commandée (LignesDonnees, Parametre.CodeJPZPromotion) ;
-    //   MiseEnAvant "PROMO" de la promotion.
-    // - remise quantitative (TypePrix "Q" sans promotion) : Client.ApplicationRemisesQte = "O" ; RemiseQuantitative (TypeClient
-    //   T, C, P, I), CodeEntrepot, CodeArticle/CodeFamille/CodeRegroupementFamille/CodeFournisseur/CodeRegroupementBoissons (0 = tous),
-    //   en cours, par Priorite ; champs ...Vigueur ou ...Futur selon AnneeFutur/MoisFutur/JourFutur : QuantiteMinimum en
-    //   UniteMinimum, TypeMontant ("G" articles donnés, "P" pourcentage, sinon montant) et Montant, Groupe ("O" : par minimum),
-    //   QuantiteDonnee en UniteDonnee de CodeArticleDonne ou de la liste CodeListeArticle (TypeArticleDonne "L", le choix de
-    //   ICommandeDonne), QuantiteLimite/QuantiteLimiteAcquise, CodeJustificatifPrixZero (sinon Parametre.CodeJPZRemiseQuantitative) ;
-    //   GratuiteCumulee "O"/"C" : QuantiteCum = quantité + reste des cumuls (sinon RemiseQuantitativeCumul du client),
-    //   QuantiteConso = la quantité consommée par la remise ; MiseEnAvant "REMQTE" de la remise.
-    // - commande (ChiffreCommande) : lignes (Quantite x Conditionnement x PrixVenteHT, MontantDroitsExclus, MontantVignetteSS,
-    //   MontantConsigne) totalisées par TauxTva (5 au plus) ; vignette au Parametre.TauxTVAVignetteSS ; frais de port du
-    //   Tarif.CodeFraisPort (FraisPort.TypeFraisPort "C" : tranches en colis de Parametre.NombreColsParColis, sinon en montant HT,
-    //   Parametre.TauxTVAPort) et de facturation du Client.CodeFraisFacturation (tranches du montant HT, Parametre.TauxTVAFacturation)
-    //   si la commande a des lignes ; MontantTotal = MontantTTC + MontantConsigne. Un dépassement (OverflowException) remonte.
-    // - unités : quantités converties par les Cdt des unités de l'article (UniteConso, UniteVente, UnitePalette, UniteDivers1/2).
-    // - consigne : PrixEmballage de l'unité / son Cdt. Article donné (isDonne) : HT 0, droits exclus si
-    //   Parametre.DroitsFacturesGratuites = "O", vignette et consigne si JustificatifPrixZero.ImpacteVignetteSS/ImpacteConsigne = "O".
+    // Moteur de chiffrage. Prix par unité de base (une unité en vaut son Cdt) ; une ligne vaut Quantite x Conditionnement.
+    // - tarif : Client.CodeTarif, sinon Utilisateur.CodeTarif ; TarifArticle PrixVenteHT/TTCVigueur, ...Futur dès Annee/Mois/JourFutur.
+    // - exception de tarif : ExceptionTarif du client (famille, regroupements, fournisseur) ; sans prix :
+    //   Parametre.ApplicationTarifClientSiExceptionInexistant. Marché : Client.CodeMarche, Marche/MarcheArticle en cours.
+    // - prix spécial : Client.ApplicationPrixSpeciaux, PrixSpecial du client ou de Client.CodeClientPrixSpecial, en cours.
+    // - HT/TTC : Tarif.TarifHtTtc ("T" : prix TTC) ; TTC = (HT + Article.MontantDroitsExclus + MontantVignetteSS) x (1 + TauxTva),
+    //   Parametre.DecimalesArrondiTTC/ArrondiTTC05 ; DroitsInclus "N" (tarif, marché) : Article.MontantDroitsInclus s'ajoute au HT.
+    // - remise : Client.ApplicationRemises ; Remise du client ou de sa catégorie (article, famille, regroupement, tarif), pourcentage
+    //   et montant, sauf ExceptionRemise ; sur prix spécial/marché/exception si Parametre.ApplicationRemisePrixSpecialChangementTarif ;
+    //   HT arrondi à Client.NombreDecimales.
+    // - promotion ("P") : Client.ApplicationPromotions ; Promotion en cours de l'article : PrixPromo (TypeMontant), QuantiteDonnee
+    //   UniteDonnee CodeArticleDonne par QuantiteDonnant UniteDonnant (Parametre.CodeJPZPromotion) ; MiseEnAvant "PROMO".
+    // - remise quantitative ("Q") : Client.ApplicationRemisesQte ; RemiseQuantitative par Priorite, ...Vigueur/...Futur :
+    //   QuantiteMinimum UniteMinimum, TypeMontant ("G" donné, "P" %, sinon montant), Groupe, QuantiteDonnee UniteDonnee de
+    //   CodeArticleDonne ou de CodeListeArticle (TypeArticleDonne "L", choix ICommandeDonne), QuantiteLimite ; GratuiteCumulee
+    //   "O"/"C" : QuantiteCum (reste des cumuls, sinon RemiseQuantitativeCumul), QuantiteConso ; MiseEnAvant "REMQTE".
+    // - article donné : HT 0, droits si Parametre.DroitsFacturesGratuites, vignette/consigne si JustificatifPrixZero.Impacte...
+    // - consigne : PrixEmballage de l'unité / son Cdt.
+    // - commande : totaux par TauxTva ; vignette à Parametre.TauxTVAVignetteSS ; frais de port Tarif.CodeFraisPort (tranches, en
+    //   colis de Parametre.NombreColsParColis si TypeFraisPort "C") et de facturation Client.CodeFraisFacturation (tranches du HT).
     public class Chiffrage
     {
         public static Chiffrage Instance { get; } = new Chiffrage();
@@ -337,7 +319,8 @@ namespace CocktailApp.Commons
                 }
             }
 
-            if (remisee && this.Client != null && this.Client.NombreDecimales > 0)
+            // HT arrondi aux décimales du client
+            if (this.Client != null && this.Client.NombreDecimales > 0)
                 prix.PrixVenteHT = Math.Round(prix.PrixVenteHT, this.Client.NombreDecimales, MidpointRounding.AwayFromZero);
 
             prix.PrixVenteTTC = ttc && droitsInclus != "N" && !remisee ? prixVente : this.CalculeTTC(prix, prix.PrixVenteHT);
@@ -370,16 +353,20 @@ namespace CocktailApp.Commons
                 vide = false;
             }
 
-            result.MontantMarchandise1 = Math.Round(marchandise[0], 2, MidpointRounding.AwayFromZero); result.MontantMarchandise2 = Math.Round(marchandise[1], 2, MidpointRounding.AwayFromZero); result.MontantMarchandise3 = Math.Round(marchandise[2], 2, MidpointRounding.AwayFromZero); result.MontantMarchandise4 = Math.Round(marchandise[3], 2, MidpointRounding.AwayFromZero); result.MontantMarchandise5 = Math.Round(marchandise[4], 2, MidpointRounding.AwayFromZero);
-            result.MontantDroitsExclus1 = Math.Round(droitsExclus[0], 2, MidpointRounding.AwayFromZero); result.MontantDroitsExclus2 = Math.Round(droitsExclus[1], 2, MidpointRounding.AwayFromZero); result.MontantDroitsExclus3 = Math.Round(droitsExclus[2], 2, MidpointRounding.AwayFromZero); result.MontantDroitsExclus4 = Math.Round(droitsExclus[3], 2, MidpointRounding.AwayFromZero); result.MontantDroitsExclus5 = Math.Round(droitsExclus[4], 2, MidpointRounding.AwayFromZero);
-            result.MontantMarchandise = result.MontantMarchandise1 + result.MontantMarchandise2 + result.MontantMarchandise3 + result.MontantMarchandise4 + result.MontantMarchandise5;
-            result.MontantDroitsExclus = result.MontantDroitsExclus1 + result.MontantDroitsExclus2 + result.MontantDroitsExclus3 + result.MontantDroitsExclus4 + result.MontantDroitsExclus5;
-            result.MontantVignetteSS = Math.Round(vignette, 2, MidpointRounding.AwayFromZero);
-            result.MontantConsigne = Math.Round(consigne, 2, MidpointRounding.AwayFromZero);
-
             decimal[] ht = new decimal[5];
             for (int i = 0; i < 5; i++)
-                ht[i] = Math.Round(marchandise[i], 2, MidpointRounding.AwayFromZero) + Math.Round(droitsExclus[i], 2, MidpointRounding.AwayFromZero);
+            {
+                marchandise[i] = Arrondi(marchandise[i]);
+                droitsExclus[i] = Arrondi(droitsExclus[i]);
+                ht[i] = marchandise[i] + droitsExclus[i];
+            }
+
+            result.MontantMarchandise1 = marchandise[0]; result.MontantMarchandise2 = marchandise[1]; result.MontantMarchandise3 = marchandise[2]; result.MontantMarchandise4 = marchandise[3]; result.MontantMarchandise5 = marchandise[4];
+            result.MontantDroitsExclus1 = droitsExclus[0]; result.MontantDroitsExclus2 = droitsExclus[1]; result.MontantDroitsExclus3 = droitsExclus[2]; result.MontantDroitsExclus4 = droitsExclus[3]; result.MontantDroitsExclus5 = droitsExclus[4];
+            result.MontantMarchandise = marchandise.Sum();
+            result.MontantDroitsExclus = droitsExclus.Sum();
+            result.MontantVignetteSS = Arrondi(vignette);
+            result.MontantConsigne = Arrondi(consigne);
 
             // La vignette sécurité sociale prend le taux de TVA des paramètres
             ht[this.IndexTaux(taux, ref nbTaux, this.Parametre != null ? this.Parametre.TauxTVAVignetteSS : 0, result.MontantVignetteSS)] += result.MontantVignetteSS;
@@ -469,7 +456,7 @@ namespace CocktailApp.Commons
         {
             decimal[] tva = new decimal[5];
             for (int i = 0; i < 5; i++)
-                tva[i] = Math.Round(ht[i] * taux[i] / 100, 2, MidpointRounding.AwayFromZero);
+                tva[i] = Arrondi(ht[i] * taux[i] / 100);
 
             commande.TauxTva1 = taux[0]; commande.TauxTva2 = taux[1]; commande.TauxTva3 = taux[2]; commande.TauxTva4 = taux[3]; commande.TauxTva5 = taux[4];
             commande.MontantHT1 = ht[0]; commande.MontantHT2 = ht[1]; commande.MontantHT3 = ht[2]; commande.MontantHT4 = ht[3]; commande.MontantHT5 = ht[4];
@@ -479,6 +466,12 @@ namespace CocktailApp.Commons
             commande.MontantTva = tva[0] + tva[1] + tva[2] + tva[3] + tva[4];
             commande.MontantTTC = commande.MontantHT + commande.MontantTva;
             commande.MontantTotal = commande.MontantTTC + commande.MontantConsigne;
+        }
+
+        // Montant de la commande arrondi au centime
+        private static decimal Arrondi(decimal montant)
+        {
+            return Math.Round(montant, 2, MidpointRounding.AwayFromZero);
         }
 
         private decimal CalculeTTC(PrixArticle prix, decimal prixHT)
