@@ -42,7 +42,7 @@ namespace CocktailApp.Tests.Core
         public void Dispose() => AppEnvironment.Instance.Utilisateur = null;
 
         [Fact]
-        public void TariffPrice_HtFromTheClientsTariff_TtcWithDutiesVignetteAndTva()
+        public void TariffPrice_OfTheClientElseTheUser_HtOrTtc_WithDutiesVignetteAndTva()
         {
             var biere = _chiffrage.CalculePrixArticle(_biere);
             var pastis = _chiffrage.CalculePrixArticle(_pastis, "", 0, 0, false, "", null, null);
@@ -54,6 +54,17 @@ namespace CocktailApp.Tests.Core
             Assert.Equal(20.4m, pastis.PrixVenteTTC);      // (14.5 + 2.5 vignette) x 1.2, duties 7.8 inside the HT
             Assert.Equal(7.8m, pastis.MontantDroitsInclus);
             Assert.Equal("T", biere.TypePrix);
+
+            // a tariff without the duties the article carries in its price
+            TarifBusinessModel.Update(_db, new TarifEntity { Code = 1, TarifHtTtc = "H", DroitsInclus = "N" });
+            Assert.Equal((22.3m, 29.76m), (_chiffrage.CalculePrixArticle(_pastis).PrixVenteHT, _chiffrage.CalculePrixArticle(_pastis).PrixVenteTTC));
+
+            // no tariff on the client: the user's, here in TTC
+            _client.CodeTarif = 0;
+            TarifBusinessModel.Insert(_db, new TarifEntity { Code = 2, TarifHtTtc = "T" });
+            TarifArticleBusinessModel.Insert(_db, new TarifArticleEntity { Code = 3, CodeArticle = 20, CodeTarif = 2, PrixVenteTTCVigueur = 21m });
+            pastis = _chiffrage.CalculePrixArticle(_pastis);
+            Assert.Equal((15m, 21m), (pastis.PrixVenteHT, pastis.PrixVenteTTC));
         }
 
         [Fact]
