@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Model.Entities;
@@ -8,23 +9,26 @@ using CocktailApp.Model.Models;
 
 namespace CocktailApp.Commons
 {
-    // Moteur de chiffrage : les prix sont par unité de base (Cdt d'une unité = nombre d'unités de base), une ligne vaut
-    // Quantite x Conditionnement unités de base. Règles et champs lus :
-    // - tarif : Client.CodeTarif, sinon Utilisateur.CodeTarif ; TarifArticle (CodeArticle, CodeTarif) PrixVenteHT/TTCVigueur,
-    //   ou ...Futur à partir de AnneeFutur/MoisFutur/JourFutur ; Tarif.TarifHtTtc ("T" : le TTC fait le prix, sinon le HT).
-    // - exception de tarif : ExceptionTarif du client (CodeFamille, CodeRegroupementFamille, CodeRegroupementBoissons,
-    //   CodeFournisseur ; 0 = tous) donne le CodeTarif ; sans prix dans ce tarif, celui du client si
-    //   Parametre.ApplicationTarifClientSiExceptionInexistant = "O", sinon aucun prix.
-    // - marché : Client.CodeMarche, Marche et MarcheArticle en cours (Debut/Fin), PrixVenteVigueur/Futur, Marche.DroitsInclus.
-    // - prix spécial : Client.ApplicationPrixSpeciaux = "O", PrixSpecial du client ou de Client.CodeClientPrixSpecial, en cours.
-    // - HT/TTC : TTC = (HT + Article.MontantDroitsExclus + Article.MontantVignetteSS) x (1 + Article.TauxTva / 100), arrondi à
-    //   Parametre.DecimalesArrondiTTC (ou à 0,05 si ArrondiTTC05 = "O") ; DroitsInclus "N" du tarif ou du marché : le prix
-    //   est sans les droits de l'article, Article.MontantDroitsInclus s'y ajoute.
-    // - remise : Client.ApplicationRemises = "O" ; Remise du client ou de sa catégorie (CodeArticle, CodeFamille,
-    //   CodeRegroupementFamille, CodeTarif ; 0 = tous ; la plus précise), en cours, PourcentageVigeur/Futur et MontantVigueur/Futur
-    //   ôtés du HT ; aucune si une ExceptionRemise du client ou de sa catégorie couvre l'article ; sur un prix de marché,
-    //   spécial ou d'exception de tarif seulement si Parametre.ApplicationRemisePrixSpecialChangementTarif = "O".
-    //   Le paramètre remise de CalculePrixArticle est un pourcentage ôté de plus ; HT remisé arrondi à Client.NombreDecimales.
+    // Moteur de chiffrage. Prix par unité de base (une unité en vaut son Cdt) ; une ligne vaut Quantite x Conditionnement.
+    // - tarif : Client.CodeTarif, sinon Utilisateur.CodeTarif ; TarifArticle PrixVenteHT/TTCVigueur, ...Futur dès Annee/Mois/JourFutur.
+    // - exception de tarif : ExceptionTarif du client (famille, regroupements, fournisseur) ; sans prix :
+    //   Parametre.ApplicationTarifClientSiExceptionInexistant. Marché : Client.CodeMarche, Marche/MarcheArticle en cours.
+    // - prix spécial : Client.ApplicationPrixSpeciaux, PrixSpecial du client ou de Client.CodeClientPrixSpecial, en cours.
+    // - HT/TTC : Tarif.TarifHtTtc ("T" : prix TTC) ; TTC = (HT + Article.MontantDroitsExclus + MontantVignetteSS) x (1 + TauxTva),
+    //   Parametre.DecimalesArrondiTTC/ArrondiTTC05 ; DroitsInclus "N" (tarif, marché) : Article.MontantDroitsInclus s'ajoute au HT.
+    // - remise : Client.ApplicationRemises ; Remise du client ou de sa catégorie (article, famille, regroupement, tarif), pourcentage
+    //   et montant, sauf ExceptionRemise ; sur prix spécial/marché/exception si Parametre.ApplicationRemisePrixSpecialChangementTarif ;
+    //   HT arrondi à Client.NombreDecimales.
+    // - promotion ("P") : Client.ApplicationPromotions ; Promotion en cours de l'article : PrixPromo (TypeMontant), QuantiteDonnee
+    //   UniteDonnee CodeArticleDonne par QuantiteDonnant UniteDonnant (Parametre.CodeJPZPromotion) ; MiseEnAvant "PROMO".
+    // - remise quantitative ("Q") : Client.ApplicationRemisesQte ; RemiseQuantitative par Priorite, ...Vigueur/...Futur :
+    //   QuantiteMinimum UniteMinimum, TypeMontant ("G" donné, "P" %, sinon montant), Groupe, QuantiteDonnee UniteDonnee de
+    //   CodeArticleDonne ou de CodeListeArticle (TypeArticleDonne "L", choix ICommandeDonne), QuantiteLimite ; GratuiteCumulee
+    //   "O"/"C" : QuantiteCum (reste des cumuls, sinon RemiseQuantitativeCumul), QuantiteConso ; MiseEnAvant "REMQTE".
+    // - article donné : HT 0, droits si Parametre.DroitsFacturesGratuites, vignette/consigne si JustificatifPrixZero.Impacte...
+    // - consigne : PrixEmballage de l'unité / son Cdt.
+    // - commande : totaux par TauxTva ; vignette à Parametre.TauxTVAVignetteSS ; frais de port Tarif.CodeFraisPort (tranches, en
+    //   colis de Parametre.NombreColsParColis si TypeFraisPort "C") et de facturation Client.CodeFraisFacturation (tranches du HT).
     public class Chiffrage
     {
         public static Chiffrage Instance { get; } = new Chiffrage();
@@ -71,11 +75,26 @@ namespace CocktailApp.Commons
                 MontantDroitsInclus = article.MontantDroitsInclus,
                 MontantDroitsExclus = article.MontantDroitsExclus,
                 MontantVignetteSS = article.MontantVignetteSS,
+                MontantConsigne = Emballage(article, string.IsNullOrEmpty(unite) ? article.UniteConso : unite) / Conditionnement(article, string.IsNullOrEmpty(unite) ? article.UniteConso : unite),
                 LignesDonnees = new List<IArticleDonne>()
             };
 
+            // Article donné : prix zéro ; droits si Parametre.DroitsFacturesGratuites = "O", vignette et consigne si le justificatif les impacte
+            if (isDonne)
+            {
+                var justificatif = JustificatifPrixZeroBusinessModel.GetByCodeJustificatifPrixZero(database, codeJustificatifPrixZero);
+                if (this.Parametre == null || this.Parametre.DroitsFacturesGratuites != "O")
+                    prix.MontantDroitsExclus = 0;
+                if (justificatif == null || justificatif.ImpacteVignetteSS != "O")
+                    prix.MontantVignetteSS = 0;
+                if (justificatif == null || justificatif.ImpacteConsigne != "O")
+                    prix.MontantConsigne = 0;
+                prix.PrixVenteTTC = this.CalculeTTC(prix, 0);
+                return prix;
+            }
+
             // Tarif du client, sinon de l'utilisateur ; une exception de tarif du client pour l'article en donne un autre
-            int codeTarif = this.Client != null && this.Client.CodeTarif != 0 ? this.Client.CodeTarif : (this.Utilisateur != null ? this.Utilisateur.CodeTarif : 0);
+            int codeTarif = this.CodeTarif();
             bool changementTarif = false;
             ITarifArticle tarifArticle = null;
             if (this.Client != null)
@@ -148,6 +167,41 @@ namespace CocktailApp.Commons
                 }
             }
 
+            // Promotion du client, de sa catégorie, de son tarif ou de tous, en cours et pas épuisée : prix promo ("P" : le prix,
+            // sinon un montant ôté) et quantités données par QuantiteDonnant atteinte
+            if (this.Client != null && this.Client.ApplicationPromotions == "O")
+            {
+                var promotion = PromotionBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelleOrCodeTarif(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle, codeTarif)
+                    .FirstOrDefault(item => item.CodeArticle == article.Code && Correspond(item.CodeEntrepot, this.Client.CodeEntrepot) && EstEnCours(item.AnneeDebut, item.MoisDebut, item.JourDebut, item.AnneeFin, item.MoisFin, item.JourFin) && (item.QuantiteEnPromo == 0 || item.QuantiteVendue < item.QuantiteEnPromo));
+                if (promotion != null)
+                {
+                    prix.TypePrix = "P";
+                    prix.Promotion = promotion;
+                    prix.MiseEnAvantPromotion = MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClientAndTypeAndCode(database, this.Client.CodeEntrepot, this.Client.CodeCategorieProfessionnelle, codeTarif, this.Client.Code, "PROMO", promotion.Code);
+                    if (promotion.PrixPromo != 0)
+                        prixVente = promotion.TypeMontant == "P" ? promotion.PrixPromo : prixVente - promotion.PrixPromo;
+
+                    if (promotion.QuantiteDonnant > 0 && promotion.QuantiteDonnee > 0)
+                    {
+                        decimal fois = Math.Floor(Convertit(article, quantite, unite, promotion.UniteDonnant) / promotion.QuantiteDonnant);
+                        if (fois > 0)
+                        {
+                            var articleDonne = promotion.CodeArticleDonne != 0 ? ArticleBusinessModel.Get(database, promotion.CodeArticleDonne) : article;
+                            prix.LignesDonnees.Add(new ArticleDonne
+                            {
+                                CodeArticle = articleDonne.Code,
+                                Unite = promotion.UniteDonnee,
+                                Conditionnement = Conditionnement(articleDonne, promotion.UniteDonnee),
+                                Quantite = fois * promotion.QuantiteDonnee,
+                                TypeDonne = "P",
+                                CodePromotion = promotion.Code,
+                                CodeJustificatifPrixZero = this.Parametre != null ? this.Parametre.CodeJPZPromotion : ""
+                            });
+                        }
+                    }
+                }
+            }
+
             prix.PrixVenteHT = ttc ? this.CalculeHT(prix, prixVente) : prixVente;
 
             // Un prix donné sans les droits que l'article porte dans son prix
@@ -157,7 +211,7 @@ namespace CocktailApp.Commons
             bool remisee = false;
 
             // Remises du client ou de sa catégorie pour l'article, sa famille ou son regroupement, sauf exception de remise
-            if (this.Client != null && this.Client.ApplicationRemises == "O" && (!changementTarif || (this.Parametre != null && this.Parametre.ApplicationRemisePrixSpecialChangementTarif == "O")))
+            if (this.Client != null && this.Client.ApplicationRemises == "O" && (prix.Promotion == null || prix.Promotion.PrixPromo == 0) && (!changementTarif || (this.Parametre != null && this.Parametre.ApplicationRemisePrixSpecialChangementTarif == "O")))
             {
                 bool exceptionRemise = ExceptionRemiseBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelle(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle).Any(item => Correspond(item.CodeArticle, article.Code) && Correspond(item.CodeFamille, article.CodeFamille) && Correspond(item.CodeRegroupementFamille, article.CodeRegroupementFamille));
                 var remiseArticle = RemiseBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelle(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle)
@@ -179,7 +233,94 @@ namespace CocktailApp.Commons
                 remisee = true;
             }
 
-            if (remisee && this.Client != null && this.Client.NombreDecimales > 0)
+            // Remise quantitative (la première par Priorite dont le minimum est atteint, sinon la première offerte) : minimum en
+            // UniteMinimum, cumulé avec le reste des lignes précédentes (cumuls) ou acquis (RemiseQuantitativeCumul) si
+            // GratuiteCumulee "O"/"C" ; TypeMontant "G" : articles donnés, "P" : pourcentage, sinon montant ôté du HT
+            if (this.Client != null && this.Client.ApplicationRemisesQte == "O")
+            {
+                var remisesQuantitatives = RemiseQuantitativeBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelleOrCodeTarif(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle, codeTarif)
+                    .Where(item => Correspond(item.CodeEntrepot, this.Client.CodeEntrepot) && Correspond(item.CodeArticle, article.Code) && Correspond(item.CodeFamille, article.CodeFamille) && Correspond(item.CodeRegroupementFamille, article.CodeRegroupementFamille) && Correspond(item.CodeFournisseur, article.CodeFournisseur) && Correspond(item.CodeRegroupementBoissons, article.CodeRegroupementBoissons) && EstEnCours(item.AnneeDebut, item.MoisDebut, item.JourDebut, item.AnneeFin, item.MoisFin, item.JourFin))
+                    .OrderBy(item => item.Priorite)
+                    .ToList();
+                foreach (var remiseQuantitative in remisesQuantitatives)
+                {
+                    bool futur = EstAtteinte(remiseQuantitative.AnneeFutur, remiseQuantitative.MoisFutur, remiseQuantitative.JourFutur);
+                    decimal quantiteMinimum = Nombre(futur ? remiseQuantitative.QuantiteMinimumFutur : remiseQuantitative.QuantiteMinimumVigueur);
+                    string uniteMinimum = futur ? remiseQuantitative.UniteMinimumFutur : remiseQuantitative.UniteMinimumVigueur;
+                    decimal quantiteCum = Convertit(article, quantite, unite, uniteMinimum);
+                    if (remiseQuantitative.GratuiteCumulee == "O" || remiseQuantitative.GratuiteCumulee == "C")
+                    {
+                        var cumul = cumuls?.LastOrDefault(item => item.CodeRemiseQuantitative == remiseQuantitative.Code);
+                        quantiteCum += cumul != null ? cumul.Quantite : RemiseQuantitativeCumulBusinessModel.GetAllByCodeClient(database, this.Client.Code).Where(item => item.CodeRemiseQuantitative == remiseQuantitative.Code).Sum(item => item.Quantite);
+                    }
+
+                    bool atteint = quantite > 0 && quantiteMinimum > 0 && quantiteCum >= quantiteMinimum;
+                    if (prix.RemiseQuantitative != null && !atteint)
+                        continue;
+
+                    prix.RemiseQuantitative = remiseQuantitative;
+                    prix.MiseEnAvantRemiseQuantitative = MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClientAndTypeAndCode(database, this.Client.CodeEntrepot, this.Client.CodeCategorieProfessionnelle, codeTarif, this.Client.Code, "REMQTE", remiseQuantitative.Code);
+                    prix.QuantiteCum = quantiteCum;
+                    prix.QuantiteConso = 0;
+                    if (prix.TypePrix != "P")
+                        prix.TypePrix = "Q";
+
+                    if (atteint)
+                    {
+                        // GroupeVigueur/Futur "O" : une fois par minimum atteint, sinon une fois
+                        decimal fois = (futur ? remiseQuantitative.GroupeFutur : remiseQuantitative.GroupeVigueur) == "O" ? Math.Floor(quantiteCum / quantiteMinimum) : 1;
+                        string typeMontant = futur ? remiseQuantitative.TypeMontantFutur : remiseQuantitative.TypeMontantVigueur;
+                        decimal montant = Nombre(futur ? remiseQuantitative.MontantFutur : remiseQuantitative.MontantVigueur);
+                        prix.QuantiteConso = fois * quantiteMinimum;
+                        if (typeMontant == "G")
+                        {
+                            // Article donné : choisi dans la liste (CommandeDonne, sinon le premier de la liste) si TypeArticleDonne "L",
+                            // sinon CodeArticleDonne, sinon l'article ; QuantiteLimite moins QuantiteLimiteAcquise au plus
+                            string uniteDonnee = futur ? remiseQuantitative.UniteDonneeFutur : remiseQuantitative.UniteDonneeVigueur;
+                            decimal quantiteDonnee = fois * Nombre(futur ? remiseQuantitative.QuantiteDonneeFutur : remiseQuantitative.QuantiteDonneeVigueur);
+                            if (remiseQuantitative.QuantiteLimite > 0)
+                                quantiteDonnee = Math.Min(quantiteDonnee, remiseQuantitative.QuantiteLimite - remiseQuantitative.QuantiteLimiteAcquise);
+
+                            bool liste = (futur ? remiseQuantitative.TypeArticleDonneFutur : remiseQuantitative.TypeArticleDonneVigueur) == "L";
+                            int codeArticleDonne = (int)Nombre(futur ? remiseQuantitative.CodeArticleDonneFutur : remiseQuantitative.CodeArticleDonneVigueur);
+                            IArticle articleDonne = article;
+                            if (liste)
+                                articleDonne = commandeDonne != null && commandeDonne.CodeRemiseQuantitative == remiseQuantitative.Code && commandeDonne.CodeArticle != 0 ? ArticleBusinessModel.Get(database, commandeDonne.CodeArticle) : ArticleBusinessModel.GetAllByCodeListeArticle(database, remiseQuantitative.CodeListeArticle, uniteDonnee).FirstOrDefault();
+                            else if (codeArticleDonne != 0)
+                                articleDonne = ArticleBusinessModel.Get(database, codeArticleDonne);
+
+                            if (articleDonne != null && quantiteDonnee > 0)
+                            {
+                                prix.LignesDonnees.Add(new ArticleDonne
+                                {
+                                    CodeArticle = articleDonne.Code,
+                                    Unite = uniteDonnee,
+                                    Conditionnement = Conditionnement(articleDonne, uniteDonnee),
+                                    Quantite = quantiteDonnee,
+                                    TypeDonne = "Q",
+                                    CodeRemiseQuantitative = remiseQuantitative.Code,
+                                    CodeListeArticle = liste ? remiseQuantitative.CodeListeArticle : 0,
+                                    CodeJustificatifPrixZero = !string.IsNullOrEmpty(remiseQuantitative.CodeJustificatifPrixZero) ? remiseQuantitative.CodeJustificatifPrixZero : (this.Parametre != null ? this.Parametre.CodeJPZRemiseQuantitative : "")
+                                });
+                            }
+                        }
+                        else if (typeMontant == "P")
+                        {
+                            prix.PrixVenteHT -= prix.PrixVenteHT * montant / 100;
+                            remisee = true;
+                        }
+                        else
+                        {
+                            prix.PrixVenteHT -= montant;
+                            remisee = true;
+                        }
+                        break;
+                    }
+                }
+            }
+
+            // HT arrondi aux décimales du client
+            if (this.Client != null && this.Client.NombreDecimales > 0)
                 prix.PrixVenteHT = Math.Round(prix.PrixVenteHT, this.Client.NombreDecimales, MidpointRounding.AwayFromZero);
 
             prix.PrixVenteTTC = ttc && droitsInclus != "N" && !remisee ? prixVente : this.CalculeTTC(prix, prix.PrixVenteHT);
@@ -196,39 +337,108 @@ namespace CocktailApp.Commons
             int nbTaux = 0;
             decimal vignette = 0;
             decimal consigne = 0;
+            decimal nbCols = 0;
+            bool vide = true;
 
             foreach (var ligne in lignes)
             {
                 decimal cols = ligne.Quantite * (ligne.Conditionnement != 0 ? ligne.Conditionnement : 1);
-                int index = Array.IndexOf(taux, ligne.TauxTva, 0, nbTaux);
-                if (index < 0)
-                {
-                    index = nbTaux++;
-                    taux[index] = ligne.TauxTva;
-                }
+                int index = this.IndexTaux(taux, ref nbTaux, ligne.TauxTva, 1);
+                nbCols += cols;
 
                 marchandise[index] += ligne.PrixVenteHT * cols;
                 droitsExclus[index] += ligne.MontantDroitsExclus * cols;
                 vignette += ligne.MontantVignetteSS * cols;
                 consigne += ligne.MontantConsigne * cols;
+                vide = false;
             }
-
-            result.MontantMarchandise1 = Math.Round(marchandise[0], 2); result.MontantMarchandise2 = Math.Round(marchandise[1], 2); result.MontantMarchandise3 = Math.Round(marchandise[2], 2); result.MontantMarchandise4 = Math.Round(marchandise[3], 2); result.MontantMarchandise5 = Math.Round(marchandise[4], 2);
-            result.MontantDroitsExclus1 = Math.Round(droitsExclus[0], 2); result.MontantDroitsExclus2 = Math.Round(droitsExclus[1], 2); result.MontantDroitsExclus3 = Math.Round(droitsExclus[2], 2); result.MontantDroitsExclus4 = Math.Round(droitsExclus[3], 2); result.MontantDroitsExclus5 = Math.Round(droitsExclus[4], 2);
-            result.MontantMarchandise = result.MontantMarchandise1 + result.MontantMarchandise2 + result.MontantMarchandise3 + result.MontantMarchandise4 + result.MontantMarchandise5;
-            result.MontantDroitsExclus = result.MontantDroitsExclus1 + result.MontantDroitsExclus2 + result.MontantDroitsExclus3 + result.MontantDroitsExclus4 + result.MontantDroitsExclus5;
-            result.MontantVignetteSS = Math.Round(vignette, 2);
-            result.MontantConsigne = Math.Round(consigne, 2);
 
             decimal[] ht = new decimal[5];
             for (int i = 0; i < 5; i++)
-                ht[i] = Math.Round(marchandise[i], 2) + Math.Round(droitsExclus[i], 2);
+            {
+                marchandise[i] = Arrondi(marchandise[i]);
+                droitsExclus[i] = Arrondi(droitsExclus[i]);
+                ht[i] = marchandise[i] + droitsExclus[i];
+            }
+
+            result.MontantMarchandise1 = marchandise[0]; result.MontantMarchandise2 = marchandise[1]; result.MontantMarchandise3 = marchandise[2]; result.MontantMarchandise4 = marchandise[3]; result.MontantMarchandise5 = marchandise[4];
+            result.MontantDroitsExclus1 = droitsExclus[0]; result.MontantDroitsExclus2 = droitsExclus[1]; result.MontantDroitsExclus3 = droitsExclus[2]; result.MontantDroitsExclus4 = droitsExclus[3]; result.MontantDroitsExclus5 = droitsExclus[4];
+            result.MontantMarchandise = marchandise.Sum();
+            result.MontantDroitsExclus = droitsExclus.Sum();
+            result.MontantVignetteSS = Arrondi(vignette);
+            result.MontantConsigne = Arrondi(consigne);
 
             // La vignette sécurité sociale prend le taux de TVA des paramètres
             ht[this.IndexTaux(taux, ref nbTaux, this.Parametre != null ? this.Parametre.TauxTVAVignetteSS : 0, result.MontantVignetteSS)] += result.MontantVignetteSS;
 
+            if (!vide)
+            {
+                var database = AppEnvironment.Instance.GetProfileDatabaseFile();
+
+                // Frais de port du tarif : tranche QuantiteMinimum <= quantité < QuantiteMaximum, en colis (TypeFraisPort "C" :
+                // unités de base / Parametre.NombreColsParColis), sinon en montant HT ; TVA Parametre.TauxTVAPort
+                var tarif = TarifBusinessModel.Get(database, this.CodeTarif());
+                var fraisPort = tarif != null && tarif.CodeFraisPort != 0 ? FraisPortBusinessModel.Get(database, tarif.CodeFraisPort) : null;
+                if (fraisPort != null)
+                {
+                    decimal quantitePort = fraisPort.TypeFraisPort == "C" ? nbCols / (this.Parametre != null && this.Parametre.NombreColsParColis > 0 ? this.Parametre.NombreColsParColis : 1) : ht.Sum();
+                    decimal[,] tranches =
+                    {
+                        { fraisPort.QuantiteMinimumVigueur01, fraisPort.QuantiteMaximumVigueur01, fraisPort.MontantPortVigueur01 },
+                        { fraisPort.QuantiteMinimumVigueur02, fraisPort.QuantiteMaximumVigueur02, fraisPort.MontantPortVigueur02 },
+                        { fraisPort.QuantiteMinimumVigueur03, fraisPort.QuantiteMaximumVigueur03, fraisPort.MontantPortVigueur03 },
+                        { fraisPort.QuantiteMinimumVigueur04, fraisPort.QuantiteMaximumVigueur04, fraisPort.MontantPortVigueur04 },
+                        { fraisPort.QuantiteMinimumVigueur05, fraisPort.QuantiteMaximumVigueur05, fraisPort.MontantPortVigueur05 },
+                        { fraisPort.QuantiteMinimumVigueur06, fraisPort.QuantiteMaximumVigueur06, fraisPort.MontantPortVigueur06 },
+                        { fraisPort.QuantiteMinimumVigueur07, fraisPort.QuantiteMaximumVigueur07, fraisPort.MontantPortVigueur07 },
+                        { fraisPort.QuantiteMinimumVigueur08, fraisPort.QuantiteMaximumVigueur08, fraisPort.MontantPortVigueur08 },
+                        { fraisPort.QuantiteMinimumVigueur09, fraisPort.QuantiteMaximumVigueur09, fraisPort.MontantPortVigueur09 },
+                        { fraisPort.QuantiteMinimumVigueur10, fraisPort.QuantiteMaximumVigueur10, fraisPort.MontantPortVigueur10 }
+                    };
+                    for (int i = 0; i < 10; i++)
+                    {
+                        if (quantitePort >= tranches[i, 0] && quantitePort < tranches[i, 1])
+                        {
+                            result.MontantFraisPort = tranches[i, 2];
+                            break;
+                        }
+                    }
+                }
+
+                // Frais de facturation du client : tranche MontantFactureDebut <= montant HT <= MontantFactureFin ; TVA Parametre.TauxTVAFacturation
+                var fraisFacturation = this.Client != null && this.Client.CodeFraisFacturation != 0 ? FraisFacturationBusinessModel.Get(database, this.Client.CodeFraisFacturation) : null;
+                if (fraisFacturation != null)
+                {
+                    decimal montant = ht.Sum();
+                    decimal[,] tranches =
+                    {
+                        { fraisFacturation.MontantFactureDebut1, fraisFacturation.MontantFactureFin1, fraisFacturation.MontantFrais1 },
+                        { fraisFacturation.MontantFactureDebut2, fraisFacturation.MontantFactureFin2, fraisFacturation.MontantFrais2 },
+                        { fraisFacturation.MontantFactureDebut3, fraisFacturation.MontantFactureFin3, fraisFacturation.MontantFrais3 },
+                        { fraisFacturation.MontantFactureDebut4, fraisFacturation.MontantFactureFin4, fraisFacturation.MontantFrais4 },
+                        { fraisFacturation.MontantFactureDebut5, fraisFacturation.MontantFactureFin5, fraisFacturation.MontantFrais5 }
+                    };
+                    for (int i = 0; i < 5; i++)
+                    {
+                        if (montant >= tranches[i, 0] && montant <= tranches[i, 1])
+                        {
+                            result.MontantFraisFacturation = tranches[i, 2];
+                            break;
+                        }
+                    }
+                }
+
+                ht[this.IndexTaux(taux, ref nbTaux, this.Parametre != null ? this.Parametre.TauxTVAPort : 0, result.MontantFraisPort)] += result.MontantFraisPort;
+                ht[this.IndexTaux(taux, ref nbTaux, this.Parametre != null ? this.Parametre.TauxTVAFacturation : 0, result.MontantFraisFacturation)] += result.MontantFraisFacturation;
+            }
+
             this.Totalise(result, taux, ht);
             return result;
+        }
+
+        private int CodeTarif()
+        {
+            return this.Client != null && this.Client.CodeTarif != 0 ? this.Client.CodeTarif : (this.Utilisateur != null ? this.Utilisateur.CodeTarif : 0);
         }
 
         private int IndexTaux(decimal[] taux, ref int nbTaux, decimal tauxTva, decimal montant)
@@ -246,7 +456,7 @@ namespace CocktailApp.Commons
         {
             decimal[] tva = new decimal[5];
             for (int i = 0; i < 5; i++)
-                tva[i] = Math.Round(ht[i] * taux[i] / 100, 2);
+                tva[i] = Arrondi(ht[i] * taux[i] / 100);
 
             commande.TauxTva1 = taux[0]; commande.TauxTva2 = taux[1]; commande.TauxTva3 = taux[2]; commande.TauxTva4 = taux[3]; commande.TauxTva5 = taux[4];
             commande.MontantHT1 = ht[0]; commande.MontantHT2 = ht[1]; commande.MontantHT3 = ht[2]; commande.MontantHT4 = ht[3]; commande.MontantHT5 = ht[4];
@@ -256,6 +466,12 @@ namespace CocktailApp.Commons
             commande.MontantTva = tva[0] + tva[1] + tva[2] + tva[3] + tva[4];
             commande.MontantTTC = commande.MontantHT + commande.MontantTva;
             commande.MontantTotal = commande.MontantTTC + commande.MontantConsigne;
+        }
+
+        // Montant de la commande arrondi au centime
+        private static decimal Arrondi(decimal montant)
+        {
+            return Math.Round(montant, 2, MidpointRounding.AwayFromZero);
         }
 
         private decimal CalculeTTC(PrixArticle prix, decimal prixHT)
@@ -274,6 +490,57 @@ namespace CocktailApp.Commons
                 return Math.Round(montant * 20, MidpointRounding.AwayFromZero) / 20;
 
             return Math.Round(montant, this.Parametre != null ? this.Parametre.DecimalesArrondiTTC : 2, MidpointRounding.AwayFromZero);
+        }
+
+        // Nombre écrit dans un champ texte (0 si vide)
+        private static decimal Nombre(string texte)
+        {
+            decimal nombre;
+            return decimal.TryParse(texte, NumberStyles.Any, CultureInfo.InvariantCulture, out nombre) ? nombre : 0;
+        }
+
+        // Quantité d'une unité de l'article exprimée dans une autre (une unité vide : celle de la quantité)
+        private static decimal Convertit(IArticle article, decimal quantite, string unite, string uniteCible)
+        {
+            if (string.IsNullOrEmpty(unite) || string.IsNullOrEmpty(uniteCible))
+                return quantite;
+
+            return quantite * Conditionnement(article, unite) / Conditionnement(article, uniteCible);
+        }
+
+        // Nombre d'unités de base d'une unité de l'article
+        private static int Conditionnement(IArticle article, string unite)
+        {
+            int conditionnement = 0;
+            if (unite == article.UniteConso)
+                conditionnement = article.CdtUniteConso;
+            else if (unite == article.UniteVente)
+                conditionnement = article.CdtUniteVente;
+            else if (unite == article.UnitePalette)
+                conditionnement = article.CdtUnitePalette;
+            else if (unite == article.UniteDivers1)
+                conditionnement = article.CdtUniteDivers1;
+            else if (unite == article.UniteDivers2)
+                conditionnement = article.CdtUniteDivers2;
+
+            return conditionnement > 0 ? conditionnement : 1;
+        }
+
+        // Prix de l'emballage (consigne) d'une unité de l'article
+        private static decimal Emballage(IArticle article, string unite)
+        {
+            if (unite == article.UniteConso)
+                return article.PrixEmballageUniteConso;
+            if (unite == article.UniteVente)
+                return article.PrixEmballageUniteVente;
+            if (unite == article.UnitePalette)
+                return article.PrixEmballageUnitePalette;
+            if (unite == article.UniteDivers1)
+                return article.PrixEmballageUniteDivers1;
+            if (unite == article.UniteDivers2)
+                return article.PrixEmballageUniteDivers2;
+
+            return 0;
         }
 
         // Vrai si le code de la règle est 0 (tous) ou celui de l'article
