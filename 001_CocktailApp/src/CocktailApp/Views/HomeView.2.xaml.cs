@@ -13,10 +13,9 @@ namespace CocktailApp.Views
     {
         private const string ArrowResource = "resource://CocktailApp.Resources.fleche1.svg";
 
-        public HomeView()
-        {
-            this.InitializeComponent();
-        }
+        private HorizontalListView CarouselArticles;
+
+        private HorizontalListView CarouselPromos;
 
         private void InitializeComponent()
         {

@@ -1,9 +1,7 @@
-using CocktailApp.Common.Localization;
 using CocktailApp.ViewModels;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using static CocktailApp.Common.Enum.Commonenum;
 
 namespace CocktailApp.Views
 {
@@ -13,7 +11,7 @@ namespace CocktailApp.Views
         public HomeView()
         {
             InitializeComponent();
-            TemplateId = (int)Template.Home;
+            TemplateId = 1;
             BindingContext = new HomeViewModel(Navigation);
 
         }

@@ -1,10 +1,15 @@
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Messages;
+using CocktailApp.Model.Interfaces;
 using CocktailApp.Model.Models;
 using CocktailApp.Services;
+using CocktailApp.ViewModelWrappers;
 using CocktailApp.Views;
 using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Input;
 using Xamarin.Forms;
 
 namespace CocktailApp.ViewModels
@@ -18,6 +23,8 @@ namespace CocktailApp.ViewModels
         private bool _SynchronisationEnCours;
         private double _Progression;
         private int _NombreArticlesPanier;
+        private object _ListAnnonces;
+        private AnnonceViewModelWrapper _PassenceSelectionner;
 
         public MainViewModel(INavigation navigation, string viewName)
         {
@@ -27,6 +34,7 @@ namespace CocktailApp.ViewModels
             {
                 VueCourante = vue;
                 TemplateId = vue.TemplateId;
+                ChargerAnnonces();
             });
 
             MessagingCenter.Subscribe<NavigationMessage, int>(this, "LOADTEMPLATE", (sender, templateId) => SurInterface(() => TemplateId = templateId));
@@ -102,6 +110,43 @@ namespace CocktailApp.ViewModels
                 _NombreArticlesPanier = value;
                 RaisePropertyChanged(nameof(NombreArticlesPanier));
             }
+        }
+
+        // Le bandeau des annonces : ListAnnonces.Collection
+        public object ListAnnonces
+        {
+            get => _ListAnnonces;
+            set
+            {
+                _ListAnnonces = value;
+                RaisePropertyChanged(nameof(ListAnnonces));
+            }
+        }
+
+        public AnnonceViewModelWrapper PassenceSelectionner
+        {
+            get => _PassenceSelectionner;
+            set
+            {
+                _PassenceSelectionner = value;
+                RaisePropertyChanged(nameof(PassenceSelectionner));
+            }
+        }
+
+        private ICommand _AnnonceCommand;
+        public ICommand AnnonceCommand => _AnnonceCommand ?? (_AnnonceCommand = new RelayCommand(param => PassenceSelectionner = param as AnnonceViewModelWrapper));
+
+        // Les annonces : les mises en avant du jour pour le client, par priorité.
+        private void ChargerAnnonces()
+        {
+            IClient client = AppEnvironment.Instance.Client;
+            ObservableCollection<AnnonceViewModelWrapper> annonces = new ObservableCollection<AnnonceViewModelWrapper>();
+            if (client != null)
+            {
+                foreach (var miseenavant in MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClient(AppEnvironment.Instance.GetProfileDatabaseFile(), client.CodeEntrepot, client.CodeCategorieProfessionnelle, client.CodeTarif, client.Code).Where(item => (item.DateDebut == null || DateTime.Parse(item.DateDebut) <= DateTime.Now.Date) && (item.DateFin == null || DateTime.Parse(item.DateFin) >= DateTime.Now.Date)).OrderBy(item => item.Priorite))
+                    annonces.Add(new AnnonceViewModelWrapper(miseenavant));
+            }
+            ListAnnonces = new { Collection = annonces };
         }
 
         private static void SurInterface(Action action) => Device.BeginInvokeOnMainThread(action);
