@@ -2,6 +2,7 @@ using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Model.Entities;
 using CocktailApp.Model.Interfaces;
+using CocktailApp.Model.Models;
 using CocktailApp.ViewModelWrappers;
 using System;
 using System.Collections.Generic;
@@ -83,6 +84,13 @@ namespace CocktailApp.ViewModels
                         case "PROMOS":
                             misesenavant = promos.Select(item => new MiseEnAvantViewModelWrapper(item)).ToList();
                             break;
+                    }
+
+                    foreach (ArticleViewModelWrapper article in articles)
+                    {
+                        PrixArticle prixarticle = Chiffrage.Instance.CalculePrixArticle(article, "", 0, 0, false, "", null, null);
+                        article.PrixVenteHT = prixarticle.PrixVenteHT;
+                        article.PrixVenteTTC = prixarticle.PrixVenteTTC;
                     }
                 }
 
