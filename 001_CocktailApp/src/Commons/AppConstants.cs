@@ -6,8 +6,8 @@ namespace CocktailApp.Commons
     {
         public const string ApplicationId = "COCKTAILAPP";
 
-        // statuts d'article jamais montrés (aucun : le statut "T" est traité à part par le catalogue)
-        public static readonly string[] StatutsArticleExclus = { };
+        // statuts d'article jamais montrés ("S" : supprimé ; le statut "T" est traité à part par le catalogue)
+        public static readonly string[] StatutsArticleExclus = { "S" };
 
         public const int TransfertsEpurationJours = 15;
 
