@@ -34,6 +34,7 @@ namespace CocktailApp.ViewModels
         public Dictionary<string, Func<CustomContentView>> Menu { get; } = new Dictionary<string, Func<CustomContentView>>
         {
             { "PROFILS", () => new ProfilView() },
+            { "ACCUEIL", () => new HomeView() },
             { "TRANSFERTS", () => new TransfertView() },
             { "CLIENT", () => { var vue = new ClientView(); ((ClientViewModel)vue.BindingContext).OnSelected += ClientSelectionne; return vue; } },
             { "MON COMPTE", () => new MonCompteView() },

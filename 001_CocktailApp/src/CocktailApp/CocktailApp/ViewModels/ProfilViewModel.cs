@@ -69,7 +69,7 @@ namespace CocktailApp.ViewModels
             Chiffrage.Instance.LoadUtilisateur(AppEnvironment.Instance.Utilisateur, true);
             (Application.Current as App)?.ChargerTheme();
 
-            GoToSpecificView(new TransfertView());
+            GoToSpecificView(new HomeView());
         }
 
         #endregion
