@@ -70,7 +70,7 @@ namespace CocktailApp.ViewModels
             (Application.Current as App)?.ChargerTheme();
             Services.BackgroundTaskService.IsEnabled = true; // MainActivity les coupe le temps de démarrer : un profil ouvert les remet
 
-            GoToSpecificView(new TransfertView());
+            GoToSpecificView(new HomeView());
         }
 
         #endregion
