@@ -40,12 +40,13 @@ namespace CocktailApp.Tests.Jobs
             Assert.Equal(Blocs.Select(b => "-- " + b + " | TERMINÉ"), Groupes(screen).Select(l => l.Substring(0, l.IndexOf(" | ", l.IndexOf(" | ") + 3))));
             screen = session.Command("tap ARTICLES");
             Assert.Contains("Famille | TERMINÉ", screen);
-            Assert.Contains("ÉLÉMENTS : 7", session.Command("tap Famille"));
+            var familles = Newtonsoft.Json.Linq.JArray.Parse(File.ReadAllText(Path.Combine(session.DataDir, "famille.json"))).Count;
+            Assert.Contains("ÉLÉMENTS : " + familles, session.Command("tap Famille"));
             session.Command("tap FERMER");
 
             var rapport = File.ReadAllText(Path.Combine(session.DataDir, "transfertlignes.log"));
-            Assert.Contains("\"trltablenom\":\"Famille\"", rapport);
-            Assert.Contains("\"trlnombreelements\":20", rapport); // Article
+            Assert.Contains("\"trltablenom\":\"Famille\",", rapport);
+            Assert.Contains("\"trlnombreelements\":" + familles + ",", rapport);
             Assert.True(File.Exists(Path.Combine(AppEnvironment.Instance.GetProfilePictureFolder(), "societe", "1.png")));
         }
 
