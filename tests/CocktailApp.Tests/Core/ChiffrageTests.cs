@@ -7,10 +7,8 @@ using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Model.Entities;
 using CocktailApp.Model.Interfaces;
-using CocktailApp.Stubs.Device;
-using CocktailApp.Stubs.Server;
 using CocktailApp.Tests.App;
-using Microsoft.AspNetCore.Builder;
+using CocktailApp.Tests.Jobs;
 using Xunit;
 
 namespace CocktailApp.Tests.Core
@@ -250,43 +248,22 @@ namespace CocktailApp.Tests.Core
     [Collection("App")]
     public sealed class ChiffrageSynchroTests : IDisposable
     {
-        private readonly string _data = Path.Combine(Path.GetTempPath(), "cocktail-server-" + Guid.NewGuid().ToString("N"));
-        private readonly WebApplication _server;
-        private readonly Phone _phone;
-
-        public ChiffrageSynchroTests()
-        {
-            foreach (var file in Directory.GetFiles(CocktailServer.DefaultDataDir(), "*", SearchOption.AllDirectories))
-            {
-                var copy = Path.Combine(_data, Path.GetRelativePath(CocktailServer.DefaultDataDir(), file));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
-            _server = CocktailServer.Start("http://127.0.0.1:0", _data);
-            _phone = new Phone(Path.Combine(Path.GetTempPath(), "cocktail-phone-" + Guid.NewGuid().ToString("N")));
-        }
+        private readonly PhoneSession _session = new PhoneSession();
 
         public void Dispose()
         {
-            _phone.Dispose();
-            _server.DisposeAsync().AsTask().Wait();
-            Directory.Delete(_data, true);
+            _session.Dispose();
             AppEnvironment.Instance.Utilisateur = null;
         }
 
         [Fact]
         public void AfterTheFirstSync_EveryArticleOfTheServerIsPricedAboveZero_WithTheRulesOfItsData()
         {
-            _phone.Start();
-            _phone.Command("tap AJOUTER PROFIL");
-            _phone.Command("scan " + CocktailServer.ServerInfoCode(_server, _data));
-            _phone.Command("type EmailRoundedEntry rep@cocktail.test");
-            _phone.Command("type PasswordRoundedEntry secret");
-            Assert.True(_phone.WaitFor("COMMANDES | TERMINÉ", TimeSpan.FromSeconds(60)), _phone.Screen);
+            _session.LogIn("rep@cocktail.test");
 
             var database = AppEnvironment.Instance.GetProfileDatabaseFile();
             var articles = ArticleBusinessModel.GetAll(database);
-            Assert.Equal(JsonDocument.Parse(File.ReadAllText(Path.Combine(_data, "article.json"))).RootElement.GetArrayLength(), articles.Count);
+            Assert.Equal(JsonDocument.Parse(File.ReadAllText(Path.Combine(_session.DataDir, "article.json"))).RootElement.GetArrayLength(), articles.Count);
             Assert.Equal(1, Chiffrage.Instance.Client.Code);
             var prix = articles.ToDictionary(article => article.Code, article => Chiffrage.Instance.CalculePrixArticle(article, "", 0, 0, false, "", null, null));
             Assert.All(prix, item => Assert.True(item.Value.PrixVenteHT > 0 && item.Value.PrixVenteTTC > item.Value.PrixVenteHT, item.Key + " is not priced"));
