@@ -6,6 +6,9 @@ namespace CocktailApp.Commons
     {
         public const string ApplicationId = "COCKTAILAPP";
 
+        // statuts d'article jamais montrés ("S" : supprimé ; le statut "T" est traité à part par le catalogue)
+        public static readonly string[] StatutsArticleExclus = { "S" };
+
         public const int TransfertsEpurationJours = 15;
 
         public const int TransfertsNombreImages = 20;

@@ -797,7 +797,7 @@ namespace CocktailApp.ViewModelWrappers
         {
             get
             {
-                if (string.IsNullOrWhiteSpace(LibelleCouleur.Trim()))
+                if (string.IsNullOrWhiteSpace(LibelleCouleur?.Trim()))
                     return "AUCUNE";
 
                 return LibelleCouleur.Trim().ToUpper();

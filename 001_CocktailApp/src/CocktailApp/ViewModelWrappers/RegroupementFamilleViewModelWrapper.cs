@@ -1,4 +1,5 @@
 using CocktailApp.Business.Database.BusinessModels;
+using CocktailApp.Common.Extensions;
 using CocktailApp.Commons;
 using CocktailApp.Model.Interfaces;
 using CocktailApp.Services;
@@ -12,6 +13,10 @@ namespace CocktailApp.ViewModelWrappers
     public class RegroupementFamilleViewModelWrapper : BaseViewModel, IRegroupementFamille
     {
         private byte[] _PictureData;
+
+        public RegroupementFamilleViewModelWrapper()
+        {
+        }
 
         public RegroupementFamilleViewModelWrapper(IRegroupementFamille regroupementFamille)
         {
@@ -28,6 +33,8 @@ namespace CocktailApp.ViewModelWrappers
         public string ConditionsSpecifiquesClient { get; set; }
 
         public string AfficheFamilles { get; set; }
+
+        public string NormalizedLibelle => Libelle.RemoveDiacritics().ToLower();
 
         public byte[] PictureData
         {

@@ -19,6 +19,7 @@ namespace CocktailApp.ViewModels
         private readonly INavigation _navigation;
         private ObservableCollection<Grouping<string, RegroupementViewModelWrapper>> _GroupedRegroupements;
         private ICommand _RegroupementTappedCommand;
+        private bool _IsLoading;
         #endregion
 
         #region Constructors
@@ -140,6 +141,15 @@ namespace CocktailApp.ViewModels
             }
         }
 
+        public bool IsLoading
+        {
+            get { return _IsLoading; }
+            set
+            {
+                _IsLoading = value;
+                RaisePropertyChanged("IsLoading");
+            }
+        }
         #endregion
 
         #region Commands
@@ -162,7 +172,7 @@ namespace CocktailApp.ViewModels
             switch (regroupement.Type)
             {
                 case "TOUS":
-                    GoToSpecificView(new CatalogueView("TOUS"));
+                    GoToSpecificView(new CatalogueView("TOUSARTICLES"));
                     break;
                 case "TOUSREGROUPEMENTARTICLE":
                     GoToSpecificView(new CatalogueView("REGROUPEMENTARTICLE", regroupement.Code));

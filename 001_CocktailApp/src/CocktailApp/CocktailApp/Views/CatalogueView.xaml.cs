@@ -15,6 +15,7 @@ namespace CocktailApp.Views
             InitializeComponent();
             TemplateId = 2;
             ListviewCatalogue.OnSwipe += ListviewCatalogue_OnSwipe;
+            ListviewCatalogue.HeaderTemplate = new DataTemplate(LoadMiseEnAvantTemplate);
         }
         public CatalogueView(string type = "") : this()
         {

@@ -7,7 +7,6 @@ using FFImageLoading.Svg.Forms;
 
 namespace CocktailApp.Views
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CatalogueView : CustomContentView
 	{
 		private object LoadMiseEnAvantTemplate()
