@@ -31,6 +31,7 @@ namespace CocktailApp.ViewModels
             { "PROFILS", () => new ProfilView() },
             { "TRANSFERTS", () => new TransfertView() },
             { "CLIENT", () => { var vue = new ClientView(); ((ClientViewModel)vue.BindingContext).OnSelected += ClientSelectionne; return vue; } },
+            { "CATALOGUE", () => new ListeRegroupementsView() },
             { "MON COMPTE", () => new MonCompteView() },
         };
 
@@ -73,6 +74,7 @@ namespace CocktailApp.ViewModels
             {
                 _VueCourante = value;
                 RaisePropertyChanged(nameof(VueCourante));
+                RaisePropertyChanged(nameof(IsCatalogue));
             }
         }
 
@@ -155,6 +157,20 @@ namespace CocktailApp.ViewModels
                 RaisePropertyChanged(nameof(NombreArticlesPanier));
             }
         }
+
+        // Recherche, tri et filtre du bandeau : ceux de la liste d'articles affichée.
+        public bool IsCatalogue => VueCourante?.BindingContext is CatalogueViewModel;
+
+        public string RechercheText { get; set; }
+
+        private System.Windows.Input.ICommand _RechercheCommand;
+        public System.Windows.Input.ICommand RechercheCommand => _RechercheCommand ?? (_RechercheCommand = new RelayCommand(param => (VueCourante?.BindingContext as CatalogueViewModel)?.DoLoupe(RechercheText)));
+
+        private System.Windows.Input.ICommand _TriCommand;
+        public System.Windows.Input.ICommand TriCommand => _TriCommand ?? (_TriCommand = new RelayCommand(async param => await ((VueCourante?.BindingContext as CatalogueViewModel)?.DoTri() ?? System.Threading.Tasks.Task.CompletedTask)));
+
+        private System.Windows.Input.ICommand _FiltreCommand;
+        public System.Windows.Input.ICommand FiltreCommand => _FiltreCommand ?? (_FiltreCommand = new RelayCommand(async param => await ((VueCourante?.BindingContext as CatalogueViewModel)?.DoFiltre() ?? System.Threading.Tasks.Task.CompletedTask)));
 
         private static void SurInterface(Action action) => Device.BeginInvokeOnMainThread(action);
 
