@@ -1,3 +1,5 @@
+using CocktailApp.Business.Database.BusinessModels;
+using CocktailApp.Commons;
 using CocktailApp.Model.Interfaces;
 using CocktailApp.ViewModels;
 
@@ -14,5 +16,7 @@ namespace CocktailApp.ViewModelWrappers
         public int Conditionnement { get; set; }
 
         public decimal Quantite { get; set; }
+
+        public string LibelleCourtUnite => UniteArticleBusinessModel.GetByCodeUniteArticle(AppEnvironment.Instance.GetProfileDatabaseFile(), Unite)?.LibelleCourt;
     }
 }
