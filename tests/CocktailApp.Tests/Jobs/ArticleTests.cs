@@ -60,7 +60,8 @@ namespace CocktailApp.Tests.Jobs
 
             var screen = OpenBiereBlonde(session);
             Assert.Contains("PRODUIT", screen);
-            Assert.Contains("PRIX UNITAIRE HT : 2.053 €", screen);
+            Assert.Contains("[PROMO BIERE BLONDE]", screen);
+            Assert.Contains("PRIX UNITAIRE HT : 1.850 €", screen);
             Assert.Contains("UNITE(S)/COL(S) : 1", screen);
             Assert.Contains("CAISSE(S) : 24", screen);
             Assert.Contains("[AJOUTER AU PANIER]", screen);
@@ -72,14 +73,18 @@ namespace CocktailApp.Tests.Jobs
 
             session.Command("tap TARIFS");
             screen = session.WaitFor("PAR CAISSE(S)");
-            Assert.Contains("PRIX HT : 49.272 €", screen);
-            Assert.Contains("PRIX TTC : 62.880 €", screen);
+            Assert.Contains("PRIX HT : 44.400 €", screen);
+            Assert.Contains("PRIX TTC : 56.880 €", screen);
             session.Command("back");
 
             session.Command("tap IMAGES");
             screen = session.WaitFor("IMAGES PRODUIT");
             Assert.Contains("CarouselImages (1 items)", screen);
             Assert.DoesNotContain("== popup ==", session.Command("tap FERMER"));
+
+            session.Command("tap PROMO BIERE BLONDE");
+            screen = session.WaitFor("ListviewCatalogue (1 items)");
+            Assert.Contains("BIERE BLONDE VC | 5.2° | PRIX UNITAIRE HT | 1.850 €", screen);
         }
 
         [Fact]
@@ -93,7 +98,7 @@ namespace CocktailApp.Tests.Jobs
             var ligne = LignePanier();
             Assert.Equal((102001, 3m, "C", 24), (ligne.CodeArticle, ligne.Quantite, ligne.Unite, ligne.Conditionnement));
             screen = OpenBieres(session);
-            Assert.Contains("BIERE BLONDE VC | 5.2° | PRIX UNITAIRE HT | 2.053 € | 3 CAIS | DEJA DANS LE PANIER", screen);
+            Assert.Contains("BIERE BLONDE VC | 5.2° | PRIX UNITAIRE HT | 1.850 € | 3 CAIS | DEJA DANS LE PANIER", screen);
         }
 
         [Fact]

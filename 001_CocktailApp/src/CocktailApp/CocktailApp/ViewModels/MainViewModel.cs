@@ -6,9 +6,12 @@ using CocktailApp.Model.Interfaces;
 using CocktailApp.Model.Models;
 using CocktailApp.Models;
 using CocktailApp.Services;
+using CocktailApp.ViewModelWrappers;
 using CocktailApp.Views;
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows.Input;
 using Xamarin.Forms;
 
@@ -23,12 +26,15 @@ namespace CocktailApp.ViewModels
         private bool _SynchronisationEnCours;
         private double _Progression;
         private int _NombreArticlesPanier;
+        private object _ListAnnonces;
+        private AnnonceViewModelWrapper _PassenceSelectionner;
         private bool _MenuOuvert;
 
         // Menu déroulant : une entrée par vue du haut (libellé, vue ouverte par GoToSpecificView).
         public Dictionary<string, Func<CustomContentView>> Menu { get; } = new Dictionary<string, Func<CustomContentView>>
         {
             { "PROFILS", () => new ProfilView() },
+            { "ACCUEIL", () => new HomeView() },
             { "TRANSFERTS", () => new TransfertView() },
             { "CLIENT", () => { var vue = new ClientView(); ((ClientViewModel)vue.BindingContext).OnSelected += ClientSelectionne; return vue; } },
             { "CATALOGUE", () => new ListeRegroupementsView() },
@@ -43,6 +49,7 @@ namespace CocktailApp.ViewModels
             {
                 VueCourante = vue;
                 TemplateId = vue.TemplateId;
+                ChargerAnnonces();
                 RaisePropertyChanged(nameof(ProfilOuvert));
             });
 
@@ -171,6 +178,43 @@ namespace CocktailApp.ViewModels
 
         private System.Windows.Input.ICommand _FiltreCommand;
         public System.Windows.Input.ICommand FiltreCommand => _FiltreCommand ?? (_FiltreCommand = new RelayCommand(async param => await ((VueCourante?.BindingContext as CatalogueViewModel)?.DoFiltre() ?? System.Threading.Tasks.Task.CompletedTask)));
+
+        // Le bandeau des annonces : ListAnnonces.Collection
+        public object ListAnnonces
+        {
+            get => _ListAnnonces;
+            set
+            {
+                _ListAnnonces = value;
+                RaisePropertyChanged(nameof(ListAnnonces));
+            }
+        }
+
+        public AnnonceViewModelWrapper PassenceSelectionner
+        {
+            get => _PassenceSelectionner;
+            set
+            {
+                _PassenceSelectionner = value;
+                RaisePropertyChanged(nameof(PassenceSelectionner));
+            }
+        }
+
+        private ICommand _AnnonceCommand;
+        public ICommand AnnonceCommand => _AnnonceCommand ?? (_AnnonceCommand = new RelayCommand(param => PassenceSelectionner = param as AnnonceViewModelWrapper));
+
+        // Les annonces : les mises en avant du jour pour le client, par priorité.
+        private void ChargerAnnonces()
+        {
+            IClient client = AppEnvironment.Instance.Client;
+            ObservableCollection<AnnonceViewModelWrapper> annonces = new ObservableCollection<AnnonceViewModelWrapper>();
+            if (client != null)
+            {
+                foreach (var miseenavant in MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClient(AppEnvironment.Instance.GetProfileDatabaseFile(), client.CodeEntrepot, client.CodeCategorieProfessionnelle, client.CodeTarif, client.Code).Where(item => (item.DateDebut == null || DateTime.Parse(item.DateDebut) <= DateTime.Now.Date) && (item.DateFin == null || DateTime.Parse(item.DateFin) >= DateTime.Now.Date)).OrderBy(item => item.Priorite))
+                    annonces.Add(new AnnonceViewModelWrapper(miseenavant));
+            }
+            ListAnnonces = new { Collection = annonces };
+        }
 
         private static void SurInterface(Action action) => Device.BeginInvokeOnMainThread(action);
 
