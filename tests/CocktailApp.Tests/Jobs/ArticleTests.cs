@@ -25,9 +25,9 @@ namespace CocktailApp.Tests.Jobs
             return session.WaitFor("BIERE BLONDE VC");
         }
 
-        static string OpenBiereBlonde(PhoneSession session)
+        static string OpenBiereBlonde(PhoneSession session, string email = "rep@cocktail.test")
         {
-            session.LogIn();
+            session.LogIn(email);
             OpenBieres(session);
             session.Command("tap BIERE BLONDE VC");
             return session.WaitFor("[IMAGES]");
@@ -150,6 +150,25 @@ namespace CocktailApp.Tests.Jobs
             Assert.Contains("AJOUTER AU PANIER", screen);
             Assert.Contains("PANIER : 0", screen);
             Assert.Empty(ArticlePanierBusinessModel.GetAll(AppEnvironment.Instance.GetProfileDatabaseFile()));
+        }
+
+        [Fact]
+        public void UserWithoutUnitChoice_SeesAndOrdersTheSaleUnitOnly()
+        {
+            using var session = new PhoneSession();
+
+            // bar@cocktail.test: AutorisationChoixUnite "N"
+            var screen = OpenBiereBlonde(session, "bar@cocktail.test");
+            Assert.Contains("CAISSE(S) : 24", screen);
+            Assert.DoesNotContain("UNITE(S)/COL(S) : 1", screen);
+            Assert.DoesNotContain(": 1200", screen);
+
+            session.Command("tap AJOUTER AU PANIER");
+            session.WaitFor("<QuantiteCdeEntry: 1>");
+            screen = session.Command("tap >");
+            Assert.Contains("CONDITIONNEMENT : 24 - 24 COLS", screen);
+            screen = session.Command("tap <");
+            Assert.Contains("CONDITIONNEMENT : 24 - 24 COLS", screen);
         }
     }
 }
