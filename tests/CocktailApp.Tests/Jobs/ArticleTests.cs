@@ -1,4 +1,5 @@
 // Jobs J11-J12: an article's details, and adding it to the basket or changing its basket line, as the phone's user runs them.
+using System.IO;
 using System.Linq;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
@@ -169,6 +170,21 @@ namespace CocktailApp.Tests.Jobs
             Assert.Contains("CONDITIONNEMENT : 24 - 24 COLS", screen);
             screen = session.Command("tap <");
             Assert.Contains("CONDITIONNEMENT : 24 - 24 COLS", screen);
+        }
+
+        [Fact]
+        public void Documents_OfTheArticle_AreListedInTheirPopup()
+        {
+            using var session = new PhoneSession();
+            var images = Path.Combine(session.DataDir, "image.json");
+            File.WriteAllText(images, File.ReadAllText(images).Replace("\n]", ",\n{\"code\":8,\"type\":\"ARTICLE\",\"ficcode\":102001,\"extension\":\"pdf\",\"ordre\":2,\"ficname\":\"fiche-biere-blonde\"}\n]"));
+
+            OpenBiereBlonde(session);
+            session.Command("tap DOCUMENTS");
+
+            var screen = session.WaitFor("ListviewPdf (1 items)");
+            Assert.Contains("1. fiche-biere-blonde", screen);
+            Assert.DoesNotContain("== popup ==", session.Command("tap FERMER"));
         }
     }
 }
