@@ -18,17 +18,15 @@ namespace CocktailApp.Tests.Jobs
             session.Command("tap MENU");
             session.Command("tap CLIENT");
             Assert.Contains("1. DUPOND ANDRE", session.WaitFor("ListviewClient (2 items)"));
-            session.Command("select ListviewClient 1");
+            Assert.DoesNotContain("ListviewClient", session.Command("select ListviewClient 1"));
 
-            session.WaitFor("[FORCER SYNCHRONISATION]");
             Assert.Equal(2, AppEnvironment.Instance.Client.Code);
             Assert.Equal(2, Chiffrage.Instance.Client.Code);
             Assert.Equal(2, UtilisateurBusinessModel.Get(AppEnvironment.Instance.GetMasterDatabaseFile(), AppEnvironment.Instance.Utilisateur.Code).DernierCodeClient);
 
             session.Command("tap MENU");
             session.Command("tap PROFILS");
-            session.Command("type \"MOT DE PASSE\" secret");
-            session.WaitFor("[FORCER SYNCHRONISATION]");
+            Assert.DoesNotContain("CarouselViewProfil", session.Command("type \"MOT DE PASSE\" secret"));
             session.Command("tap MENU");
             Assert.Contains("DUPOND ANDRE", session.Command("tap MON COMPTE"));
             Assert.Equal(2, Chiffrage.Instance.Client.Code);

@@ -112,8 +112,7 @@ namespace CocktailApp.Tests.Jobs
             session.Command("type \"MOT DE PASSE\" secret");
             session.WaitFor("Mot de passe incorrect");
             session.Command("answer OK");
-            session.Command("type \"MOT DE PASSE\" nouveau1");
-            session.WaitFor("[FORCER SYNCHRONISATION]");
+            Assert.DoesNotContain("CarouselViewProfil", session.Command("type \"MOT DE PASSE\" nouveau1"));
         }
 
         [Fact]
