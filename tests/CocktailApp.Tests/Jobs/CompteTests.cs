@@ -112,7 +112,8 @@ namespace CocktailApp.Tests.Jobs
             session.Command("type \"MOT DE PASSE\" secret");
             session.WaitFor("Mot de passe incorrect");
             session.Command("answer OK");
-            Assert.DoesNotContain("CarouselViewProfil", session.Command("type \"MOT DE PASSE\" nouveau1"));
+            session.Command("type \"MOT DE PASSE\" nouveau1");
+            session.WaitFor("MES PRODUITS FAVORIS");
         }
 
         [Fact]
