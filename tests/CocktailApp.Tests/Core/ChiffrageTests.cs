@@ -282,7 +282,7 @@ namespace CocktailApp.Tests.Core
             _phone.Command("scan " + CocktailServer.ServerInfoCode(_server, _data));
             _phone.Command("type EmailRoundedEntry rep@cocktail.test");
             _phone.Command("type PasswordRoundedEntry secret");
-            Assert.True(_phone.WaitFor("COMMANDES | TERMINÉ", TimeSpan.FromSeconds(60)), _phone.Screen);
+            Assert.True(_phone.WaitFor("[TOUS MES FAVORIS]", TimeSpan.FromSeconds(60)), _phone.Screen);
 
             var database = AppEnvironment.Instance.GetProfileDatabaseFile();
             var articles = ArticleBusinessModel.GetAll(database);

@@ -20,7 +20,7 @@ namespace CocktailApp.Tests.Jobs
             Assert.Contains("1. DUPOND ANDRE", session.WaitFor("ListviewClient (2 items)"));
             session.Command("select ListviewClient 1");
 
-            session.WaitFor("[FORCER SYNCHRONISATION]");
+            session.WaitFor("[TOUS MES FAVORIS]");
             Assert.Equal(2, AppEnvironment.Instance.Client.Code);
             Assert.Equal(2, Chiffrage.Instance.Client.Code);
             Assert.Equal(2, UtilisateurBusinessModel.Get(AppEnvironment.Instance.GetMasterDatabaseFile(), AppEnvironment.Instance.Utilisateur.Code).DernierCodeClient);
@@ -28,7 +28,7 @@ namespace CocktailApp.Tests.Jobs
             session.Command("tap MENU");
             session.Command("tap PROFILS");
             session.Command("type \"MOT DE PASSE\" secret");
-            session.WaitFor("[FORCER SYNCHRONISATION]");
+            session.WaitFor("[TOUS MES FAVORIS]");
             session.Command("tap MENU");
             Assert.Contains("DUPOND ANDRE", session.Command("tap MON COMPTE"));
             Assert.Equal(2, Chiffrage.Instance.Client.Code);

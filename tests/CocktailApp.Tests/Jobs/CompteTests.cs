@@ -113,7 +113,7 @@ namespace CocktailApp.Tests.Jobs
             session.WaitFor("Mot de passe incorrect");
             session.Command("answer OK");
             session.Command("type \"MOT DE PASSE\" nouveau1");
-            session.WaitFor("[FORCER SYNCHRONISATION]");
+            session.WaitFor("[TOUS MES FAVORIS]");
         }
 
         [Fact]

@@ -1,0 +1,32 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace CocktailApp.Tests.Jobs
+{
+    [Collection("App")]
+    public class HomeTests
+    {
+        // J5: after the first sync the profile lands on home: the client's favourites with their prices, the arrows
+        // move the carousel, the tabs switch; the announcements are the mises en avant of the day (not the expired one).
+        [Fact]
+        public void Home_AfterSync_ShowsTheFavouritesWithPrices_AndSwitchesToThePromotions()
+        {
+            using var session = new PhoneSession();
+            session.LogIn("bar@cocktail.test");
+
+            var screen = session.WaitFor("BIERE BLONDE VC");
+            Assert.Contains("HorizontalListView (3 items)", screen);
+            Assert.Matches(new Regex(@"BIERE BLONDE VC \| .*PRIX UNITAIRE HT \| [0-9]+[.,][0-9]{3} €"), screen);
+            Assert.Contains("CarouselAnnonces (3 items)", screen);
+            Assert.Contains("NOUVEAU : BOURGOGNE CHARDONNAY", screen);
+
+            session.Command("tap ProduitSuivant");
+            session.WaitFor("PASTIS 45° 1L");
+
+            session.Command("tap PROMOTIONS");
+            screen = session.WaitFor("PROMO BIERE BLONDE");
+            Assert.Contains("[TOUTES LES PROMOTIONS]", screen);
+            Assert.DoesNotContain("PASTIS", screen);
+        }
+    }
+}
