@@ -71,6 +71,9 @@ namespace CocktailApp.Tests.Jobs
             return Phone.Screen;
         }
 
+        // The company's server goes away (the phone's later calls fail).
+        public void StopServer() => server.StopAsync().Wait();
+
         public void Dispose()
         {
             Phone.Dispose();
