@@ -7,9 +7,10 @@ namespace CocktailApp.Tests.Jobs
     public class HomeTests
     {
         // J5: after the first sync the profile lands on home: the client's favourites with their prices, the arrows
-        // move the carousel, the tabs switch; the announcements are the mises en avant of the day (not the expired one).
+        // move the carousel, the tabs switch, a promotion opens its catalogue; the announcements are the mises en
+        // avant of the day (not the expired one).
         [Fact]
-        public void Home_AfterSync_ShowsTheFavouritesWithPrices_AndSwitchesToThePromotions()
+        public void Home_AfterSync_ShowsTheFavouritesWithPrices_SwitchesToThePromotions_AndOpensOne()
         {
             using var session = new PhoneSession();
             session.LogIn("bar@cocktail.test");
@@ -27,6 +28,11 @@ namespace CocktailApp.Tests.Jobs
             screen = session.WaitFor("PROMO BIERE BLONDE");
             Assert.Contains("[TOUTES LES PROMOTIONS]", screen);
             Assert.DoesNotContain("PASTIS", screen);
+
+            session.Command("tap PROMO BIERE BLONDE");
+            screen = session.WaitFor("ListviewCatalogue (1 items)");
+            Assert.Contains("PROMOTION", screen);
+            Assert.Contains("BIERE BLONDE VC", screen);
         }
     }
 }

@@ -4,6 +4,7 @@ using CocktailApp.Model.Entities;
 using CocktailApp.Model.Interfaces;
 using CocktailApp.Model.Models;
 using CocktailApp.ViewModelWrappers;
+using CocktailApp.Views;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -256,6 +257,12 @@ namespace CocktailApp.ViewModels
             else if (!IsPromosSelected && PositionArticles < Articles.Count - 1)
                 PositionArticles++;
         }));
+
+        private ICommand _TousAccueilCommand;
+        public ICommand TousAccueilCommand => _TousAccueilCommand ?? (_TousAccueilCommand = new RelayCommand(param => GoToSpecificView(IsPromosSelected ? (CustomContentView)new PromotionsView() : new CatalogueView(_onglet))));
+
+        private ICommand _MiseEnAvantCommand;
+        public ICommand MiseEnAvantCommand => _MiseEnAvantCommand ?? (_MiseEnAvantCommand = new RelayCommand(param => GoToSpecificView(new CatalogueView("PROMOS", ((MiseEnAvantViewModelWrapper)param).Code))));
 
         private ICommand _ArticlesScrollEndedCommand;
         public ICommand ArticlesScrollEndedCommand => _ArticlesScrollEndedCommand ?? (_ArticlesScrollEndedCommand = new RelayCommand(param => AfficherFleches()));

@@ -35,6 +35,7 @@ namespace CocktailApp.ViewModels
         {
             { "PROFILS", () => new ProfilView() },
             { "ACCUEIL", () => new HomeView() },
+            { "PROMOTIONS", () => new PromotionsView() },
             { "TRANSFERTS", () => new TransfertView() },
             { "CLIENT", () => { var vue = new ClientView(); ((ClientViewModel)vue.BindingContext).OnSelected += ClientSelectionne; return vue; } },
             { "CATALOGUE", () => new ListeRegroupementsView() },
@@ -187,7 +188,12 @@ namespace CocktailApp.ViewModels
         }
 
         private ICommand _AnnonceCommand;
-        public ICommand AnnonceCommand => _AnnonceCommand ?? (_AnnonceCommand = new RelayCommand(param => PassenceSelectionner = param as AnnonceViewModelWrapper));
+        public ICommand AnnonceCommand => _AnnonceCommand ?? (_AnnonceCommand = new RelayCommand(param =>
+        {
+            // une promotion ou une remise quantitative ouvre ses articles, une nouveauté les nouveautés
+            PassenceSelectionner = (AnnonceViewModelWrapper)param;
+            GoToSpecificView(PassenceSelectionner.TypeFichier == "ARTICLE" ? new CatalogueView("NOUVEAUTES") : new CatalogueView("PROMOS", PassenceSelectionner.Code));
+        }));
 
         // Les annonces : les mises en avant du jour pour le client, par priorité.
         private void ChargerAnnonces()
