@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace CocktailApp.Views
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CommandeView : CustomContentView
 	{
 		private const string FontRegular = "Font-BebasNeue-Regular";

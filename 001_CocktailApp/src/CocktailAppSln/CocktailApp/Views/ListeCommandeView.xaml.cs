@@ -22,7 +22,7 @@ namespace CocktailApp.Views
         {
             switch (swipe)
             {
-                case Swipe.LeftSwipe:
+                case Swipe.DownSwipe:
                     MessagingCenter.Send(new NavigationMessage(), "LOADTEMPLATE", 3);
                     break;
                 case Swipe.UpSwipe:

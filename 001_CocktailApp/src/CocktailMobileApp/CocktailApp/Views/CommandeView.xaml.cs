@@ -1,7 +1,6 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Com.OneSignal;
 using CocktailApp.Messages;
 using CocktailApp.Common;
 using CocktailApp.CustomControls;
@@ -15,6 +14,7 @@ namespace CocktailApp.Views {
 
 			Type = type;
 			TemplateId = 2;
+			ListviewPanier.ItemTemplate = new DataTemplate(CreateLignePanierCell);
 			ListviewPanier.OnSwipe += ListviewPanier_OnSwipe;
 			BindingContext = new CommandeViewModel(Navigation, type, codeCommande);
 		}
