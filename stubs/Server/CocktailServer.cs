@@ -121,7 +121,7 @@ namespace CocktailApp.Stubs.Server
                 var facture = JsonConvert.DeserializeObject<FactureDTO>(One(store.Get("facture"), u, id).Json);
                 string pdf = store.PathOf(Path.Combine("factures", id + ".pdf"));
                 if (!File.Exists(pdf)) throw new Fail(404, "Pas de PDF pour la facture " + id);
-                facture.NomFichier = "FACTURE_" + facture.NumeroFacture + ".pdf";
+                facture.NomFichier = "FACTURE_" + facture.NumeroFacture;
                 facture.ExtensionFichier = "pdf";
                 facture.ContenuFichier = File.ReadAllBytes(pdf);
                 return Json(facture);

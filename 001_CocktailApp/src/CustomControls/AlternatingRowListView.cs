@@ -28,6 +28,8 @@ namespace CocktailApp.CustomControls
 
         public bool LoadMoreCatchGroupsOnly { get; set; }
 
+        public bool AlternateRowColorEnabled { get; set; }
+
         public Color EvenRowBackgroundColor { get; set; }
 
         public Color UnevenRowBackgroundColor { get; set; }
