@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Model.Entities;
 using CocktailApp.Model.Interfaces;
@@ -7,11 +8,23 @@ using CocktailApp.Model.Models;
 
 namespace CocktailApp.Commons
 {
-    // Moteur de chiffrage : les prix sont par unité de consommation (col), les lignes en Quantite x Conditionnement cols.
+    // Moteur de chiffrage : les prix sont par unité de base (Cdt d'une unité = nombre d'unités de base), une ligne vaut
+    // Quantite x Conditionnement unités de base. Règles et champs lus :
     // - tarif : Client.CodeTarif, sinon Utilisateur.CodeTarif ; TarifArticle (CodeArticle, CodeTarif) PrixVenteHT/TTCVigueur,
     //   ou ...Futur à partir de AnneeFutur/MoisFutur/JourFutur ; Tarif.TarifHtTtc ("T" : le TTC fait le prix, sinon le HT).
-    // - HT/TTC : TTC = (HT + Article.MontantDroitsExclus + Article.MontantVignetteSS) x (1 + Article.TauxTva / 100),
-    //   arrondi à Parametre.DecimalesArrondiTTC ; MontantDroitsInclus de l'article.
+    // - exception de tarif : ExceptionTarif du client (CodeFamille, CodeRegroupementFamille, CodeRegroupementBoissons,
+    //   CodeFournisseur ; 0 = tous) donne le CodeTarif ; sans prix dans ce tarif, celui du client si
+    //   Parametre.ApplicationTarifClientSiExceptionInexistant = "O", sinon aucun prix.
+    // - marché : Client.CodeMarche, Marche et MarcheArticle en cours (Debut/Fin), PrixVenteVigueur/Futur, Marche.DroitsInclus.
+    // - prix spécial : Client.ApplicationPrixSpeciaux = "O", PrixSpecial du client ou de Client.CodeClientPrixSpecial, en cours.
+    // - HT/TTC : TTC = (HT + Article.MontantDroitsExclus + Article.MontantVignetteSS) x (1 + Article.TauxTva / 100), arrondi à
+    //   Parametre.DecimalesArrondiTTC (ou à 0,05 si ArrondiTTC05 = "O") ; DroitsInclus "N" du tarif ou du marché : le prix
+    //   est sans les droits de l'article, Article.MontantDroitsInclus s'y ajoute.
+    // - remise : Client.ApplicationRemises = "O" ; Remise du client ou de sa catégorie (CodeArticle, CodeFamille,
+    //   CodeRegroupementFamille, CodeTarif ; 0 = tous ; la plus précise), en cours, PourcentageVigeur/Futur et MontantVigueur/Futur
+    //   ôtés du HT ; aucune si une ExceptionRemise du client ou de sa catégorie couvre l'article ; sur un prix de marché,
+    //   spécial ou d'exception de tarif seulement si Parametre.ApplicationRemisePrixSpecialChangementTarif = "O".
+    //   Le paramètre remise de CalculePrixArticle est un pourcentage ôté de plus ; HT remisé arrondi à Client.NombreDecimales.
     public class Chiffrage
     {
         public static Chiffrage Instance { get; } = new Chiffrage();
@@ -61,24 +74,115 @@ namespace CocktailApp.Commons
                 LignesDonnees = new List<IArticleDonne>()
             };
 
-            // Tarif du client, sinon de l'utilisateur
+            // Tarif du client, sinon de l'utilisateur ; une exception de tarif du client pour l'article en donne un autre
             int codeTarif = this.Client != null && this.Client.CodeTarif != 0 ? this.Client.CodeTarif : (this.Utilisateur != null ? this.Utilisateur.CodeTarif : 0);
+            bool changementTarif = false;
+            ITarifArticle tarifArticle = null;
+            if (this.Client != null)
+            {
+                foreach (var exceptionTarif in ExceptionTarifBusinessModel.GetAllByCodeClient(database, this.Client.Code))
+                {
+                    if (Correspond(exceptionTarif.CodeFamille, article.CodeFamille) && Correspond(exceptionTarif.CodeRegroupementFamille, article.CodeRegroupementFamille) && Correspond(exceptionTarif.CodeRegroupementBoissons, article.CodeRegroupementBoissons) && Correspond(exceptionTarif.CodeFournisseur, article.CodeFournisseur))
+                    {
+                        tarifArticle = TarifArticleBusinessModel.GetByCodeArticleAndCodeTarif(database, article.Code, exceptionTarif.CodeTarif);
+                        if (tarifArticle != null)
+                        {
+                            codeTarif = exceptionTarif.CodeTarif;
+                            changementTarif = true;
+                        }
+                        else if (this.Parametre == null || this.Parametre.ApplicationTarifClientSiExceptionInexistant != "O")
+                        {
+                            return prix;
+                        }
+                        break;
+                    }
+                }
+            }
+
             var tarif = TarifBusinessModel.Get(database, codeTarif);
-            var tarifArticle = TarifArticleBusinessModel.GetByCodeArticleAndCodeTarif(database, article.Code, codeTarif);
+            if (tarifArticle == null)
+                tarifArticle = TarifArticleBusinessModel.GetByCodeArticleAndCodeTarif(database, article.Code, codeTarif);
+
+            bool ttc = tarif != null && tarif.TarifHtTtc == "T";
+            string droitsInclus = tarif != null ? tarif.DroitsInclus : "";
+            decimal prixVente = 0;
             if (tarifArticle != null)
             {
                 bool futur = EstAtteinte(tarifArticle.AnneeFutur, tarifArticle.MoisFutur, tarifArticle.JourFutur);
-                if (tarif != null && tarif.TarifHtTtc == "T")
-                {
-                    prix.PrixVenteTTC = futur ? tarifArticle.PrixVenteTTCFutur : tarifArticle.PrixVenteTTCVigueur;
-                    prix.PrixVenteHT = this.CalculeHT(prix, prix.PrixVenteTTC);
-                }
+                if (ttc)
+                    prixVente = futur ? tarifArticle.PrixVenteTTCFutur : tarifArticle.PrixVenteTTCVigueur;
                 else
+                    prixVente = futur ? tarifArticle.PrixVenteHTFutur : tarifArticle.PrixVenteHTVigueur;
+            }
+
+            // Marché du client : le prix de l'article dans le marché en cours
+            if (this.Client != null && this.Client.CodeMarche != 0)
+            {
+                var marche = MarcheBusinessModel.Get(database, this.Client.CodeMarche);
+                if (marche != null && EstEnCours(marche.AnneeDebut, marche.MoisDebut, marche.JourDebut, marche.AnneeFin, marche.MoisFin, marche.JourFin))
                 {
-                    prix.PrixVenteHT = futur ? tarifArticle.PrixVenteHTFutur : tarifArticle.PrixVenteHTVigueur;
-                    prix.PrixVenteTTC = this.CalculeTTC(prix, prix.PrixVenteHT);
+                    foreach (var marcheArticle in MarcheArticleBusinessModel.GetAllByCodeMarche(database, marche.Code))
+                    {
+                        if (marcheArticle.CodeArticle == article.Code && EstEnCours(marcheArticle.AnneeDebut, marcheArticle.MoisDebut, marcheArticle.JourDebut, marcheArticle.AnneeFin, marcheArticle.MoisFin, marcheArticle.JourFin))
+                        {
+                            prixVente = EstAtteinte(marcheArticle.AnneeFutur, marcheArticle.MoisFutur, marcheArticle.JourFutur) ? marcheArticle.PrixVenteFutur : marcheArticle.PrixVenteVigueur;
+                            droitsInclus = marche.DroitsInclus;
+                            changementTarif = true;
+                            break;
+                        }
+                    }
                 }
             }
+
+            // Prix spécial du client (ou du client dont il prend les prix spéciaux)
+            if (this.Client != null && this.Client.ApplicationPrixSpeciaux == "O")
+            {
+                foreach (var prixSpecial in PrixSpecialBusinessModel.GetAllByCodeCient(database, this.Client.Code, this.Client.CodeClientPrixSpecial))
+                {
+                    if (prixSpecial.CodeArticle == article.Code && EstEnCours(prixSpecial.AnneeDebut, prixSpecial.MoisDebut, prixSpecial.JourDebut, prixSpecial.AnneeFin, prixSpecial.MoisFin, prixSpecial.JourFin))
+                    {
+                        prixVente = EstAtteinte(prixSpecial.AnneeFutur, prixSpecial.MoisFutur, prixSpecial.JourFutur) ? prixSpecial.PrixVenteFutur : prixSpecial.PrixVenteVigueur;
+                        changementTarif = true;
+                        break;
+                    }
+                }
+            }
+
+            prix.PrixVenteHT = ttc ? this.CalculeHT(prix, prixVente) : prixVente;
+
+            // Un prix donné sans les droits que l'article porte dans son prix
+            if (droitsInclus == "N")
+                prix.PrixVenteHT += article.MontantDroitsInclus;
+
+            bool remisee = false;
+
+            // Remises du client ou de sa catégorie pour l'article, sa famille ou son regroupement, sauf exception de remise
+            if (this.Client != null && this.Client.ApplicationRemises == "O" && (!changementTarif || (this.Parametre != null && this.Parametre.ApplicationRemisePrixSpecialChangementTarif == "O")))
+            {
+                bool exceptionRemise = ExceptionRemiseBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelle(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle).Any(item => Correspond(item.CodeArticle, article.Code) && Correspond(item.CodeFamille, article.CodeFamille) && Correspond(item.CodeRegroupementFamille, article.CodeRegroupementFamille));
+                var remiseArticle = RemiseBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelle(database, this.Client.Code, this.Client.CodeCategorieProfessionnelle)
+                    .Where(item => Correspond(item.CodeArticle, article.Code) && Correspond(item.CodeFamille, article.CodeFamille) && Correspond(item.CodeRegroupementFamille, article.CodeRegroupementFamille) && Correspond(item.CodeTarif, codeTarif) && EstEnCours(item.AnneeDebut, item.MoisDebut, item.JourDebut, item.AnneeFin, item.MoisFin, item.JourFin))
+                    .OrderByDescending(item => item.CodeArticle).ThenByDescending(item => item.CodeFamille).ThenByDescending(item => item.CodeRegroupementFamille)
+                    .FirstOrDefault();
+                if (remiseArticle != null && !exceptionRemise)
+                {
+                    bool futur = EstAtteinte(remiseArticle.AnneeFutur, remiseArticle.MoisFutur, remiseArticle.JourFutur);
+                    prix.PrixVenteHT -= prix.PrixVenteHT * (futur ? remiseArticle.PourcentageFutur : remiseArticle.PourcentageVigeur) / 100 + (futur ? remiseArticle.MontantFutur : remiseArticle.MontantVigueur);
+                    remisee = true;
+                }
+            }
+
+            // Remise en pourcentage donnée par l'appelant
+            if (remise != 0)
+            {
+                prix.PrixVenteHT -= prix.PrixVenteHT * remise / 100;
+                remisee = true;
+            }
+
+            if (remisee && this.Client != null && this.Client.NombreDecimales > 0)
+                prix.PrixVenteHT = Math.Round(prix.PrixVenteHT, this.Client.NombreDecimales, MidpointRounding.AwayFromZero);
+
+            prix.PrixVenteTTC = ttc && droitsInclus != "N" && !remisee ? prixVente : this.CalculeTTC(prix, prix.PrixVenteHT);
 
             return prix;
         }
@@ -170,6 +274,18 @@ namespace CocktailApp.Commons
                 return Math.Round(montant * 20, MidpointRounding.AwayFromZero) / 20;
 
             return Math.Round(montant, this.Parametre != null ? this.Parametre.DecimalesArrondiTTC : 2, MidpointRounding.AwayFromZero);
+        }
+
+        // Vrai si le code de la règle est 0 (tous) ou celui de l'article
+        private static bool Correspond(int codeRegle, int codeArticle)
+        {
+            return codeRegle == 0 || codeRegle == codeArticle;
+        }
+
+        // Vrai si aujourd'hui est entre le début et la fin (une date non renseignée ne limite pas)
+        private static bool EstEnCours(int anneeDebut, int moisDebut, int jourDebut, int anneeFin, int moisFin, int jourFin)
+        {
+            return (anneeDebut == 0 || EstAtteinte(anneeDebut, moisDebut, jourDebut)) && (anneeFin == 0 || new DateTime(anneeFin, Math.Max(moisFin, 1), Math.Max(jourFin, 1)) >= DateTime.Today);
         }
 
         // Vrai si la date (année, mois, jour) est renseignée et atteinte aujourd'hui
