@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Model.Entities;
+using CocktailApp.Model.Interfaces;
 using CocktailApp.Tests.App;
 using Xunit;
 
@@ -111,6 +113,90 @@ namespace CocktailApp.Tests.Core
 
             ExceptionRemiseBusinessModel.Insert(_db, new ExceptionRemiseEntity { Code = 1, CodeClient = 1, CodeArticle = 20 });
             Assert.Equal(14.5m, _chiffrage.CalculePrixArticle(_pastis).PrixVenteHT);
+        }
+
+        [Fact]
+        public void PromotionPrice_ForAllClients_NotDiscounted_AndShownWithItsMiseEnAvant()
+        {
+            PromotionBusinessModel.Insert(_db, new PromotionEntity { Code = 1, CodeEntrepot = 1, CodeArticle = 10, TypePromotion = "T", PrixPromo = 1.85m, TypeMontant = "P", AnneeFin = 2099, MoisFin = 12, JourFin = 31 });
+            PromotionBusinessModel.Insert(_db, new PromotionEntity { Code = 2, CodeArticle = 20, TypePromotion = "C", CodeClient = 2, PrixPromo = 1m, TypeMontant = "P" });
+            MiseEnAvantBusinessModel.Insert(_db, new MiseEnAvantEntity { Code = 7, TypeFichier = "PROMO", CodeFichier = 1 });
+            RemiseBusinessModel.Insert(_db, new RemiseEntity { Code = 1, CodeClient = 1, PourcentageVigeur = 10 });
+
+            var biere = _chiffrage.CalculePrixArticle(_biere, "", 0, 0, false, "", null, null);
+            var pastis = _chiffrage.CalculePrixArticle(_pastis, "", 0, 0, false, "", null, null);
+
+            Assert.Equal("P", biere.TypePrix);
+            Assert.Equal(1.85m, biere.PrixVenteHT);
+            Assert.Equal(2.34m, biere.PrixVenteTTC);
+            Assert.Equal(7, biere.MiseEnAvantPromotion.Code);
+            Assert.Equal("T", pastis.TypePrix);                 // another client's promotion
+            Assert.Equal(13.05m, pastis.PrixVenteHT);
+        }
+
+        [Fact]
+        public void PromotionFreeQuantity_PerQuantityBought_InItsUnits_AndTheFreeLineIsPricedAtZero()
+        {
+            JustificatifPrixZeroBusinessModel.Insert(_db, new JustificatifPrixZeroEntity { Code = 1, CodeJustificatifPrixZero = "P", ImpacteConsigne = "O" });
+            _chiffrage.LoadParametre(new ParametreEntity { DecimalesArrondiTTC = 2, CodeJPZPromotion = "P", DroitsFacturesGratuites = "O" }, true);
+            PromotionBusinessModel.Insert(_db, new PromotionEntity { Code = 1, CodeArticle = 10, TypePromotion = "T", QuantiteDonnant = 48, UniteDonnant = "U", QuantiteDonnee = 1, UniteDonnee = "C" });
+
+            var une = _chiffrage.CalculePrixArticle(_biere, "C", 1, 0, false, "", new List<IRemiseQuantitativeCumul>(), null);
+            var cinq = _chiffrage.CalculePrixArticle(_biere, "C", 5, 0, false, "", new List<IRemiseQuantitativeCumul>(), null);
+
+            Assert.Equal("P", une.TypePrix);
+            Assert.Empty(une.LignesDonnees);
+            var donnee = Assert.Single(cinq.LignesDonnees);     // 5 crates = 120 bottles: twice 48
+            Assert.Equal((10, "C", 24, 2m, 1, "P"), (donnee.CodeArticle, donnee.Unite, donnee.Conditionnement, donnee.Quantite, donnee.CodePromotion, donnee.CodeJustificatifPrixZero));
+            Assert.Equal(2m, cinq.PrixVenteHT);
+            Assert.Equal(0.2m, cinq.MontantConsigne);           // the crate's 4.80 over 24 bottles
+
+            var gratuit = _chiffrage.CalculePrixArticle(_biere, donnee.Unite, donnee.Quantite, 0, true, donnee.CodeJustificatifPrixZero, null, null);
+            Assert.Equal((0m, 0.1m, 0.2m, 0.12m), (gratuit.PrixVenteHT, gratuit.MontantDroitsExclus, gratuit.MontantConsigne, gratuit.PrixVenteTTC));
+        }
+
+        [Fact]
+        public void QuantityDiscountAmount_FromItsMinimumInItsUnit()
+        {
+            RemiseQuantitativeBusinessModel.Insert(_db, new RemiseQuantitativeEntity { Code = 1, TypeClient = "C", CodeClient = 1, CodeArticle = 10, QuantiteMinimumVigueur = "48", UniteMinimumVigueur = "U", TypeMontantVigueur = "M", MontantVigueur = "0.25" });
+            MiseEnAvantBusinessModel.Insert(_db, new MiseEnAvantEntity { Code = 8, TypeFichier = "REMQTE", CodeFichier = 1 });
+
+            var catalogue = _chiffrage.CalculePrixArticle(_biere);
+            var une = _chiffrage.CalculePrixArticle(_biere, "C", 1);
+            var deux = _chiffrage.CalculePrixArticle(_biere, "C", 2);
+
+            Assert.Equal(("Q", 2m, 8), (catalogue.TypePrix, catalogue.PrixVenteHT, catalogue.MiseEnAvantRemiseQuantitative.Code));
+            Assert.Equal(2m, une.PrixVenteHT);
+            Assert.Equal(1.75m, deux.PrixVenteHT);           // 2 crates = 48 bottles
+            Assert.Equal(2.22m, deux.PrixVenteTTC);
+        }
+
+        [Fact]
+        public void QuantityDiscountFreeArticle_OfAList_ChosenByTheClient_WithItsCumul()
+        {
+            _chiffrage.LoadParametre(new ParametreEntity { DecimalesArrondiTTC = 2, CodeJPZRemiseQuantitative = "G" }, true);
+            var cola = new ArticleEntity { Code = 30, UniteConso = "U", CdtUniteConso = 1, UniteVente = "K", CdtUniteVente = 24, TauxTva = 5.5m };
+            var light = new ArticleEntity { Code = 31, UniteConso = "U", CdtUniteConso = 1, UniteVente = "K", CdtUniteVente = 24, TauxTva = 5.5m };
+            ArticleBusinessModel.InsertAll(_db, new[] { cola, light });
+            TarifArticleBusinessModel.Insert(_db, new TarifArticleEntity { Code = 3, CodeArticle = 30, CodeTarif = 1, PrixVenteHTVigueur = 0.5m });
+            ListeArticleLigneBusinessModel.InsertAll(_db, new[] { new ListeArticleLigneEntity { Code = 1, CodeListeArticle = 4, Rang = 1, CodeArticle = 30 }, new ListeArticleLigneEntity { Code = 2, CodeListeArticle = 4, Rang = 2, CodeArticle = 31 } });
+            RemiseQuantitativeBusinessModel.Insert(_db, new RemiseQuantitativeEntity { Code = 1, TypeClient = "T", CodeArticle = 30, CodeListeArticle = 4, QuantiteMinimumVigueur = "10", UniteMinimumVigueur = "K", TypeMontantVigueur = "G", QuantiteDonneeVigueur = "1", UniteDonneeVigueur = "K", TypeArticleDonneVigueur = "L", GroupeVigueur = "O", GratuiteCumulee = "O" });
+            RemiseQuantitativeCumulBusinessModel.Insert(_db, new RemiseQuantitativeCumulEntity { Code = 1, CodeClient = 1, CodeRemiseQuantitative = 1, Quantite = 3 });
+
+            // 8 cartons with the 3 acquired earlier: one free carton of the list's first article, 1 carton left over
+            var cumuls = new List<IRemiseQuantitativeCumul>();
+            var premiere = _chiffrage.CalculePrixArticle(cola, "K", 8, 0, false, "", cumuls, null);
+            Assert.Equal(("Q", 11m, 10m), (premiere.TypePrix, premiere.QuantiteCum, premiere.QuantiteConso));
+            var donnee = Assert.Single(premiere.LignesDonnees);
+            Assert.Equal((30, "K", 24, 1m, 1, 4, "G"), (donnee.CodeArticle, donnee.Unite, donnee.Conditionnement, donnee.Quantite, donnee.CodeRemiseQuantitative, donnee.CodeListeArticle, donnee.CodeJustificatifPrixZero));
+
+            // next line, as CommandeViewModel hands the rest on: 1 + 19 = 20 cartons, twice the minimum; the client chose the light cola
+            cumuls.Add(new RemiseQuantitativeCumulEntity { CodeClient = 1, CodeRemiseQuantitative = 1, Quantite = premiere.QuantiteCum - premiere.QuantiteConso });
+            var seconde = _chiffrage.CalculePrixArticle(cola, "K", 19, 0, false, "", cumuls, new CommandeDonneEntity { CodeLigne = 2, CodeRemiseQuantitative = 1, CodeListeArticle = 4, CodeArticle = 31 });
+            Assert.Equal((20m, 20m), (seconde.QuantiteCum, seconde.QuantiteConso));
+            donnee = Assert.Single(seconde.LignesDonnees);
+            Assert.Equal((31, 2m), (donnee.CodeArticle, donnee.Quantite));
+            Assert.Equal(0.5m, seconde.PrixVenteHT);
         }
     }
 }
