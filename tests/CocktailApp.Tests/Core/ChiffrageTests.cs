@@ -1,10 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Model.Entities;
 using CocktailApp.Model.Interfaces;
+using CocktailApp.Stubs.Device;
+using CocktailApp.Stubs.Server;
 using CocktailApp.Tests.App;
+using Microsoft.AspNetCore.Builder;
 using Xunit;
 
 namespace CocktailApp.Tests.Core
@@ -36,7 +42,7 @@ namespace CocktailApp.Tests.Core
         public void Dispose() => AppEnvironment.Instance.Utilisateur = null;
 
         [Fact]
-        public void TariffPrice_HtFromTheClientsTariff_TtcWithDutiesVignetteAndTva()
+        public void TariffPrice_OfTheClientElseTheUser_HtOrTtc_WithDutiesVignetteAndTva()
         {
             var biere = _chiffrage.CalculePrixArticle(_biere);
             var pastis = _chiffrage.CalculePrixArticle(_pastis, "", 0, 0, false, "", null, null);
@@ -48,6 +54,17 @@ namespace CocktailApp.Tests.Core
             Assert.Equal(20.4m, pastis.PrixVenteTTC);      // (14.5 + 2.5 vignette) x 1.2, duties 7.8 inside the HT
             Assert.Equal(7.8m, pastis.MontantDroitsInclus);
             Assert.Equal("T", biere.TypePrix);
+
+            // a tariff without the duties the article carries in its price
+            TarifBusinessModel.Update(_db, new TarifEntity { Code = 1, TarifHtTtc = "H", DroitsInclus = "N" });
+            Assert.Equal((22.3m, 29.76m), (_chiffrage.CalculePrixArticle(_pastis).PrixVenteHT, _chiffrage.CalculePrixArticle(_pastis).PrixVenteTTC));
+
+            // no tariff on the client: the user's, here in TTC
+            _client.CodeTarif = 0;
+            TarifBusinessModel.Insert(_db, new TarifEntity { Code = 2, TarifHtTtc = "T" });
+            TarifArticleBusinessModel.Insert(_db, new TarifArticleEntity { Code = 3, CodeArticle = 20, CodeTarif = 2, PrixVenteTTCVigueur = 21m });
+            pastis = _chiffrage.CalculePrixArticle(_pastis);
+            Assert.Equal((15m, 21m), (pastis.PrixVenteHT, pastis.PrixVenteTTC));
         }
 
         [Fact]
@@ -197,6 +214,88 @@ namespace CocktailApp.Tests.Core
             donnee = Assert.Single(seconde.LignesDonnees);
             Assert.Equal((31, 2m), (donnee.CodeArticle, donnee.Quantite));
             Assert.Equal(0.5m, seconde.PrixVenteHT);
+        }
+
+        [Fact]
+        public void OrderTotal_ByTvaRate_WithShippingAndInvoicingFees()
+        {
+            _chiffrage.LoadParametre(new ParametreEntity { DecimalesArrondiTTC = 2, TauxTVAVignetteSS = 20, TauxTVAPort = 20, TauxTVAFacturation = 20, NombreColsParColis = 6 }, true);
+            _client.CodeFraisFacturation = 1;
+            TarifBusinessModel.Update(_db, new TarifEntity { Code = 1, TarifHtTtc = "H", CodeFraisPort = 1 });
+            FraisPortBusinessModel.Insert(_db, new FraisPortEntity { Code = 1, TypeFraisPort = "C", QuantiteMaximumVigueur01 = 15, MontantPortVigueur01 = 5, QuantiteMinimumVigueur02 = 15, QuantiteMaximumVigueur02 = 30, MontantPortVigueur02 = 10 });
+            FraisFacturationBusinessModel.Insert(_db, new FraisFacturationEntity { Code = 1, MontantFactureFin1 = 199.999m, MontantFrais1 = 4.5m, MontantFactureDebut2 = 200, MontantFactureFin2 = 99999, MontantFrais2 = 1 });
+            var lignes = new List<CommandeLigneEntity>
+            {
+                new CommandeLigneEntity { CodeArticle = 10, Unite = "C", Conditionnement = 24, Quantite = 2, TauxTva = 20, PrixVenteHT = 2m, MontantDroitsExclus = 0.1m, MontantConsigne = 0.2m },
+                new CommandeLigneEntity { CodeArticle = 40, Unite = "U", Conditionnement = 1, Quantite = 6, TauxTva = 5.5m, PrixVenteHT = 1.5m },
+                new CommandeLigneEntity { CodeArticle = 20, Unite = "K", Conditionnement = 6, Quantite = 1, TauxTva = 20, PrixVenteHT = 14.5m, MontantDroitsInclus = 7.8m, MontantVignetteSS = 2.5m },
+                new CommandeLigneEntity { CodeArticle = 10, Unite = "C", Conditionnement = 24, Quantite = 1, TauxTva = 20, MontantDroitsExclus = 0.1m, IsLigneDonnee = true }
+            };
+
+            var commande = _chiffrage.ChiffreCommande(new CommandeEntity { CodeClient = 1 }, lignes);
+
+            // 84 bottles = 14 parcels: 5 shipping; 214.20 HT of goods: 1 invoicing
+            Assert.Equal((192m, 7.2m, 15m, 9.6m), (commande.MontantMarchandise, commande.MontantDroitsExclus, commande.MontantVignetteSS, commande.MontantConsigne));
+            Assert.Equal((5m, 1m), (commande.MontantFraisPort, commande.MontantFraisFacturation));
+            Assert.Equal((20m, 211.2m, 42.24m, 253.44m), (commande.TauxTva1, commande.MontantHT1, commande.MontantTva1, commande.MontantTTC1));
+            Assert.Equal((5.5m, 9m, 0.5m, 9.5m), (commande.TauxTva2, commande.MontantHT2, commande.MontantTva2, commande.MontantTTC2));
+            Assert.Equal((220.2m, 42.74m, 262.94m, 272.54m), (commande.MontantHT, commande.MontantTva, commande.MontantTTC, commande.MontantTotal));
+
+            var vide = _chiffrage.ChiffreCommande(new CommandeEntity { CodeClient = 1 }, new List<CommandeLigneEntity>());
+            Assert.Equal((0m, 0m), (vide.MontantFraisPort, vide.MontantTotal));
+        }
+    }
+
+    // The engine on what a sync brought from the server's data files, for rep@cocktail.test's first client.
+    [Collection("App")]
+    public sealed class ChiffrageSynchroTests : IDisposable
+    {
+        private readonly string _data = Path.Combine(Path.GetTempPath(), "cocktail-server-" + Guid.NewGuid().ToString("N"));
+        private readonly WebApplication _server;
+        private readonly Phone _phone;
+
+        public ChiffrageSynchroTests()
+        {
+            foreach (var file in Directory.GetFiles(CocktailServer.DefaultDataDir(), "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(_data, Path.GetRelativePath(CocktailServer.DefaultDataDir(), file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            _server = CocktailServer.Start("http://127.0.0.1:0", _data);
+            _phone = new Phone(Path.Combine(Path.GetTempPath(), "cocktail-phone-" + Guid.NewGuid().ToString("N")));
+        }
+
+        public void Dispose()
+        {
+            _phone.Dispose();
+            _server.DisposeAsync().AsTask().Wait();
+            Directory.Delete(_data, true);
+            AppEnvironment.Instance.Utilisateur = null;
+        }
+
+        [Fact]
+        public void AfterTheFirstSync_EveryArticleOfTheServerIsPricedAboveZero_WithTheRulesOfItsData()
+        {
+            _phone.Start();
+            _phone.Command("tap AJOUTER PROFIL");
+            _phone.Command("scan " + CocktailServer.ServerInfoCode(_server, _data));
+            _phone.Command("type EmailRoundedEntry rep@cocktail.test");
+            _phone.Command("type PasswordRoundedEntry secret");
+            Assert.True(_phone.WaitFor("COMMANDES | TERMINÉ", TimeSpan.FromSeconds(60)), _phone.Screen);
+
+            var database = AppEnvironment.Instance.GetProfileDatabaseFile();
+            var articles = ArticleBusinessModel.GetAll(database);
+            Assert.Equal(JsonDocument.Parse(File.ReadAllText(Path.Combine(_data, "article.json"))).RootElement.GetArrayLength(), articles.Count);
+            Assert.Equal(1, Chiffrage.Instance.Client.Code);
+            var prix = articles.ToDictionary(article => article.Code, article => Chiffrage.Instance.CalculePrixArticle(article, "", 0, 0, false, "", null, null));
+            Assert.All(prix, item => Assert.True(item.Value.PrixVenteHT > 0 && item.Value.PrixVenteTTC > item.Value.PrixVenteHT, item.Key + " is not priced"));
+
+            Assert.Equal((2.397m, 3.07m), (prix[102003].PrixVenteHT, prix[102003].PrixVenteTTC));
+            Assert.Equal(("P", 1.85m, 1), (prix[102001].TypePrix, prix[102001].PrixVenteHT, prix[102001].MiseEnAvantPromotion.Code));
+            Assert.Equal(1.369m, prix[302004].PrixVenteHT);        // 10 % discount
+            var cola = Chiffrage.Instance.CalculePrixArticle(articles.Single(article => article.Code == 301001), "K", 10, 0, false, "", new List<IRemiseQuantitativeCumul>(), null);
+            Assert.Equal(("Q", 2, 301001, 1m), (cola.TypePrix, cola.MiseEnAvantRemiseQuantitative.Code, cola.LignesDonnees.Single().CodeArticle, cola.LignesDonnees.Single().Quantite));
         }
     }
 }

@@ -26,19 +26,19 @@ namespace CocktailApp.ViewModels
         private bool _SynchronisationEnCours;
         private double _Progression;
         private int _NombreArticlesPanier;
+        private object _ListAnnonces;
+        private AnnonceViewModelWrapper _PassenceSelectionner;
         private bool _MenuOuvert;
 
         // Menu déroulant : une entrée par vue du haut (libellé, vue ouverte par GoToSpecificView).
         public Dictionary<string, Func<CustomContentView>> Menu { get; } = new Dictionary<string, Func<CustomContentView>>
         {
             { "PROFILS", () => new ProfilView() },
+            { "ACCUEIL", () => new HomeView() },
             { "TRANSFERTS", () => new TransfertView() },
             { "CLIENT", () => { var vue = new ClientView(); ((ClientViewModel)vue.BindingContext).OnSelected += ClientSelectionne; return vue; } },
             { "MON COMPTE", () => new MonCompteView() },
         };
-
-        private object _ListAnnonces;
-        private AnnonceViewModelWrapper _PassenceSelectionner;
 
         public MainViewModel(INavigation navigation, string viewName)
         {
@@ -48,8 +48,8 @@ namespace CocktailApp.ViewModels
             {
                 VueCourante = vue;
                 TemplateId = vue.TemplateId;
-                RaisePropertyChanged(nameof(ProfilOuvert));
                 ChargerAnnonces();
+                RaisePropertyChanged(nameof(ProfilOuvert));
             });
 
             MessagingCenter.Subscribe<NavigationMessage, int>(this, "LOADTEMPLATE", (sender, templateId) => SurInterface(() => TemplateId = templateId));
