@@ -79,6 +79,7 @@ namespace CocktailApp.ViewModelWrappers
             TauxTva3 = facture.TauxTva3;
             TauxTva4 = facture.TauxTva4;
             TauxTva5 = facture.TauxTva5;
+            MontantMarchandise = facture.MontantMarchandiseBrut;
             MontantHT1 = facture.MontantHT1;
             MontantHT2 = facture.MontantHT2;
             MontantHT3 = facture.MontantHT3;
