@@ -71,6 +71,9 @@ namespace CocktailApp.Tests.Jobs
             return Phone.Screen;
         }
 
+        // The server goes down (the phone keeps its network).
+        public void StopServer() => server.StopAsync().Wait();
+
         public void Dispose()
         {
             Phone.Dispose();

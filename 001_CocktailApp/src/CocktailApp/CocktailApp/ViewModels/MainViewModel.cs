@@ -39,6 +39,8 @@ namespace CocktailApp.ViewModels
             { "CLIENT", () => { var vue = new ClientView(); ((ClientViewModel)vue.BindingContext).OnSelected += ClientSelectionne; return vue; } },
             { "CATALOGUE", () => new ListeRegroupementsView() },
             { "MON COMPTE", () => new MonCompteView() },
+            { "PANIER", () => new CommandeView("PANIER") },
+            { "COMMANDES", () => new ListeCommandeView() },
         };
 
         public MainViewModel(INavigation navigation, string viewName)
@@ -118,6 +120,21 @@ namespace CocktailApp.ViewModels
             {
                 _MenuCommand = _MenuCommand ?? new RelayCommand(param => MenuOuvert = !MenuOuvert);
                 return _MenuCommand;
+            }
+        }
+
+        // Le compteur du panier, dans le bandeau, ouvre le panier.
+        private ICommand _PanierCommand;
+        public ICommand PanierCommand
+        {
+            get
+            {
+                _PanierCommand = _PanierCommand ?? new RelayCommand(param =>
+                {
+                    if (ProfilOuvert)
+                        GoToSpecificView(new CommandeView("PANIER"));
+                });
+                return _PanierCommand;
             }
         }
 
