@@ -71,7 +71,7 @@ namespace CocktailApp.Tests.Jobs
             return Phone.Screen;
         }
 
-        // The server goes down (the phone keeps its network).
+        // The company's server goes away (the phone's later calls fail).
         public void StopServer() => server.StopAsync().Wait();
 
         public void Dispose()
