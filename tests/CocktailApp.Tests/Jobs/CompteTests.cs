@@ -1,8 +1,5 @@
 using System.IO;
-using CocktailApp.ViewModels;
-using CocktailApp.Views;
 using Newtonsoft.Json.Linq;
-using Xamarin.Forms.StandIn;
 using Xunit;
 
 namespace CocktailApp.Tests.Jobs
@@ -122,10 +119,12 @@ namespace CocktailApp.Tests.Jobs
             using var session = new PhoneSession();
             session.LogIn();
 
-            // As the basket's support button (CommandeViewModel.SupportCommand) opens it, until the basket is in the build.
-            Host.Invoke(() => StackViewModel.GetLast().GoToSpecificView(new ContactView()));
+            session.Command("tap MENU");
+            session.Command("tap PANIER");
+            session.WaitFor("[SUPPORT]");
+            session.Command("tap SUPPORT");
 
-            var screen = session.WaitFor("CONTACT");
+            var screen = session.WaitFor("REPRÉSENTANT");
             Assert.Contains("JOHN SMITH", screen);
             Assert.Contains("06 00 00 00 00", screen);
             Assert.Contains("john@smith.example", screen);
