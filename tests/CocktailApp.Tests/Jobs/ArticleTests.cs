@@ -4,9 +4,6 @@ using System.Linq;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Model.Entities;
-using CocktailApp.ViewModels;
-using CocktailApp.Views;
-using Xamarin.Forms.StandIn;
 using Xunit;
 
 namespace CocktailApp.Tests.Jobs
@@ -47,10 +44,13 @@ namespace CocktailApp.Tests.Jobs
 
         static ArticlePanierEntity LignePanier() => ArticlePanierBusinessModel.GetAll(AppEnvironment.Instance.GetProfileDatabaseFile()).Single();
 
-        // The basket's lines are opened from the basket view (CommandeView, J13), as its CommandeLigneSelected does.
+        // A basket line is opened from the basket (menu PANIER, CommandeView).
         static string OuvrirLignePanier(PhoneSession session)
         {
-            Host.Invoke(() => StackViewModel.GetLast().GoToSpecificView(new AjoutArticlePanierView("PANIER", LignePanier())));
+            session.Command("tap MENU");
+            session.Command("tap PANIER");
+            session.WaitFor("ListviewPanier (1 items)");
+            session.Command("tap BIERE BLONDE VC");
             return session.WaitFor("MODIFIER LA COMMANDE");
         }
 
@@ -116,7 +116,7 @@ namespace CocktailApp.Tests.Jobs
             screen = session.WaitFor("CONDITIONNEMENT : 1200");
             session.Command("tap VALIDER");
 
-            session.WaitFor("[IMAGES]");
+            session.WaitFor("ListviewPanier (1 items)");
             var ligne = LignePanier();
             Assert.Equal((2m, "P", 1200), (ligne.Quantite, ligne.Unite, ligne.Conditionnement));
             Assert.Contains("PANIER : 1", session.Phone.Screen);
@@ -131,7 +131,8 @@ namespace CocktailApp.Tests.Jobs
 
             session.Command("tap SUPPRIMER");
 
-            session.WaitFor("PANIER : 0");
+            session.WaitFor("VOTRE PANIER EST VIDE");
+            Assert.Contains("PANIER : 0", session.Phone.Screen);
             Assert.Empty(ArticlePanierBusinessModel.GetAll(AppEnvironment.Instance.GetProfileDatabaseFile()));
         }
 
