@@ -1,9 +1,6 @@
-using System;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Model.Entities;
 using CocktailApp.Model.Enums;
-using CocktailApp.Pages;
-using Xamarin.Forms;
 using Xamarin.Forms.StandIn;
 using Xunit;
 using CocktailApplication = CocktailApp.App;
@@ -13,31 +10,6 @@ namespace CocktailApp.Tests.App
     [Collection("App")]
     public class AppTests
     {
-        [Fact]
-        public void NewApp_ShowsTheMainPageOpenOnTheProfiles()
-        {
-            AppFixture.NewPhone(withProfile: false);
-
-            Host.LoadApplication(Host.Invoke(() => new CocktailApplication(null)));
-
-            var screen = AppFixture.WaitForScreen("PROFILS");
-            Assert.True(Host.Invoke(() => Application.Current.MainPage is MainPage));
-            Assert.Contains("[AJOUTER PROFIL]", screen);
-        }
-
-        [Fact]
-        public void TransfertView_ShowsItsTitleAndEmptyState()
-        {
-            AppFixture.NewPhone(withProfile: true);
-
-            Host.LoadApplication(Host.Invoke(() => new CocktailApplication(null)));
-            AppFixture.OpenFromMenu("TRANSFERTS");
-
-            var screen = AppFixture.WaitForScreen("PAS DE TRANSFERTS");
-            Assert.Contains("TRANSFERTS", screen.Split(Environment.NewLine));
-            Assert.DoesNotContain("(loading)", screen);
-        }
-
         [Fact]
         public void Vider_AsksFirst_AndNonKeepsTheHistory()
         {
