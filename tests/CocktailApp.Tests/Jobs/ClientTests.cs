@@ -28,10 +28,15 @@ namespace CocktailApp.Tests.Jobs
             Assert.Equal(1, AppEnvironment.Instance.Client.Code);
             Assert.Contains("SCOTCH | PRIX UNITAIRE HT | 20.572 €", SearchTheScotch(session));
 
+            // Chosen from home, which then shows the new client's favourites.
+            session.Command("tap MENU");
+            session.Command("tap ACCUEIL");
+            Assert.Contains("HorizontalListView (3 items)", session.WaitFor("BIERE BLONDE VC"));
             session.Command("tap MENU");
             session.Command("tap CLIENT");
             Assert.Contains("1. DUPOND ANDRE", session.WaitFor("ListviewClient (2 items)"));
             Assert.DoesNotContain("ListviewClient", session.Command("select ListviewClient 1"));
+            Assert.DoesNotContain("BIERE BLONDE VC", session.WaitFor("HorizontalListView (1 items)"));
 
             Assert.Equal(2, AppEnvironment.Instance.Client.Code);
             Assert.Equal(2, Chiffrage.Instance.Client.Code);

@@ -37,6 +37,7 @@ namespace CocktailApp.ViewModels
             ViewTitle = "ACCUEIL";
             Articles = new ObservableCollection<ArticleViewModelWrapper>();
             MisesEnAvant = new ObservableCollection<MiseEnAvantViewModelWrapper>();
+            GoingBackToViewEvent += (sender, e) => Load(_onglet);
 
             Load("FAVORIS");
         }
@@ -58,7 +59,6 @@ namespace CocktailApp.ViewModels
                 string database = AppEnvironment.Instance.GetProfileDatabaseFile();
                 List<ArticleViewModelWrapper> articles = new List<ArticleViewModelWrapper>();
                 List<MiseEnAvantViewModelWrapper> misesenavant = new List<MiseEnAvantViewModelWrapper>();
-                bool favorisOnly = true;
 
                 if (client != null)
                 {
@@ -68,9 +68,6 @@ namespace CocktailApp.ViewModels
                     List<int> remisesqte = RemiseQuantitativeBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelleOrCodeTarif(database, client.Code, client.CodeCategorieProfessionnelle, client.CodeTarif).Where(item => item.AnneeDebut * 10000 + item.MoisDebut * 100 + item.JourDebut <= aujourdhui && item.AnneeFin * 10000 + item.MoisFin * 100 + item.JourFin >= aujourdhui).Select(item => item.Code).ToList();
                     List<MiseEnAvantEntity> nouveautes = misesenavantdujour.Where(item => item.TypeFichier == "ARTICLE").ToList();
                     List<MiseEnAvantEntity> promos = misesenavantdujour.Where(item => (item.TypeFichier == "PROMO" && promotions.Contains(item.CodeFichier)) || (item.TypeFichier == "REMQTE" && remisesqte.Contains(item.CodeFichier))).OrderBy(item => item.Priorite).ThenByDescending(item => item.DateDebut).ToList();
-
-                    // sans nouveautés ni promotions, l'accueil n'a que l'onglet des favoris
-                    favorisOnly = !nouveautes.Any() && !promos.Any();
 
                     switch (onglet)
                     {
@@ -97,7 +94,6 @@ namespace CocktailApp.ViewModels
 
                 Device.BeginInvokeOnMainThread(() =>
                 {
-                    IsFavorisOnly = favorisOnly;
                     Articles = new ObservableCollection<ArticleViewModelWrapper>(articles);
                     MisesEnAvant = new ObservableCollection<MiseEnAvantViewModelWrapper>(misesenavant);
                     PositionArticles = 0;

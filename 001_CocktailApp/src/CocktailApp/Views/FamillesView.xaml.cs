@@ -36,7 +36,7 @@ namespace CocktailApp.Views
         {
             switch (swipe)
             {
-                case Swipe.RightSwipe:
+                case Swipe.DownSwipe:
                     MessagingCenter.Send(new NavigationMessage(), "LOADTEMPLATE", 3);
                     break;
 

@@ -12,6 +12,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using Xamarin.Forms;
 
@@ -188,14 +189,14 @@ namespace CocktailApp.ViewModels
 
         public string RechercheText { get; set; }
 
-        private System.Windows.Input.ICommand _RechercheCommand;
-        public System.Windows.Input.ICommand RechercheCommand => _RechercheCommand ?? (_RechercheCommand = new RelayCommand(param => (VueCourante?.BindingContext as CatalogueViewModel)?.DoLoupe(RechercheText)));
+        private ICommand _RechercheCommand;
+        public ICommand RechercheCommand => _RechercheCommand ?? (_RechercheCommand = new RelayCommand(param => (VueCourante?.BindingContext as CatalogueViewModel)?.DoLoupe(RechercheText)));
 
-        private System.Windows.Input.ICommand _TriCommand;
-        public System.Windows.Input.ICommand TriCommand => _TriCommand ?? (_TriCommand = new RelayCommand(async param => await ((VueCourante?.BindingContext as CatalogueViewModel)?.DoTri() ?? System.Threading.Tasks.Task.CompletedTask)));
+        private ICommand _TriCommand;
+        public ICommand TriCommand => _TriCommand ?? (_TriCommand = new RelayCommand(async param => await ((VueCourante?.BindingContext as CatalogueViewModel)?.DoTri() ?? Task.CompletedTask)));
 
-        private System.Windows.Input.ICommand _FiltreCommand;
-        public System.Windows.Input.ICommand FiltreCommand => _FiltreCommand ?? (_FiltreCommand = new RelayCommand(async param => await ((VueCourante?.BindingContext as CatalogueViewModel)?.DoFiltre() ?? System.Threading.Tasks.Task.CompletedTask)));
+        private ICommand _FiltreCommand;
+        public ICommand FiltreCommand => _FiltreCommand ?? (_FiltreCommand = new RelayCommand(async param => await ((VueCourante?.BindingContext as CatalogueViewModel)?.DoFiltre() ?? Task.CompletedTask)));
 
         // Le bandeau des annonces : ListAnnonces.Collection
         public object ListAnnonces
