@@ -79,6 +79,7 @@ namespace CocktailApp.Tests.Jobs
             Phone.Dispose();
             server.StopAsync().Wait();
             server.DisposeAsync().AsTask().Wait();
+            AppEnvironment.Instance.Utilisateur = null;
         }
     }
 }
