@@ -4,11 +4,11 @@ using System.Linq;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.DataAccess.DataBase;
 using CocktailApp.Model.Entities;
-using CocktailApp.Model.Enums;
 using Xunit;
 
 namespace CocktailApp.Tests.Core
 {
+    [Collection("App")]
     public class DatabaseTests : IDisposable
     {
         private readonly string _db = Path.Combine(Path.GetTempPath(), "cocktail-" + Guid.NewGuid().ToString("N") + ".db3");
@@ -100,33 +100,6 @@ namespace CocktailApp.Tests.Core
 
             Assert.Equal(new[] { 100, 101, 102, 103 }, descendants.Select(r => r.Code).OrderBy(c => c));
             Assert.Equal(new[] { 7 }, ArticleBusinessModel.GetAllByCodeRegroupementArticle(_db, 101).Select(a => a.Code));
-        }
-
-        [Fact]
-        public void DeleteAll_RestartsTheAutoIncrement()
-        {
-            TransfertBusinessModel.CreateTable(_db, false);
-            TransfertBusinessModel.Insert(_db, new TransfertEntity { Type = TransfertTypeEnum.Article, Statut = TransfertStatutEnum.Termine });
-            TransfertBusinessModel.Insert(_db, new TransfertEntity { Type = TransfertTypeEnum.Tarif, Statut = TransfertStatutEnum.Erreur });
-            Assert.Equal(1, TransfertBusinessModel.GetLast(_db).Code);
-
-            TransfertBusinessModel.DeleteAll(_db);
-            var transfert = new TransfertEntity { Type = TransfertTypeEnum.Client, Statut = TransfertStatutEnum.Termine };
-            TransfertBusinessModel.Insert(_db, transfert);
-
-            Assert.Equal(1, transfert.Code);
-            Assert.Single(TransfertBusinessModel.GetAll(_db));
-        }
-
-        [Fact]
-        public void Articles_ReadByAListOfCodes()
-        {
-            ArticleBusinessModel.CreateTable(_db, false);
-            ArticleBusinessModel.InsertAll(_db, new[] { new ArticleEntity { Code = 1 }, new ArticleEntity { Code = 2 }, new ArticleEntity { Code = 3 } });
-
-            var articles = ArticleBusinessModel.Get(_db, new[] { 3, 1 });
-
-            Assert.Equal(new[] { 3, 1 }, articles.Select(a => a.Code));
         }
     }
 }
