@@ -27,7 +27,7 @@ namespace CocktailApp.Tests.Core
 
         public ChiffrageTests()
         {
-            _db = AppFixture.NewPhone(withProfile: true);
+            _db = AppFixture.NewPhone();
             _chiffrage.LoadParametre(new ParametreEntity { Code = 1, DecimalesArrondiTTC = 2, ArrondiTTC05 = "N", TauxTVAVignetteSS = 20, TauxTVAPort = 20, TauxTVAFacturation = 20 }, true);
             _chiffrage.LoadClient(_client, true);
             _chiffrage.LoadUtilisateur(new UtilisateurEntity { Code = 1, CodeTarif = 2 }, true);

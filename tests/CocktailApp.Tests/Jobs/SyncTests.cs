@@ -62,10 +62,20 @@ namespace CocktailApp.Tests.Jobs
             Assert.Contains("== popup ==", details);
             Assert.Contains("ÉLÉMENTS : 1", details);
             Assert.DoesNotContain("== popup ==", session.Command("tap FERMER"));
+            var transferts = TransfertBusinessModel.GetAll(Profil).Count;
+            var lignes = TransfertLigneBusinessModel.GetAll(Profil).Count;
 
             session.Command("tap VIDER");
             session.WaitFor("Voulez-vous vraiment vider l'historique ?");
-            var screen = session.Command("answer Oui");
+            var screen = session.Command("answer Non");
+            Assert.DoesNotContain("Historique des transferts vidé", screen);
+            Assert.Contains("-- PLATEFORMES | TERMINÉ", screen);
+            Assert.Equal(transferts, TransfertBusinessModel.GetAll(Profil).Count);
+            Assert.Equal(lignes, TransfertLigneBusinessModel.GetAll(Profil).Count);
+
+            session.Command("tap VIDER");
+            session.WaitFor("Voulez-vous vraiment vider l'historique ?");
+            screen = session.Command("answer Oui");
             Assert.Contains("(toast: Historique des transferts vidé)", screen);
             session.WaitFor("PAS DE TRANSFERTS");
             Assert.Empty(TransfertBusinessModel.GetAll(Profil));
