@@ -62,10 +62,11 @@ namespace CocktailApp.Tests.Jobs
 
             session.Command("tap PANIER : 2");
             var screen = session.WaitFor("ListviewPanier (2 items)");
-            Assert.Contains("BIERE BLONDE VC", screen);
-            Assert.Contains("BIERE BRUNE VC", screen);
-            Assert.Matches(@"PRIX UNITAIRE HT \| \d+\.\d{3} € \| 1   CAISSE\(S\)", screen);
-            Assert.Matches(@"TOTAL HT : [1-9]\d*\.\d\d €", screen);
+            // The blonde at its promotion price, the brown at its tariff price, per bottle; the total: 24 bottles of each
+            // (100.75) + their excise duties (6.99) + the tariff's delivery charge for 8 parcels of 6 (5.00).
+            Assert.Contains("BIERE BLONDE VC | 5.2° | PRIX UNITAIRE HT | 1.850 € | 1   CAISSE(S)", screen);
+            Assert.Contains("BIERE BRUNE VC | 6.7° | PRIX UNITAIRE HT | 2.348 € | 1   CAISSE(S)", screen);
+            Assert.Contains("TOTAL HT : 112.74 €", screen);
             Valider(session);
 
             session.WaitFor("(toast: 1 commande envoyée)");

@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using Xunit;
 
 namespace CocktailApp.Tests.Jobs
@@ -17,7 +16,7 @@ namespace CocktailApp.Tests.Jobs
 
             var screen = session.WaitFor("BIERE BLONDE VC");
             Assert.Contains("HorizontalListView (3 items)", screen);
-            Assert.Matches(new Regex(@"BIERE BLONDE VC \| .*PRIX UNITAIRE HT \| [0-9]+[.,][0-9]{3} €"), screen);
+            Assert.Contains("BIERE BLONDE VC | 5.2° | PRIX UNITAIRE HT | 1.850 €", screen);
             Assert.Contains("CarouselAnnonces (3 items)", screen);
             Assert.Contains("NOUVEAU : BOURGOGNE CHARDONNAY", screen);
 
@@ -25,11 +24,12 @@ namespace CocktailApp.Tests.Jobs
             session.WaitFor("PASTIS 45° 1L");
 
             session.Command("tap PROMOTIONS");
-            screen = session.WaitFor("PROMO BIERE BLONDE");
-            Assert.Contains("[TOUTES LES PROMOTIONS]", screen);
+            screen = session.WaitFor("[TOUTES LES PROMOTIONS]");
+            Assert.Contains("1. {image} | PROMO BIERE BLONDE | [#]", screen);
             Assert.DoesNotContain("PASTIS", screen);
 
-            session.Command("tap PROMO BIERE BLONDE");
+            // The promotion row's own tap button (the announcements carousel may show the same caption).
+            session.Command("tap #");
             screen = session.WaitFor("ListviewCatalogue (1 items)");
             Assert.Contains("PROMOTION", screen);
             Assert.Contains("BIERE BLONDE VC", screen);

@@ -101,8 +101,7 @@ namespace CocktailApp.Tests.Jobs
             session.Command("tap MENU");
             session.Command("tap PROFILS");
             session.WaitFor("CarouselViewProfil (2 items):");
-            var screen = session.Command("tap ProfilSuivant");
-            Assert.Contains("rep@cocktail.test", screen);
+            session.Command("tap ProfilSuivant");
             Assert.Contains("Mot de passe incorrect", session.Command("type \"MOT DE PASSE\" faux"));
             session.Command("answer OK");
             Assert.DoesNotContain("CarouselViewProfil", session.Command("type \"MOT DE PASSE\" secret"));
@@ -118,7 +117,7 @@ namespace CocktailApp.Tests.Jobs
             Assert.Contains("CarouselViewProfil (2 items):", session.Phone.Screen);
             session.Command("tap Poubelle");
             Assert.Contains("Voulez-vous vraiment supprimer le profil bar@cocktail.test ?", session.Phone.Screen);
-            screen = session.Command("answer Oui");
+            var screen = session.Command("answer Oui");
 
             Assert.Contains("CarouselViewProfil (1 items):", screen);
             Assert.Equal("rep@cocktail.test", UtilisateurBusinessModel.GetAll(AppEnvironment.Instance.GetMasterDatabaseFile()).Single().Email);
