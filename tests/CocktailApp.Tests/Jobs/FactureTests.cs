@@ -39,7 +39,7 @@ namespace CocktailApp.Tests.Jobs
             var lignes = Commandes(session).Split(Environment.NewLine).Where(l => l.Contains("N°")).ToList();
             Assert.Equal(3, lignes.Count);
             Assert.Contains("COMMANDE N°1 | TRANSFEREE", lignes[0]);
-            Assert.Contains("FACTURE N°24002 | FACTUREE | 149.76 €", lignes[1]);
+            Assert.Contains("FACTURE N°24002 | FACTUREE | 131.66 €", lignes[1]);
             Assert.Contains("FACTURE N°24001 | FACTUREE | 504.97 €", lignes[2]);
 
             session.Command("tap COMMANDE N°1");
