@@ -113,7 +113,6 @@ namespace CocktailApp.Stubs.Device
                 case "job":
                     var jobs = Os.RunJobs();
                     note = jobs.Length == 0 ? "(no job ran)" : $"(job {string.Join(", ", jobs)} ran)";
-                    Thread.Sleep(200);
                     Until(() => !BackgroundTaskService.IsExecuting, TimeSpan.FromMinutes(2));
                     break;
                 case "quit":
