@@ -144,6 +144,27 @@ namespace CocktailApp.Tests.Jobs
         }
 
         [Fact]
+        public void IntegrationNonActive_TheOrderIsStoredNotIntegrated_AndTheBasketEmptied()
+        {
+            using var session = new PhoneSession();
+            session.LogIn();
+            AuPanier(102001, 1, "C", 24);
+            session.Command("tap PANIER : 1");
+            session.WaitFor("ListviewPanier (1 items)");
+            // The company has suspended the integration of orders: the server keeps them without a code.
+            var settings = Path.Combine(session.DataDir, "settings.json");
+            File.WriteAllText(settings, File.ReadAllText(settings).Replace("\"integration\": \"O\"", "\"integration\": \"N\""));
+
+            Valider(session);
+
+            session.WaitFor("PANIER : 0");
+            Assert.Equal(0, (int)Assert.Single(CommandesRecues(session))["commande"]["ecccodeintegration"]);
+            var commande = Assert.Single(CommandeBusinessModel.GetAll(AppEnvironment.Instance.GetProfileDatabaseFile()));
+            Assert.Equal(CommandeStatutEnum.NonIntegree, commande.Statut);
+            Assert.Empty(ArticlePanierBusinessModel.GetAll(AppEnvironment.Instance.GetProfileDatabaseFile()));
+        }
+
+        [Fact]
         public void CommandeImmediate_RefusedByTheServer_ShowsTheErrorAndKeepsTheBasket()
         {
             using var session = new PhoneSession();
