@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 
 namespace CocktailApp.Common.Extensions
@@ -20,17 +21,14 @@ namespace CocktailApp.Common.Extensions
             return result.ToString().Normalize(NormalizationForm.FormC);
         }
 
-        public static T Clamp<T>(this T value, T min, T max) where T : IComparable<T>
+        public static double Clamp(this double value, double min, double max)
         {
-            return value.CompareTo(min) < 0 ? min : value.CompareTo(max) > 0 ? max : value;
+            return Math.Clamp(value, min, max);
         }
 
-        public static IEnumerable<List<T>> Split<T>(this List<T> list, int size)
+        public static IEnumerable<T[]> Split<T>(this List<T> list, int size)
         {
-            for (var i = 0; i < list.Count; i += size)
-            {
-                yield return list.GetRange(i, Math.Min(size, list.Count - i));
-            }
+            return list.Chunk(size);
         }
     }
 }

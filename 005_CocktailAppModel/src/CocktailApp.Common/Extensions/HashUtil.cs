@@ -8,8 +8,7 @@ namespace CocktailApp.Common.Extensions
         // SHA-256 des octets UTF-8 de la chaîne, en hexadécimal minuscule ("" pour null)
         public static string SHA256HexString(this string value)
         {
-            var hash = SHA256.HashData(Encoding.UTF8.GetBytes(value ?? string.Empty));
-            return System.Convert.ToHexString(hash).ToLowerInvariant();
+            return System.Convert.ToHexStringLower(SHA256.HashData(Encoding.UTF8.GetBytes(value ?? string.Empty)));
         }
     }
 }
