@@ -2,6 +2,5 @@ namespace CocktailApp.Model.DataTransferObjects
 {
     public abstract class DTOBase
     {
-        protected DTOBase() { }
     }
 }

@@ -7,18 +7,11 @@ namespace CocktailApp.Model.Exceptions
     public class CommandeIntegrationException : Exception
     {
         public CommandeIntegrationException(string data)
-            : base(LireMessage(data))
+            : base(data)
         {
-            var index = (data ?? string.Empty).IndexOf(':');
-            this.Type = index < 0 ? (data ?? string.Empty).Trim() : data.Substring(0, index).Trim();
+            this.Type = (data ?? string.Empty).Split(':')[0].Trim();
         }
 
         public string Type { get; }
-
-        private static string LireMessage(string data)
-        {
-            var index = (data ?? string.Empty).IndexOf(':');
-            return index < 0 ? data : data.Substring(index + 1).Trim();
-        }
     }
 }
