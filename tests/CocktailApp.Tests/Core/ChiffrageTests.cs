@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Text.Json;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Model.Entities;
@@ -246,24 +244,17 @@ namespace CocktailApp.Tests.Core
 
     // The engine on what a sync brought from the server's data files, for rep@cocktail.test's first client.
     [Collection("App")]
-    public sealed class ChiffrageSynchroTests : IDisposable
+    public sealed class ChiffrageSynchroTests
     {
-        private readonly PhoneSession _session = new PhoneSession();
-
-        public void Dispose()
-        {
-            _session.Dispose();
-            AppEnvironment.Instance.Utilisateur = null;
-        }
-
         [Fact]
         public void AfterTheFirstSync_EveryArticleOfTheServerIsPricedAboveZero_WithTheRulesOfItsData()
         {
-            _session.LogIn("rep@cocktail.test");
+            using var session = new PhoneSession();
+            session.LogIn("rep@cocktail.test");
 
             var database = AppEnvironment.Instance.GetProfileDatabaseFile();
             var articles = ArticleBusinessModel.GetAll(database);
-            Assert.Equal(JsonDocument.Parse(File.ReadAllText(Path.Combine(_session.DataDir, "article.json"))).RootElement.GetArrayLength(), articles.Count);
+            Assert.Equal(session.Data("article.json").Count, articles.Count);
             Assert.Equal(1, Chiffrage.Instance.Client.Code);
             var prix = articles.ToDictionary(article => article.Code, article => Chiffrage.Instance.CalculePrixArticle(article, "", 0, 0, false, "", null, null));
             Assert.All(prix, item => Assert.True(item.Value.PrixVenteHT > 0 && item.Value.PrixVenteTTC > item.Value.PrixVenteHT, item.Key + " is not priced"));

@@ -14,9 +14,7 @@ namespace CocktailApp.Tests.Jobs
         // Logged in and synchronised, the bottled beers listed from the catalogue menu.
         static string OpenBieres(PhoneSession session)
         {
-            session.Command("tap MENU");
-            session.Command("tap CATALOGUE");
-            session.WaitFor("CATALOGUE PRODUITS");
+            session.OpenCatalogue();
             session.Command("tap BIERE");
             session.WaitFor("BIERE EN BOUTEILLE");
             session.Command("tap BIERE EN BOUTEILLE");

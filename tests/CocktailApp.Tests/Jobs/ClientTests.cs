@@ -11,9 +11,7 @@ namespace CocktailApp.Tests.Jobs
         // The whisky of the catalogue's search: the server's data holds a special price of client 2 for it.
         static string SearchTheScotch(PhoneSession session)
         {
-            session.Command("tap MENU");
-            session.Command("tap CATALOGUE");
-            session.WaitFor("TOUS LES ARTICLES");
+            session.OpenCatalogue();
             session.Command("tap TOUS LES ARTICLES");
             session.WaitFor("WHISKY IRLANDE 40° 70CL");
             session.Command("type RECHERCHER ecosse");

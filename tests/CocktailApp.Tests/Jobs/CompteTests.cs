@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -8,15 +9,7 @@ namespace CocktailApp.Tests.Jobs
     [Collection("App")]
     public class CompteTests
     {
-        static string ServerPassword(PhoneSession session, string email)
-        {
-            foreach (var user in JArray.Parse(File.ReadAllText(Path.Combine(session.DataDir, "utilisateurs.json"))))
-            {
-                if ((string)user["email"] == email)
-                    return (string)user["password"];
-            }
-            return null;
-        }
+        static string ServerPassword(PhoneSession session, string email) => (string)session.Data("utilisateurs.json").Single(user => (string)user["email"] == email)["password"];
 
         static void OpenChangePassword(PhoneSession session)
         {

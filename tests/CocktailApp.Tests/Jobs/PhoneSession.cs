@@ -7,6 +7,7 @@ using CocktailApp.Commons;
 using CocktailApp.Stubs.Device;
 using CocktailApp.Stubs.Server;
 using Microsoft.AspNetCore.Builder;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace CocktailApp.Tests.Jobs
@@ -18,26 +19,35 @@ namespace CocktailApp.Tests.Jobs
 
         public PhoneSession(string deepLink = null)
         {
-            var name = Guid.NewGuid().ToString("N");
-            DataDir = Path.Combine(Path.GetTempPath(), "cocktail-server-" + name);
-            foreach (var file in Directory.GetFiles(CocktailServer.DefaultDataDir(), "*", SearchOption.AllDirectories))
-            {
-                var copy = Path.Combine(DataDir, Path.GetRelativePath(CocktailServer.DefaultDataDir(), file));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
+            DataDir = CopyServerData();
             server = CocktailServer.Start("http://127.0.0.1:0", DataDir);
             ServerInfoCode = CocktailServer.ServerInfoCode(server, DataDir);
 
             // A new process: no profile open yet.
             AppEnvironment.Instance.Utilisateur = null;
-            Phone = new Phone(Path.Combine(Path.GetTempPath(), "cocktail-phone-" + name));
+            Phone = new Phone(Path.Combine(Path.GetTempPath(), "cocktail-phone-" + Guid.NewGuid().ToString("N")));
             Phone.Start(deepLink);
             Command("network on");
         }
 
+        // A temp copy of the server's data folder.
+        public static string CopyServerData()
+        {
+            var dataDir = Path.Combine(Path.GetTempPath(), "cocktail-server-" + Guid.NewGuid().ToString("N"));
+            foreach (var file in Directory.GetFiles(CocktailServer.DefaultDataDir(), "*", SearchOption.AllDirectories))
+            {
+                var copy = Path.Combine(dataDir, Path.GetRelativePath(CocktailServer.DefaultDataDir(), file));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+            return dataDir;
+        }
+
         // The server's data folder (its JSON files can be read and edited while it runs).
         public string DataDir { get; }
+
+        // The rows of one of its JSON files.
+        public JArray Data(string file) => JArray.Parse(File.ReadAllText(Path.Combine(DataDir, file)));
 
         // The code the server prints at start, as the phone scans it.
         public string ServerInfoCode { get; }
@@ -69,6 +79,14 @@ namespace CocktailApp.Tests.Jobs
                 Thread.Sleep(100);
             }
             return Phone.Screen;
+        }
+
+        // The catalogue's tree, from the menu.
+        public string OpenCatalogue()
+        {
+            Command("tap MENU");
+            Command("tap CATALOGUE");
+            return WaitFor("CATALOGUE PRODUITS");
         }
 
         // The company's server goes away (the phone's later calls fail).

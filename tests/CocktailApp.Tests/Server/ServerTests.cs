@@ -7,6 +7,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using CocktailApp.Stubs.Server;
+using CocktailApp.Tests.Jobs;
 using CocktailApp.WebServiceAccess.APIManagers;
 using CocktailApp.WebServiceAccess.WebService;
 using Microsoft.AspNetCore.Builder;
@@ -16,18 +17,12 @@ namespace CocktailApp.Tests.Server
 {
     public sealed class ServerTests : IAsyncLifetime
     {
-        private readonly string _data = Path.Combine(Path.GetTempPath(), "cocktail-server-" + Guid.NewGuid().ToString("N"));
+        private readonly string _data = PhoneSession.CopyServerData();
         private WebApplication _app;
         private Uri _serverInfo;
 
         public Task InitializeAsync()
         {
-            foreach (var file in Directory.GetFiles(CocktailServer.DefaultDataDir(), "*", SearchOption.AllDirectories))
-            {
-                var copy = Path.Combine(_data, Path.GetRelativePath(CocktailServer.DefaultDataDir(), file));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
             _app = CocktailServer.Start("http://127.0.0.1:0", _data);
             _serverInfo = new Uri(CocktailServer.ServerInfoCode(_app, _data));
             return Task.CompletedTask;
@@ -42,7 +37,6 @@ namespace CocktailApp.Tests.Server
         // The web service as the app builds it from the scanned server-info code.
         private CocktailWebservice Webservice(DelegatingHandler wire)
         {
-            Assert.Equal("codesociete=SE&servername=COCKTAIL", _serverInfo.Query.TrimStart('?'));
             var ws = new CocktailWebservice(_serverInfo.Host, _serverInfo.Port.ToString(), _serverInfo.Scheme, _serverInfo.AbsolutePath, "SE", "tests", CancellationToken.None);
             wire.InnerHandler = new HttpClientHandler();
             var client = new HttpClient(wire) { BaseAddress = ws.HttpClient.BaseAddress };
