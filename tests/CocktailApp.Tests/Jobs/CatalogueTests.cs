@@ -8,18 +8,11 @@ namespace CocktailApp.Tests.Jobs
     [Collection("App")]
     public class CatalogueTests
     {
-        // Logged in and synchronised, the catalogue open from the menu.
-        static string OpenCatalogue(PhoneSession session)
-        {
-            session.LogIn();
-            session.Command("tap MENU");
-            session.Command("tap CATALOGUE");
-            return session.WaitFor("SELECTION DU MOMENT");
-        }
-
+        // Logged in and synchronised, all the articles listed from the catalogue.
         static string OpenAllArticles(PhoneSession session)
         {
-            OpenCatalogue(session);
+            session.LogIn();
+            session.OpenCatalogue();
             session.Command("tap TOUS LES ARTICLES");
             var screen = session.WaitFor("WHISKY IRLANDE 40° 70CL");
             Assert.Contains("TOUS LES ARTICLES", screen.Split(Environment.NewLine)); // the list's title
@@ -27,12 +20,13 @@ namespace CocktailApp.Tests.Jobs
         }
 
         [Fact]
-        public void Tree_ListsTheGroupingsAndAGroupingsFamilies()
+        public void Tree_ListsTheGroupingsAndAGroupingsFamilies_AFamilyItsArticlesWithTheirPrices()
         {
             using var session = new PhoneSession();
+            session.LogIn();
 
-            var screen = OpenCatalogue(session);
-            Assert.Contains("CATALOGUE PRODUITS", screen);
+            var screen = session.OpenCatalogue();
+            Assert.Contains("SELECTION DU MOMENT", screen);
             Assert.Contains("| BIERE |", screen);
             Assert.Contains("| VIN |", screen);
             Assert.Contains("TOUS LES ARTICLES", screen);
@@ -40,19 +34,9 @@ namespace CocktailApp.Tests.Jobs
             session.Command("tap VIN");
             screen = session.WaitFor("VIN DE BOURGOGNE");
             Assert.DoesNotContain("BIERE", screen);
-        }
-
-        [Fact]
-        public void Family_ListsItsArticlesWithTheirPrices()
-        {
-            using var session = new PhoneSession();
-            OpenCatalogue(session);
-            session.Command("tap VIN");
-            session.WaitFor("VIN DE BOURGOGNE");
 
             session.Command("tap VIN DE BOURGOGNE");
-
-            var screen = session.WaitFor("ListviewCatalogue (3 items)");
+            screen = session.WaitFor("ListviewCatalogue (3 items)");
             Assert.Contains("BOURGOGNE ALIGOTE 75CL | PRIX UNITAIRE HT | 8.452 €", screen);
             Assert.Contains("BOURGOGNE MACON 75CL | PRIX UNITAIRE HT | 9.102 €", screen);
             Assert.Contains("CHARDONNAY | BOURGOGNE BLANC | PRIX UNITAIRE HT | 8.241 €", screen);

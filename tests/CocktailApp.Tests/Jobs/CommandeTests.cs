@@ -1,6 +1,6 @@
 // J13 (basket priced, validated and sent), J14 (free article of a quantity discount), J16 (order comment): through the
-// app on the phone, against the server on a temp data copy. The J13 basket is filled through the catalogue; the others
-// are written as the add-to-basket view writes them.
+// app on the phone, against the server on a temp data copy. The baskets are written as the add-to-basket view writes
+// them (ArticleTests fills one through the catalogue).
 using System.IO;
 using System.Linq;
 using CocktailApp.Business.Database.BusinessModels;
@@ -27,8 +27,16 @@ namespace CocktailApp.Tests.Jobs
         // The orders the server stored (data/commandes.json).
         internal static JArray CommandesRecues(PhoneSession session)
         {
-            var fichier = Path.Combine(session.DataDir, "commandes.json");
-            return File.Exists(fichier) ? JArray.Parse(File.ReadAllText(fichier)) : new JArray();
+            return File.Exists(Path.Combine(session.DataDir, "commandes.json")) ? session.Data("commandes.json") : new JArray();
+        }
+
+        // Logged in, a crate of the blonde in the basket, the basket open.
+        static void PanierUneCaisse(PhoneSession session, string email = "rep@cocktail.test")
+        {
+            session.LogIn(email);
+            AuPanier(102001, 1, "C", 24);
+            session.Command("tap PANIER : 1");
+            session.WaitFor("ListviewPanier (1 items)");
         }
 
         internal static void Valider(PhoneSession session)
@@ -43,22 +51,8 @@ namespace CocktailApp.Tests.Jobs
         {
             using var session = new PhoneSession();
             session.LogIn();
-            session.Command("tap MENU");
-            session.Command("tap CATALOGUE");
-            session.WaitFor("CATALOGUE PRODUITS");
-            session.Command("tap BIERE");
-            session.WaitFor("BIERE EN BOUTEILLE");
-            session.Command("tap BIERE EN BOUTEILLE");
-            foreach (var biere in new[] { "BIERE BLONDE VC", "BIERE BRUNE VC" })
-            {
-                session.WaitFor(biere);
-                session.Command("tap " + biere);
-                session.WaitFor("[AJOUTER AU PANIER]");
-                session.Command("tap AJOUTER AU PANIER");
-                session.WaitFor("<QuantiteCdeEntry: 1>");
-                session.Command("tap VALIDER");
-                session.Command("back");
-            }
+            AuPanier(102001, 1, "C", 24);
+            AuPanier(102002, 1, "C", 24);
 
             session.Command("tap PANIER : 2");
             var screen = session.WaitFor("ListviewPanier (2 items)");
@@ -104,10 +98,7 @@ namespace CocktailApp.Tests.Jobs
         public void Commentaire_IsSentWithTheOrder()
         {
             using var session = new PhoneSession();
-            session.LogIn();
-            AuPanier(102001, 1, "C", 24);
-            session.Command("tap PANIER : 1");
-            session.WaitFor("ListviewPanier (1 items)");
+            PanierUneCaisse(session);
 
             session.Command("tap COMMENTAIRE");
             session.WaitFor("<Texte1Entry: >");
@@ -125,10 +116,7 @@ namespace CocktailApp.Tests.Jobs
         public void SansReseau_TheOrderWaits_AndTheNextJobSendsIt()
         {
             using var session = new PhoneSession();
-            session.LogIn();
-            AuPanier(102001, 1, "C", 24);
-            session.Command("tap PANIER : 1");
-            session.WaitFor("ListviewPanier (1 items)");
+            PanierUneCaisse(session);
 
             session.Command("network off");
             Valider(session);
@@ -147,10 +135,7 @@ namespace CocktailApp.Tests.Jobs
         public void IntegrationNonActive_TheOrderIsStoredNotIntegrated_AndTheBasketEmptied()
         {
             using var session = new PhoneSession();
-            session.LogIn();
-            AuPanier(102001, 1, "C", 24);
-            session.Command("tap PANIER : 1");
-            session.WaitFor("ListviewPanier (1 items)");
+            PanierUneCaisse(session);
             // The company has suspended the integration of orders: the server keeps them without a code.
             var settings = Path.Combine(session.DataDir, "settings.json");
             File.WriteAllText(settings, File.ReadAllText(settings).Replace("\"integration\": \"O\"", "\"integration\": \"N\""));
@@ -168,10 +153,7 @@ namespace CocktailApp.Tests.Jobs
         public void CommandeImmediate_RefusedByTheServer_ShowsTheErrorAndKeepsTheBasket()
         {
             using var session = new PhoneSession();
-            session.LogIn("bar@cocktail.test");
-            AuPanier(102001, 1, "C", 24);
-            session.Command("tap PANIER : 1");
-            session.WaitFor("ListviewPanier (1 items)");
+            PanierUneCaisse(session, "bar@cocktail.test");
             // The article is withdrawn on the server: it refuses the order ("article inconnu").
             var articles = Path.Combine(session.DataDir, "article.json");
             var lignes = JArray.Parse(File.ReadAllText(articles));
@@ -192,10 +174,7 @@ namespace CocktailApp.Tests.Jobs
         public void Vider_AsksFirst()
         {
             using var session = new PhoneSession();
-            session.LogIn();
-            AuPanier(102001, 1, "C", 24);
-            session.Command("tap PANIER : 1");
-            session.WaitFor("ListviewPanier (1 items)");
+            PanierUneCaisse(session);
 
             session.Command("tap VIDER");
             session.WaitFor("Voulez-vous vraiment vider votre panier ?");

@@ -30,7 +30,7 @@ namespace CocktailApp.Tests.Jobs
         }
 
         [Fact]
-        public void Commandes_ListsTheOrdersNewestFirst_WithTheirStatus_AndOpensOne()
+        public void Commandes_ListsTheOrdersNewestFirst_WithTheirStatus_AndAnOldOneRefillsTheBasket()
         {
             using var session = new PhoneSession();
             session.LogIn();
@@ -48,31 +48,23 @@ namespace CocktailApp.Tests.Jobs
             Assert.Contains("PASTIS 45° 1L", screen);
             // Validated less than 48 hours ago: not to be ordered again yet.
             Assert.DoesNotContain("[TOUT AJOUTER]", screen);
-        }
 
-        [Fact]
-        public void ToutAjouter_RefillsTheBasketWithAnOldOrder()
-        {
-            using var session = new PhoneSession();
-            session.LogIn();
-            Commander(session);
             var database = AppEnvironment.Instance.GetProfileDatabaseFile();
             var commande = CommandeBusinessModel.GetAll(database).Single();
             commande.DateValidation = DateTime.Now.AddDays(-3).ToString("yyyy-MM-dd HH:mm:ss.fff");
             CommandeBusinessModel.Update(database, commande);
             Commandes(session);
-
             session.Command("tap COMMANDE N°1");
             session.WaitFor("[TOUT AJOUTER]");
             session.Command("tap TOUT AJOUTER");
 
-            var screen = session.WaitFor("PANIER : 2");
+            screen = session.WaitFor("PANIER : 2");
             Assert.Contains("[VALIDER]", screen);
             Assert.Equal(new[] { 102001, 201001 }, ArticlePanierBusinessModel.GetAll(database).Select(a => a.CodeArticle));
         }
 
         [Fact]
-        public void Facture_OpensWithItsLinesFetchedFromTheServer()
+        public void Facture_OpensWithItsLinesFetchedFromTheServer_AndItsPdfIsSavedInTheInvoiceFolderAndOpened()
         {
             using var session = new PhoneSession();
             session.LogIn();
@@ -86,19 +78,8 @@ namespace CocktailApp.Tests.Jobs
             session.WaitFor("ListviewPanier (2 items)");
             Assert.Contains("[FACTURE PDF]", session.Phone.Screen);
             Assert.Equal(2, FactureLigneBusinessModel.GetAllByCodeFacture(database, 1).Count);
-        }
-
-        [Fact]
-        public void FacturePdf_IsSavedInTheInvoiceFolder_AndOpened()
-        {
-            using var session = new PhoneSession();
-            session.LogIn();
-            Commandes(session);
-            session.Command("tap FACTURE N°24001");
-            session.WaitFor("[FACTURE PDF]");
 
             session.Command("tap FACTURE PDF");
-
             session.WaitFor("FACTURE_24001.pdf)");
             Assert.True(File.Exists(Path.Combine(AppEnvironment.Instance.GetProfileInvoiceFolder(), "1.pdf")));
         }

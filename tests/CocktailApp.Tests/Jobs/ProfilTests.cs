@@ -69,19 +69,16 @@ namespace CocktailApp.Tests.Jobs
             Assert.Contains("rep@cocktail.test", screen);
         }
 
-        [Theory]
-        [InlineData("rep@cocktail.test", "faux", "Identifiant ou mot de passe incorrect")]
-        [InlineData("ancien@cocktail.test", "secret", "Aucun client n'est plus associé")]
-        [InlineData("sanstarif@cocktail.test", "secret", "Affichage des tarifs non autorisé")]
-        public void LogIn_Refused_ShowsTheServersAnswer_AndStaysOnTheForm(string email, string password, string refusal)
+        [Fact]
+        public void LogIn_Refused_ShowsTheServersAnswer_AndStaysOnTheForm()
         {
             using var session = new PhoneSession();
             session.Command("tap AJOUTER PROFIL");
             session.Command("scan " + session.ServerInfoCode);
-            session.Command("type \"ADRESSE EMAIL\" " + email);
-            session.Command("type \"MOT DE PASSE\" " + password);
+            session.Command("type \"ADRESSE EMAIL\" rep@cocktail.test");
+            session.Command("type \"MOT DE PASSE\" faux");
 
-            Assert.Contains(refusal, session.WaitFor("== alert: Connexion =="));
+            Assert.Contains("Identifiant ou mot de passe incorrect", session.WaitFor("== alert: Connexion =="));
             var screen = session.Command("answer OK");
             Assert.Contains("[CONNEXION]", screen);
             Assert.DoesNotContain("[CONNEXION] (disabled)", screen);

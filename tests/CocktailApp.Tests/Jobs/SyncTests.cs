@@ -40,9 +40,9 @@ namespace CocktailApp.Tests.Jobs
             Assert.Equal(Blocs.Select(b => "-- " + b + " | TERMINÉ"), Groupes(screen).Select(l => l.Substring(0, l.IndexOf(" | ", l.IndexOf(" | ") + 3))));
             screen = session.Command("tap ARTICLES");
             Assert.Contains("Famille | TERMINÉ", screen);
-            var familles = Newtonsoft.Json.Linq.JArray.Parse(File.ReadAllText(Path.Combine(session.DataDir, "famille.json"))).Count;
+            var familles = session.Data("famille.json").Count;
             Assert.Contains("ÉLÉMENTS : " + familles, session.Command("tap Famille"));
-            session.Command("tap FERMER");
+            Assert.DoesNotContain("== popup ==", session.Command("tap FERMER"));
 
             var rapport = File.ReadAllText(Path.Combine(session.DataDir, "transfertlignes.log"));
             Assert.Contains("\"trltablenom\":\"Famille\",", rapport);
@@ -51,17 +51,11 @@ namespace CocktailApp.Tests.Jobs
         }
 
         [Fact]
-        public void History_ALineShowsItsDetails_ViderEmptiesItAfterAsking()
+        public void History_ViderEmptiesItAfterAsking()
         {
             using var session = new PhoneSession();
             session.LogIn();
             Historique(session);
-
-            session.Command("tap PLATEFORMES");
-            var details = session.Command("tap Parametre");
-            Assert.Contains("== popup ==", details);
-            Assert.Contains("ÉLÉMENTS : 1", details);
-            Assert.DoesNotContain("== popup ==", session.Command("tap FERMER"));
             var transferts = TransfertBusinessModel.GetAll(Profil).Count;
             var lignes = TransfertLigneBusinessModel.GetAll(Profil).Count;
 
