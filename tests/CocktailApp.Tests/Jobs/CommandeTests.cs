@@ -155,10 +155,9 @@ namespace CocktailApp.Tests.Jobs
             using var session = new PhoneSession();
             PanierUneCaisse(session, "bar@cocktail.test");
             // The article is withdrawn on the server: it refuses the order ("article inconnu").
-            var articles = Path.Combine(session.DataDir, "article.json");
-            var lignes = JArray.Parse(File.ReadAllText(articles));
+            var lignes = session.Data("article.json");
             lignes.Where(a => (int)a["artcode"] == 102001).ToList().ForEach(a => a.Remove());
-            File.WriteAllText(articles, lignes.ToString());
+            File.WriteAllText(Path.Combine(session.DataDir, "article.json"), lignes.ToString());
 
             Valider(session);
 

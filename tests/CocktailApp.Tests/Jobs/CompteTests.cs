@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace CocktailApp.Tests.Jobs
@@ -39,14 +38,9 @@ namespace CocktailApp.Tests.Jobs
         public void MonCompte_HidesThePasswordChange_WhenTheUserMayNotChangeIt()
         {
             using var session = new PhoneSession();
-            var file = Path.Combine(session.DataDir, "utilisateurs.json");
-            var users = JArray.Parse(File.ReadAllText(file));
-            foreach (var user in users)
-            {
-                if ((string)user["email"] == "bar@cocktail.test")
-                    user["autautorisechangemotdepasse"] = "N";
-            }
-            File.WriteAllText(file, users.ToString());
+            var users = session.Data("utilisateurs.json");
+            users.Single(user => (string)user["email"] == "bar@cocktail.test")["autautorisechangemotdepasse"] = "N";
+            File.WriteAllText(Path.Combine(session.DataDir, "utilisateurs.json"), users.ToString());
             session.LogIn("bar@cocktail.test");
 
             session.Command("tap MENU");
