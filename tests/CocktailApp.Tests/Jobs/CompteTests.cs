@@ -1,5 +1,5 @@
 using System.IO;
-using Newtonsoft.Json.Linq;
+using System.Linq;
 using Xunit;
 
 namespace CocktailApp.Tests.Jobs
@@ -8,15 +8,7 @@ namespace CocktailApp.Tests.Jobs
     [Collection("App")]
     public class CompteTests
     {
-        static string ServerPassword(PhoneSession session, string email)
-        {
-            foreach (var user in JArray.Parse(File.ReadAllText(Path.Combine(session.DataDir, "utilisateurs.json"))))
-            {
-                if ((string)user["email"] == email)
-                    return (string)user["password"];
-            }
-            return null;
-        }
+        static string ServerPassword(PhoneSession session, string email) => (string)session.Data("utilisateurs.json").Single(user => (string)user["email"] == email)["password"];
 
         static void OpenChangePassword(PhoneSession session)
         {
@@ -46,14 +38,9 @@ namespace CocktailApp.Tests.Jobs
         public void MonCompte_HidesThePasswordChange_WhenTheUserMayNotChangeIt()
         {
             using var session = new PhoneSession();
-            var file = Path.Combine(session.DataDir, "utilisateurs.json");
-            var users = JArray.Parse(File.ReadAllText(file));
-            foreach (var user in users)
-            {
-                if ((string)user["email"] == "bar@cocktail.test")
-                    user["autautorisechangemotdepasse"] = "N";
-            }
-            File.WriteAllText(file, users.ToString());
+            var users = session.Data("utilisateurs.json");
+            users.Single(user => (string)user["email"] == "bar@cocktail.test")["autautorisechangemotdepasse"] = "N";
+            File.WriteAllText(Path.Combine(session.DataDir, "utilisateurs.json"), users.ToString());
             session.LogIn("bar@cocktail.test");
 
             session.Command("tap MENU");
