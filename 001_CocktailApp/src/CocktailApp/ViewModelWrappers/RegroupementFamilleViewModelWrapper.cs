@@ -2,7 +2,6 @@ using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Common.Extensions;
 using CocktailApp.Commons;
 using CocktailApp.Model.Interfaces;
-using CocktailApp.Services;
 using CocktailApp.ViewModels;
 using FFImageLoading.Svg.Forms;
 using System;
@@ -44,9 +43,7 @@ namespace CocktailApp.ViewModelWrappers
                 {
                     try
                     {
-                        var image = ImageBusinessModel.GetByTypeAndCodeFichierAndOrdre(AppEnvironment.Instance.GetProfileDatabaseFile(), "RFAMILLE", Code, 1);
-                        IFileUtility fileUtility = DependencyEnvironment.Container.GetInstance<IFileUtility>();
-                        _PictureData = fileUtility.GetFile(AppEnvironment.Instance.GetProfilePictureFolder() + fileUtility.GetDirectorySeparator() + "rfamille" + fileUtility.GetDirectorySeparator() + image.Code + "." + image.Extension);
+                        _PictureData = new ImageViewModelWrapper(ImageBusinessModel.GetByTypeAndCodeFichierAndOrdre(AppEnvironment.Instance.GetProfileDatabaseFile(), "RFAMILLE", Code, 1)).PictureData;
                     }
                     catch (Exception)
                     {

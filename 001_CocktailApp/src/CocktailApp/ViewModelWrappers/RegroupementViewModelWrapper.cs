@@ -1,7 +1,6 @@
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Model.Entities;
-using CocktailApp.Services;
 using CocktailApp.ViewModels;
 using FFImageLoading.Svg.Forms;
 using System;
@@ -57,9 +56,7 @@ namespace CocktailApp.ViewModelWrappers
                     try
                     {
                         string type = Type == "REGROUPEMENTARTICLE" ? "RARTICLE" : Type == "REGROUPEMENTFAMILLE" ? "RFAMILLE" : "FAMILLE";
-                        var image = ImageBusinessModel.GetByTypeAndCodeFichierAndOrdre(AppEnvironment.Instance.GetProfileDatabaseFile(), type, Code, 1);
-                        IFileUtility fileUtility = DependencyEnvironment.Container.GetInstance<IFileUtility>();
-                        _PictureData = fileUtility.GetFile(AppEnvironment.Instance.GetProfilePictureFolder() + fileUtility.GetDirectorySeparator() + type.ToLower() + fileUtility.GetDirectorySeparator() + image.Code + "." + image.Extension);
+                        _PictureData = new ImageViewModelWrapper(ImageBusinessModel.GetByTypeAndCodeFichierAndOrdre(AppEnvironment.Instance.GetProfileDatabaseFile(), type, Code, 1)).PictureData;
                     }
                     catch (Exception)
                     {
