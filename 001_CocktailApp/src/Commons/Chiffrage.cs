@@ -382,7 +382,7 @@ namespace CocktailApp.Commons
                 if (fraisPort != null)
                 {
                     decimal quantitePort = fraisPort.TypeFraisPort == "C" ? nbCols / (this.Parametre != null && this.Parametre.NombreColsParColis > 0 ? this.Parametre.NombreColsParColis : 1) : ht.Sum();
-                    decimal[,] tranches =
+                    result.MontantFraisPort = Tranche(new decimal[,]
                     {
                         { fraisPort.QuantiteMinimumVigueur01, fraisPort.QuantiteMaximumVigueur01, fraisPort.MontantPortVigueur01 },
                         { fraisPort.QuantiteMinimumVigueur02, fraisPort.QuantiteMaximumVigueur02, fraisPort.MontantPortVigueur02 },
@@ -394,38 +394,21 @@ namespace CocktailApp.Commons
                         { fraisPort.QuantiteMinimumVigueur08, fraisPort.QuantiteMaximumVigueur08, fraisPort.MontantPortVigueur08 },
                         { fraisPort.QuantiteMinimumVigueur09, fraisPort.QuantiteMaximumVigueur09, fraisPort.MontantPortVigueur09 },
                         { fraisPort.QuantiteMinimumVigueur10, fraisPort.QuantiteMaximumVigueur10, fraisPort.MontantPortVigueur10 }
-                    };
-                    for (int i = 0; i < 10; i++)
-                    {
-                        if (quantitePort >= tranches[i, 0] && quantitePort < tranches[i, 1])
-                        {
-                            result.MontantFraisPort = tranches[i, 2];
-                            break;
-                        }
-                    }
+                    }, quantitePort, false);
                 }
 
                 // Frais de facturation du client : tranche MontantFactureDebut <= montant HT <= MontantFactureFin ; TVA Parametre.TauxTVAFacturation
                 var fraisFacturation = this.Client != null && this.Client.CodeFraisFacturation != 0 ? FraisFacturationBusinessModel.Get(database, this.Client.CodeFraisFacturation) : null;
                 if (fraisFacturation != null)
                 {
-                    decimal montant = ht.Sum();
-                    decimal[,] tranches =
+                    result.MontantFraisFacturation = Tranche(new decimal[,]
                     {
                         { fraisFacturation.MontantFactureDebut1, fraisFacturation.MontantFactureFin1, fraisFacturation.MontantFrais1 },
                         { fraisFacturation.MontantFactureDebut2, fraisFacturation.MontantFactureFin2, fraisFacturation.MontantFrais2 },
                         { fraisFacturation.MontantFactureDebut3, fraisFacturation.MontantFactureFin3, fraisFacturation.MontantFrais3 },
                         { fraisFacturation.MontantFactureDebut4, fraisFacturation.MontantFactureFin4, fraisFacturation.MontantFrais4 },
                         { fraisFacturation.MontantFactureDebut5, fraisFacturation.MontantFactureFin5, fraisFacturation.MontantFrais5 }
-                    };
-                    for (int i = 0; i < 5; i++)
-                    {
-                        if (montant >= tranches[i, 0] && montant <= tranches[i, 1])
-                        {
-                            result.MontantFraisFacturation = tranches[i, 2];
-                            break;
-                        }
-                    }
+                    }, ht.Sum(), true);
                 }
 
                 ht[this.IndexTaux(taux, ref nbTaux, this.Parametre != null ? this.Parametre.TauxTVAPort : 0, result.MontantFraisPort)] += result.MontantFraisPort;
@@ -466,6 +449,17 @@ namespace CocktailApp.Commons
             commande.MontantTva = tva[0] + tva[1] + tva[2] + tva[3] + tva[4];
             commande.MontantTTC = commande.MontantHT + commande.MontantTva;
             commande.MontantTotal = commande.MontantTTC + commande.MontantConsigne;
+        }
+
+        // Montant de la première tranche { début, fin, montant } où tombe la valeur (la fin exclue, sauf si finComprise)
+        private static decimal Tranche(decimal[,] tranches, decimal valeur, bool finComprise)
+        {
+            for (int i = 0; i < tranches.GetLength(0); i++)
+            {
+                if (valeur >= tranches[i, 0] && (valeur < tranches[i, 1] || (finComprise && valeur == tranches[i, 1])))
+                    return tranches[i, 2];
+            }
+            return 0;
         }
 
         // Montant de la commande arrondi au centime
