@@ -23,7 +23,6 @@ namespace CocktailApp.ViewModels
         private bool _isLoading;
         private bool _IsEmpty;
         private bool _IsFull;
-        private bool _IsFavorisOnly;
         private bool _ProduitPrecedentIsVisible;
         private bool _ProduitSuivantIsVisible;
         private int _PositionArticles;
@@ -155,15 +154,8 @@ namespace CocktailApp.ViewModels
 
         public bool IsPromosSelected => _onglet == "PROMOS";
 
-        public bool IsFavorisOnly
-        {
-            get { return _IsFavorisOnly; }
-            set
-            {
-                _IsFavorisOnly = value;
-                RaisePropertyChanged("IsFavorisOnly");
-            }
-        }
+        // lu par HomeView (onglets nouveautés et promotions cachés) ; rien ne le met à vrai
+        public bool IsFavorisOnly { get; }
 
         public bool ProduitPrecedentIsVisible
         {
