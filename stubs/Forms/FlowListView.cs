@@ -1,7 +1,5 @@
 // Stand-in for DLToolkit.Forms.Controls.FlowListView, not the real library: a ListView that realises its
-// FlowColumnTemplate once per item of FlowItemsSource (grouped or not); columns are not laid out. Selecting an item
-// raises FlowItemTapped.
-using System;
+// FlowColumnTemplate once per item of FlowItemsSource (grouped or not); columns are not laid out.
 using System.Collections;
 using Xamarin.Forms;
 
@@ -21,8 +19,6 @@ namespace DLToolkit.Forms.Controls
         public FlowListView(ListViewCachingStrategy cachingStrategy) : base(cachingStrategy)
         {
         }
-
-        public event EventHandler<ItemTappedEventArgs> FlowItemTapped;
 
         public IEnumerable FlowItemsSource
         {
@@ -54,11 +50,6 @@ namespace DLToolkit.Forms.Controls
             r.Source = FlowItemsSource;
             r.Template = FlowColumnTemplate;
             r.GroupDisplay = FlowGroupDisplayBinding;
-        }
-
-        internal override void Tapped(Row row)
-        {
-            FlowItemTapped?.Invoke(this, new ItemTappedEventArgs(row.Group, row.Item));
         }
     }
 }

@@ -860,25 +860,12 @@ namespace Xamarin.Forms
 
     public class ItemTappedEventArgs : EventArgs
     {
-        public ItemTappedEventArgs(object group, object item)
+        public ItemTappedEventArgs(object item)
         {
-            Group = group;
             Item = item;
         }
 
-        public object Group { get; }
-
         public object Item { get; }
-    }
-
-    public class SelectedItemChangedEventArgs : EventArgs
-    {
-        public SelectedItemChangedEventArgs(object selectedItem)
-        {
-            SelectedItem = selectedItem;
-        }
-
-        public object SelectedItem { get; }
     }
 
     public sealed class ItemVisibilityEventArgs : EventArgs
@@ -1046,8 +1033,7 @@ namespace Xamarin.Forms
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(ListView), null, BindingMode.OneWay, Realizer.Invalidate);
         public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(ListView), null, BindingMode.OneWay, Realizer.Invalidate);
-        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(ListView), null, BindingMode.OneWay,
-            (b, o, n) => ((ListView)b).ItemSelected?.Invoke(b, new SelectedItemChangedEventArgs(n)));
+        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(ListView));
         public static readonly BindableProperty IsGroupingEnabledProperty = BindableProperty.Create(nameof(IsGroupingEnabled), typeof(bool), typeof(ListView), false, BindingMode.OneWay, Realizer.Invalidate);
         public static readonly BindableProperty GroupHeaderTemplateProperty = BindableProperty.Create(nameof(GroupHeaderTemplate), typeof(DataTemplate), typeof(ListView), null, BindingMode.OneWay, Realizer.Invalidate);
         public static readonly BindableProperty HeaderProperty = BindableProperty.Create(nameof(Header), typeof(object), typeof(ListView), null, BindingMode.OneWay, Realizer.Invalidate);
@@ -1064,8 +1050,6 @@ namespace Xamarin.Forms
         }
 
         public event EventHandler<ItemTappedEventArgs> ItemTapped;
-
-        public event EventHandler<SelectedItemChangedEventArgs> ItemSelected;
 
         public event EventHandler<ItemVisibilityEventArgs> ItemAppearing;
 
@@ -1155,13 +1139,8 @@ namespace Xamarin.Forms
 
         void IItemsHost.Select(Row row)
         {
-            Tapped(row);
-        }
-
-        internal virtual void Tapped(Row row)
-        {
             SelectedItem = row.Item;
-            ItemTapped?.Invoke(this, new ItemTappedEventArgs(row.Group, row.Item));
+            ItemTapped?.Invoke(this, new ItemTappedEventArgs(row.Item));
         }
     }
 }

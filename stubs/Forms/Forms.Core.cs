@@ -227,12 +227,11 @@ namespace Xamarin.Forms
         {
         }
 
-        public Binding(string path, BindingMode mode = BindingMode.Default, IValueConverter converter = null, object converterParameter = null, string stringFormat = null, object source = null)
+        public Binding(string path, BindingMode mode = BindingMode.Default, IValueConverter converter = null, string stringFormat = null, object source = null)
         {
             Path = path;
             Mode = mode;
             Converter = converter;
-            ConverterParameter = converterParameter;
             StringFormat = stringFormat;
             Source = source;
         }
@@ -240,8 +239,6 @@ namespace Xamarin.Forms
         public string Path { get; set; }
 
         public IValueConverter Converter { get; set; }
-
-        public object ConverterParameter { get; set; }
 
         public object Source { get; set; }
     }
@@ -319,7 +316,7 @@ namespace Xamarin.Forms
         {
             if (binding.Converter != null)
             {
-                value = binding.Converter.Convert(value, property.ReturnType, binding.ConverterParameter, CultureInfo.CurrentUICulture);
+                value = binding.Converter.Convert(value, property.ReturnType, null, CultureInfo.CurrentUICulture);
             }
             return binding.StringFormat == null ? value : string.Format(CultureInfo.CurrentCulture, binding.StringFormat, value);
         }
@@ -332,7 +329,7 @@ namespace Xamarin.Forms
             }
             if (binding.Converter != null)
             {
-                value = binding.Converter.ConvertBack(value, leafProperty.PropertyType, binding.ConverterParameter, CultureInfo.CurrentUICulture);
+                value = binding.Converter.ConvertBack(value, leafProperty.PropertyType, null, CultureInfo.CurrentUICulture);
             }
             try
             {
@@ -765,8 +762,6 @@ namespace Xamarin.Forms
         static Thread thread;
         static int pending;
 
-        internal static event Action<Exception> Error;
-
         internal static bool IsUiThread => Thread.CurrentThread == thread;
 
         internal static void Start()
@@ -863,19 +858,6 @@ namespace Xamarin.Forms
             return false;
         }
 
-        internal static void Report(Exception e)
-        {
-            var handler = Error;
-            if (handler != null)
-            {
-                handler(e);
-            }
-            else
-            {
-                Console.Error.WriteLine("Unhandled exception on the UI thread: " + e);
-            }
-        }
-
         static void Loop(BlockingCollection<Action> q)
         {
             SynchronizationContext.SetSynchronizationContext(new UiContext());
@@ -887,7 +869,7 @@ namespace Xamarin.Forms
                 }
                 catch (Exception e)
                 {
-                    Report(e);
+                    Console.Error.WriteLine("Unhandled exception on the UI thread: " + e);
                 }
                 finally
                 {
@@ -922,11 +904,6 @@ namespace Xamarin.Forms
 
         public Color(double r, double g, double b) : this(r, g, b, 1)
         {
-        }
-
-        public static Color FromRgb(int r, int g, int b)
-        {
-            return new Color(r / 255.0, g / 255.0, b / 255.0);
         }
 
         public static Color FromHex(string hex)

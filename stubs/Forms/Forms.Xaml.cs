@@ -1,6 +1,6 @@
 // Stand-in for Xamarin.Forms.Xaml, not the real library: the runtime XAML loader. LoadFromXaml finds the embedded
 // .xaml whose x:Class is the calling type, creates its elements, registers x:Name, sets attributes, property
-// elements and content, applies {Binding}, {StaticResource}, {DynamicResource}, {x:Reference}, {x:Static},
+// elements and content, applies {Binding}, {StaticResource}, {x:Reference}, {x:Static},
 // x:Arguments and attached properties, and keeps DataTemplates as templates built per item later.
 using System;
 using System.Collections;
@@ -106,7 +106,7 @@ namespace Xamarin.Forms.Xaml
         static bool Ignored(XElement e)
         {
             var ns = e.Name.NamespaceName;
-            return ns != Forms && ns != X && !ns.StartsWith("clr-namespace:") && !ns.StartsWith("using:");
+            return ns != Forms && ns != X && !ns.StartsWith("clr-namespace:");
         }
 
         static bool IsProperty(XElement e)
@@ -208,7 +208,7 @@ namespace Xamarin.Forms.Xaml
             foreach (var a in element.Attributes())
             {
                 var ns = a.Name.NamespaceName;
-                if (a.IsNamespaceDeclaration || consumed.Contains(a) || !(ns.Length == 0 || ns == Forms || ns.StartsWith("clr-namespace:") || ns.StartsWith("using:"))
+                if (a.IsNamespaceDeclaration || consumed.Contains(a) || !(ns.Length == 0 || ns == Forms || ns.StartsWith("clr-namespace:"))
                     || (a.Name.LocalName == "CachingStrategy" && target is ListView))
                 {
                     continue;
@@ -376,10 +376,6 @@ namespace Xamarin.Forms.Xaml
                 {
                     clr = "Xamarin.Forms";
                 }
-                else if (ns.StartsWith("using:"))
-                {
-                    clr = ns.Substring(6);
-                }
                 else if (ns.StartsWith("clr-namespace:"))
                 {
                     var parts = ns.Substring(14).Split(';');
@@ -426,10 +422,6 @@ namespace Xamarin.Forms.Xaml
             if (!text.StartsWith("{"))
             {
                 return text;
-            }
-            if (text.StartsWith("{}"))
-            {
-                return text.Substring(2);
             }
             var i = 0;
             return Markup(text, ref i, context, chain);
@@ -492,8 +484,7 @@ namespace Xamarin.Forms.Xaml
                     }
                     return b;
                 case "StaticResource":
-                case "DynamicResource":
-                    return Resource((string)Arg("Key"), chain, name == "StaticResource");
+                    return Resource((string)Arg("Key"), chain);
                 case "x:Reference":
                     var refName = (string)Arg("Name");
                     return scope.Find(refName) ?? throw new XamlParseException($"Can not find the object referenced by `{refName}`");
@@ -526,7 +517,7 @@ namespace Xamarin.Forms.Xaml
             return s.Substring(start, i - start).Trim();
         }
 
-        static object Resource(string key, List<object> chain, bool required)
+        static object Resource(string key, List<object> chain)
         {
             foreach (var o in Enumerable.Reverse(chain))
             {
@@ -540,7 +531,7 @@ namespace Xamarin.Forms.Xaml
             {
                 return app;
             }
-            return required ? throw new XamlParseException($"StaticResource not found for key {key}") : null;
+            throw new XamlParseException($"StaticResource not found for key {key}");
         }
     }
 }

@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Input;
 using FFImageLoading.Forms;
 using Rg.Plugins.Popup.Services;
@@ -25,14 +24,6 @@ namespace Xamarin.Forms.StandIn
             internal Row Row;
             internal IItemsHost List;
         }
-
-        public static event Action<Exception> UnhandledException
-        {
-            add => Ui.Error += value;
-            remove => Ui.Error -= value;
-        }
-
-        public static bool IsUiThread => Ui.IsUiThread;
 
         public static void Start()
         {
@@ -54,24 +45,6 @@ namespace Xamarin.Forms.StandIn
             var result = default(T);
             Ui.Invoke(() => result = func());
             return result;
-        }
-
-        public static Task InvokeAsync(Func<Task> func)
-        {
-            var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
-            Ui.Post(async () =>
-            {
-                try
-                {
-                    await func();
-                    done.SetResult(true);
-                }
-                catch (Exception e)
-                {
-                    done.SetException(e);
-                }
-            });
-            return done.Task;
         }
 
         public static bool WaitForIdle(TimeSpan timeout)
@@ -119,9 +92,9 @@ namespace Xamarin.Forms.StandIn
             });
         }
 
-        public static void Tap(string textOrName, int occurrence = 1)
+        public static void Tap(string textOrName)
         {
-            Invoke(() => TapIn(Screen(), textOrName, occurrence));
+            Invoke(() => TapIn(Screen(), textOrName));
         }
 
         public static void Type(string nameOrPlaceholder, string text)
@@ -191,7 +164,7 @@ namespace Xamarin.Forms.StandIn
                     Dialogs.Close(alert, Same(alert.Accept, buttonText));
                     return;
                 }
-                TapIn(PopupNavigation.Instance.Top ?? throw new InvalidOperationException("No alert or popup is open"), buttonText, 1);
+                TapIn(PopupNavigation.Instance.Top ?? throw new InvalidOperationException("No alert or popup is open"), buttonText);
             });
         }
 
@@ -319,7 +292,7 @@ namespace Xamarin.Forms.StandIn
             return string.Join(" | ", parts.Select(p => p.Trim()));
         }
 
-        static void TapIn(Element root, string target, int occurrence)
+        static void TapIn(Element root, string target)
         {
             var nodes = Walk(root, null).ToList();
             var hit = new Func<Node, bool>[]
@@ -329,8 +302,8 @@ namespace Xamarin.Forms.StandIn
                 n => Same(Plain(n.Element), target),
                 n => Plain(n.Element)?.IndexOf(target, StringComparison.OrdinalIgnoreCase) >= 0,
                 n => n.Row != null && n.Element == n.Row.Content && Line(n.Element).IndexOf(target, StringComparison.OrdinalIgnoreCase) >= 0
-            }.Select(match => nodes.Where(match).ToList()).FirstOrDefault(m => m.Count > 0)?.ElementAtOrDefault(occurrence - 1)
-                ?? throw new InvalidOperationException($"Nothing to tap: '{target}'" + (occurrence > 1 ? $" #{occurrence}" : ""));
+            }.Select(match => nodes.FirstOrDefault(match)).FirstOrDefault(n => n != null)
+                ?? throw new InvalidOperationException($"Nothing to tap: '{target}'");
             if (hit.Element is Button button)
             {
                 Click(button);

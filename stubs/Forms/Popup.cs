@@ -46,11 +46,6 @@ namespace Rg.Plugins.Popup.Services
             });
         }
 
-        public Task PopAllAsync(bool animate = true)
-        {
-            return Run(() => stack.ToList().ForEach(Remove));
-        }
-
         internal PopupPage Top => stack.LastOrDefault();
 
         internal void Remove(PopupPage page)

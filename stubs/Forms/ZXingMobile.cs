@@ -1,5 +1,5 @@
 // Stand-in for ZXing.Net.Mobile (Forms scanner view), not the real library: no camera; the host hands the visible
-// ZXingScannerView a ZXing.Result for the text it "read", which raises OnScanResult and runs ScanResultCommand.
+// ZXingScannerView a ZXing.Result for the text it "read", which runs ScanResultCommand.
 using System.Collections.Generic;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -27,10 +27,6 @@ namespace ZXing.Net.Mobile.Forms
         public static readonly BindableProperty IsAnalyzingProperty = BindableProperty.Create(nameof(IsAnalyzing), typeof(bool), typeof(ZXingScannerView), true);
         public static readonly BindableProperty ScanResultCommandProperty = BindableProperty.Create(nameof(ScanResultCommand), typeof(ICommand), typeof(ZXingScannerView));
 
-        public delegate void ScanResultDelegate(Result result);
-
-        public event ScanResultDelegate OnScanResult;
-
         public ZXing.Mobile.MobileBarcodeScanningOptions Options { get; set; } = new ZXing.Mobile.MobileBarcodeScanningOptions();
 
         public bool IsScanning
@@ -53,7 +49,6 @@ namespace ZXing.Net.Mobile.Forms
 
         internal void SendResult(Result result)
         {
-            OnScanResult?.Invoke(result);
             if (ScanResultCommand?.CanExecute(result) == true)
             {
                 ScanResultCommand.Execute(result);
