@@ -314,7 +314,7 @@ namespace Android.Support.V4.App
 
 namespace Android.Widget
 {
-    public enum ToastLength { Short, Long }
+    public enum ToastLength { Short }
 
     public sealed class Toast
     {

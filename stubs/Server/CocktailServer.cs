@@ -72,7 +72,6 @@ namespace CocktailApp.Stubs.Server
         public JObject Row;
         public string Email => (string)Row["email"];
         public HashSet<int> Clients => new HashSet<int>(Row["autcodesclientsautorises"]?.ToObject<int[]>() ?? new int[0]);
-        public bool ByPassword;
     }
 
     sealed class Api
@@ -83,8 +82,6 @@ namespace CocktailApp.Stubs.Server
             ["societe"] = "SOCIETE", ["catext"] = "CATEXT", ["rfamille"] = "RFAMILLE", ["famille"] = "FAMILLE",
             ["rarticle"] = "RARTICLE", ["miseenavant"] = "WEBMEA", ["artspec"] = "ARTSPEC", ["article"] = "ARTICLE",
         };
-        // A blank 1x1 PNG, served for an image whose file is missing from data/images.
-        static readonly byte[] BlankPng = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAIAAACQd1PeAAAADElEQVR4nGP4//8/AAX+Av4N70a4AAAAAElFTkSuQmCC");
 
         readonly Store store;
         readonly ConcurrentDictionary<string, string> tokens = new ConcurrentDictionary<string, string>();
@@ -108,8 +105,6 @@ namespace CocktailApp.Stubs.Server
                 var codes = ids.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(s => int.TryParse(s, out int n) ? n : throw new Fail(400, "Code image invalide : " + s));
                 return Json(codes.Select(code => ImageWithContent(code, type)).Where(i => i != null));
             }));
-            app.MapGet("/api/image/{type}/{id:int}", (HttpContext c, string type, int id) => Run(c, u =>
-                Json(ImageWithContent(id, type) ?? throw new Fail(404, "Image inconnue : " + id))));
             app.MapGet("/api/facture/lignes/{id:int}", (HttpContext c, int id) => Run(c, u =>
             {
                 One(store.Get("facture"), u, id);
@@ -200,14 +195,13 @@ namespace CocktailApp.Stubs.Server
             if (pair == null || pair.Length != 2) throw new Fail(401, "Identification requise");
             var row = users.FirstOrDefault(r => string.Equals((string)r["email"], pair[0], StringComparison.OrdinalIgnoreCase)
                                                 && (string)r["password"] == pair[1]);
-            return row != null ? new User { Row = row, ByPassword = true } : throw new Fail(401, "Identifiant ou mot de passe incorrect");
+            return row != null ? new User { Row = row } : throw new Fail(401, "Identifiant ou mot de passe incorrect");
         }
 
         // ---- change tracking ----
 
         static DateTime? ParseTms(string s) =>
-            DateTime.TryParseExact(s, new[] { TmsFormat, "yyyy-MM-dd-HH.mm.ss", "yyyy-MM-dd HH:mm:ss.fff", "yyyy-MM-ddTHH:mm:ss.FFFFFFF" },
-                CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : (DateTime?)null;
+            DateTime.TryParseExact(s, TmsFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : (DateTime?)null;
 
         // tmsact (client clock) moved onto the server clock with X-TmsNow; null = no tmsact (full read).
         static DateTime? Since(HttpContext c)
@@ -253,7 +247,7 @@ namespace CocktailApp.Stubs.Server
             if (row == null || !OfType((ImageDTO)row.Dto, routeType, true)) return null;
             var image = JsonConvert.DeserializeObject<ImageDTO>(row.Json);
             string file = store.PathOf(Path.Combine("images", code + "." + image.Extension));
-            image.Contenu = File.Exists(file) ? File.ReadAllBytes(file) : BlankPng;
+            image.Contenu = File.ReadAllBytes(file);
             return image;
         }
 
@@ -292,7 +286,6 @@ namespace CocktailApp.Stubs.Server
 
         IResult ChangePassword(User u, string newPassword)
         {
-            if ((string)u.Row["autautorisechangemotdepasse"] == "N") throw new Fail(403, "Changement de mot de passe non autorisé");
             if (string.IsNullOrWhiteSpace(newPassword)) throw new Fail(400, "Nouveau mot de passe vide");
             var users = (JArray)store.ReadJson("utilisateurs.json", new JArray());
             users.Children<JObject>().First(r => (string)r["email"] == u.Email)["password"] = newPassword;

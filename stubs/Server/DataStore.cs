@@ -132,7 +132,7 @@ namespace CocktailApp.Stubs.Server
 
         public string PathOf(string name) => Path.Combine(Dir, name);
 
-        public JToken ReadJson(string name, JToken missing = null)
+        public JToken ReadJson(string name, JToken missing)
         {
             string path = PathOf(name);
             return File.Exists(path) ? JToken.Parse(File.ReadAllText(path)) : missing;
@@ -145,7 +145,6 @@ namespace CocktailApp.Stubs.Server
             File.WriteAllText(PathOf(name), "[\n" + string.Join(",\n", lines) + (rows.Count > 0 ? "\n" : "") + "]\n");
         }
 
-        public JObject Settings => (JObject)ReadJson("settings.json", new JObject());
-        public string Setting(string key, string otherwise) => (string)Settings[key] ?? otherwise;
+        public string Setting(string key, string otherwise) => (string)ReadJson("settings.json", new JObject())[key] ?? otherwise;
     }
 }
