@@ -1,9 +1,7 @@
-// Stand-in for Sharpnado.Presentation.Forms, not the real library: HorizontalListView realises its ItemTemplate per
-// item like a ListView; with ColumnCount 1 it is a carousel that shows only the item at CurrentIndex. Carousel
+// Stand-in for Sharpnado.Presentation.Forms, not the real library: HorizontalListView is a ListView (it realises its
+// ItemTemplate per item); with ColumnCount 1 it is a carousel that shows only the item at CurrentIndex. Carousel
 // (named by MainPage.xaml, absent from the real library) shows every item and has a SelectedItem. TapCommandEffect
 // stores the Tap command and parameter that the host runs when the element is tapped.
-using System.Collections;
-using System.Collections.Generic;
 using System.Windows.Input;
 using Xamarin.Forms;
 
@@ -15,35 +13,11 @@ namespace Sharpnado.Presentation.Forms.RenderedViews
 
     public enum SnapStyle { None, Center }
 
-    public class HorizontalListView : View, IItemsHost
+    public class HorizontalListView : ListView, IItemsHost
     {
-        public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(HorizontalListView), null, BindingMode.OneWay, Realizer.Invalidate);
-        public static readonly BindableProperty ItemTemplateProperty = BindableProperty.Create(nameof(ItemTemplate), typeof(DataTemplate), typeof(HorizontalListView), null, BindingMode.OneWay, Realizer.Invalidate);
         public static readonly BindableProperty CurrentIndexProperty = BindableProperty.Create(nameof(CurrentIndex), typeof(int), typeof(HorizontalListView), 0, BindingMode.TwoWay);
         public static readonly BindableProperty ListLayoutProperty = BindableProperty.Create("ListLayout", typeof(HorizontalListViewLayout), typeof(HorizontalListView));
         public static readonly BindableProperty ScrollEndedCommandProperty = BindableProperty.Create("ScrollEndedCommand", typeof(ICommand), typeof(HorizontalListView));
-        readonly Realizer realizer;
-
-        public HorizontalListView()
-        {
-            realizer = new Realizer(this, r =>
-            {
-                r.Source = ItemsSource;
-                r.Template = ItemTemplate;
-            });
-        }
-
-        public IEnumerable ItemsSource
-        {
-            get => (IEnumerable)GetValue(ItemsSourceProperty);
-            set => SetValue(ItemsSourceProperty, value);
-        }
-
-        public DataTemplate ItemTemplate
-        {
-            get => (DataTemplate)GetValue(ItemTemplateProperty);
-            set => SetValue(ItemTemplateProperty, value);
-        }
 
         public int CurrentIndex
         {
@@ -56,10 +30,6 @@ namespace Sharpnado.Presentation.Forms.RenderedViews
         public ScrollSpeed ScrollSpeed { get; set; }
 
         public SnapStyle SnapStyle { get; set; }
-
-        Realizer IItemsHost.Realizer => realizer;
-
-        internal override IEnumerable<Element> LogicalChildren => realizer.Contents;
 
         bool IItemsHost.IsShown(Row row)
         {
@@ -88,14 +58,6 @@ namespace Sharpnado.Presentation.Forms.RenderedViews
 
     public class Carousel : HorizontalListView
     {
-        public static readonly BindableProperty SelectedItemProperty = BindableProperty.Create(nameof(SelectedItem), typeof(object), typeof(Carousel), null, BindingMode.TwoWay);
-
-        public object SelectedItem
-        {
-            get => GetValue(SelectedItemProperty);
-            set => SetValue(SelectedItemProperty, value);
-        }
-
         internal override void Selected(Row row)
         {
             base.Selected(row);
