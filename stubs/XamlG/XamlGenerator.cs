@@ -1,7 +1,7 @@
 // Stands in for Xamarin.Forms' XamlG build task, which does not run on plain .NET. It is a Roslyn incremental
 // source generator. For each AdditionalFiles item ending in ".xaml" whose root has x:Class, it writes
-// "<x:Class>.xaml.g.cs": the partial class (no base class; the code-behind declares it) with one field per x:Name
-// found outside DataTemplate/ControlTemplate/*Template property elements and outside resource dictionaries, and a
+// "<x:Class>.xaml.g.cs": the partial class (no base class; the code-behind declares it) with one private field per
+// x:Name found outside DataTemplate/*Template property elements and outside resource dictionaries, and a
 // private InitializeComponent() that calls Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(Class)) and then
 // sets each field with Xamarin.Forms.NameScopeExtensions.FindByName<T>(this, "Name").
 // Written for this app from what its XAML needs; not derived from Xamarin's sources.
@@ -25,8 +25,6 @@ namespace XamlG
     {
         const string FormsNs = "http://xamarin.com/schemas/2014/forms";
         const string X2009 = "http://schemas.microsoft.com/winfx/2009/xaml";
-        const string X2006 = "http://schemas.microsoft.com/winfx/2006/xaml";
-        const string McNs = "http://schemas.openxmlformats.org/markup-compatibility/2006";
         const string Gen = "[global::System.CodeDom.Compiler.GeneratedCode(\"XamlG\", \"1.0\")]";
         const string Fallback = "global::Xamarin.Forms.View";
 
@@ -37,7 +35,6 @@ namespace XamlG
         static readonly DiagnosticDescriptor BadClass = Rule("XG0003", "Invalid x:Class", "x:Class '{0}' is not a valid C# type name; no code is generated");
         static readonly DiagnosticDescriptor Unresolved = Rule("XG0004", "Unresolved element type", "Type of element '{0}' (x:Name '{1}') was not found; field declared as Xamarin.Forms.View");
         static readonly DiagnosticDescriptor BadName = Rule("XG0005", "Unusable x:Name", "x:Name '{0}' {1}; no field is generated for it");
-        static readonly DiagnosticDescriptor HasInit = Rule("XG0006", "InitializeComponent already declared", "'{0}' already declares InitializeComponent(); only the fields are generated");
 
         public void Initialize(IncrementalGeneratorInitializationContext context)
         {
@@ -50,8 +47,8 @@ namespace XamlG
         }
 
         // ---- model (value-equal, so the parse step caches) ----
-        sealed record TypeRef(string ClrNamespace, string Name, EquatableArray<TypeRef> Args);
-        sealed record Named(string Name, string Tag, TypeRef Type, string Modifier, int Line, int Column);
+        sealed record TypeRef(string ClrNamespace, string Name);
+        sealed record Named(string Name, string Tag, TypeRef Type, int Line, int Column);
         sealed record XamlFile(string Path, string ClassName, EquatableArray<Named> Names, string Error, int Line, int Column);
 
         // ---- parse ----
@@ -64,15 +61,12 @@ namespace XamlG
             catch (XmlException e) { return new XamlFile(text.Path, null, default, e.Message, e.LineNumber, e.LinePosition); }
             var cls = XAttr(root, "Class");
             if (cls == null) return null; // no code-behind class: nothing to generate
-            var ignorable = new HashSet<string>(((string)root.Attribute(XName.Get("Ignorable", McNs)) ?? "")
-                .Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(p => root.GetNamespaceOfPrefix(p)?.NamespaceName).Where(n => n != null));
             var names = new List<Named>();
-            Visit(root, ignorable, names, ct);
+            Visit(root, names, ct);
             return new XamlFile(text.Path, cls.Value.Trim(), new EquatableArray<Named>(names.ToArray()), null, 0, 0);
         }
 
-        static void Visit(XElement e, HashSet<string> ignorable, List<Named> names, CancellationToken ct)
+        static void Visit(XElement e, List<Named> names, CancellationToken ct)
         {
             ct.ThrowIfCancellationRequested();
             string local = e.Name.LocalName;
@@ -81,44 +75,25 @@ namespace XamlG
             if (name != null)
             {
                 var li = (IXmlLineInfo)name;
-                names.Add(new Named(name.Value.Trim(), local, TypeOf(e.Name.NamespaceName, local, (string)XAttr(e, "TypeArguments"), e),
-                    (string)XAttr(e, "FieldModifier"), li.LineNumber, li.LinePosition));
+                names.Add(new Named(name.Value.Trim(), local, new TypeRef(ClrNamespace(e.Name.NamespaceName), local), li.LineNumber, li.LinePosition));
             }
             // Names inside templates belong to each realised item, names inside resources to the dictionary.
             string prop = dot < 0 ? null : local.Substring(dot + 1);
-            if (local == "DataTemplate" || local == "ControlTemplate" || local == "ResourceDictionary"
+            if (local == "DataTemplate" || local == "ResourceDictionary"
                 || (prop != null && (prop.EndsWith("Template", StringComparison.Ordinal) || prop == "Resources")))
                 return;
             foreach (var child in e.Elements())
-                if (!ignorable.Contains(child.Name.NamespaceName))
-                    Visit(child, ignorable, names, ct);
+                Visit(child, names, ct);
         }
 
-        static XAttribute XAttr(XElement e, string local) =>
-            e.Attribute(XName.Get(local, X2009)) ?? e.Attribute(XName.Get(local, X2006));
-
-        static TypeRef TypeOf(string xmlns, string name, string typeArguments, XElement scope)
-        {
-            var args = new List<TypeRef>();
-            if (!string.IsNullOrWhiteSpace(typeArguments))
-                foreach (var raw in typeArguments.Split(','))
-                {
-                    string a = raw.Trim();
-                    int colon = a.IndexOf(':');
-                    string ns = colon < 0 ? scope.GetDefaultNamespace().NamespaceName : scope.GetNamespaceOfPrefix(a.Substring(0, colon))?.NamespaceName;
-                    args.Add(TypeOf(ns, a.Substring(colon + 1), null, scope));
-                }
-            return new TypeRef(ClrNamespace(xmlns), name, new EquatableArray<TypeRef>(args.ToArray()));
-        }
+        static XAttribute XAttr(XElement e, string local) => e.Attribute(XName.Get(local, X2009));
 
         static string ClrNamespace(string xmlns)
         {
-            if (xmlns == null) return null;
             if (xmlns == FormsNs) return "Xamarin.Forms";
-            if (xmlns == X2009 || xmlns == X2006) return "System"; // x:String, x:Int32, x:Object ...
-            foreach (var scheme in new[] { "clr-namespace:", "using:" })
-                if (xmlns.StartsWith(scheme, StringComparison.Ordinal))
-                    return xmlns.Substring(scheme.Length).Split(';')[0].Trim();
+            if (xmlns == X2009) return "System"; // x:String, x:Int32, x:Object ...
+            if (xmlns.StartsWith("clr-namespace:", StringComparison.Ordinal))
+                return xmlns.Substring("clr-namespace:".Length).Split(';')[0].Trim();
             return null;
         }
 
@@ -143,7 +118,6 @@ namespace XamlG
         {
             int dot = f.ClassName.LastIndexOf('.');
             string ns = dot < 0 ? null : f.ClassName.Substring(0, dot), cls = f.ClassName.Substring(dot + 1);
-            var codeBehind = compilation.GetTypeByMetadataName(f.ClassName); // null if absent: emit anyway
             string indent = ns == null ? "" : "    ", member = indent + "    ", body = indent + "        ";
             var fields = new StringBuilder();
             var sets = new StringBuilder();
@@ -156,25 +130,11 @@ namespace XamlG
                 if (!seen.Add(n.Name))
                 { spc.ReportDiagnostic(Diagnostic.Create(BadName, loc, n.Name, "is used twice in this file")); continue; }
                 string id = SyntaxFacts.GetKeywordKind(n.Name) != SyntaxKind.None ? "@" + n.Name : n.Name;
-                string type;
-                var declared = codeBehind?.GetMembers(n.Name) ?? ImmutableArray<ISymbol>.Empty;
-                if (declared.Length > 0)
-                {
-                    // The code-behind declares this name itself: no field; set it if it is a writable field/property.
-                    var t = declared[0] is IFieldSymbol fs && !fs.IsReadOnly && !fs.IsConst ? fs.Type
-                          : declared[0] is IPropertySymbol ps && ps.SetMethod != null ? ps.Type : null;
-                    if (t == null)
-                    { spc.ReportDiagnostic(Diagnostic.Create(BadName, loc, n.Name, "is already a member of " + cls + " that cannot be assigned")); continue; }
-                    type = t.ToDisplayString(SymbolDisplayFormat.FullyQualifiedFormat);
-                }
-                else
-                {
-                    var t = Resolve(compilation, n.Type);
-                    if (t == null) spc.ReportDiagnostic(Diagnostic.Create(Unresolved, loc, n.Tag, n.Name));
-                    type = t?.ToDisplayString(SymbolDisplayFormat.FullyQualifiedFormat) ?? Fallback;
-                    fields.Append(member).AppendLine(Gen)
-                          .Append(member).Append(Modifier(n.Modifier)).Append(' ').Append(type).Append(' ').Append(id).AppendLine(";");
-                }
+                var t = Resolve(compilation, n.Type);
+                if (t == null) spc.ReportDiagnostic(Diagnostic.Create(Unresolved, loc, n.Tag, n.Name));
+                string type = t?.ToDisplayString(SymbolDisplayFormat.FullyQualifiedFormat) ?? Fallback;
+                fields.Append(member).AppendLine(Gen)
+                      .Append(member).Append("private ").Append(type).Append(' ').Append(id).AppendLine(";");
                 sets.Append(body).Append(id).Append(" = global::Xamarin.Forms.NameScopeExtensions.FindByName<")
                     .Append(type).Append(">(this, \"").Append(n.Name).AppendLine("\");");
             }
@@ -187,55 +147,28 @@ namespace XamlG
             if (ns != null) sb.Append("namespace ").AppendLine(ns).AppendLine("{");
             sb.Append(indent).Append("partial class ").AppendLine(cls).Append(indent).AppendLine("{");
             sb.Append(fields);
-            bool hasInit = codeBehind != null && codeBehind.GetMembers("InitializeComponent").OfType<IMethodSymbol>().Any(m => m.Parameters.Length == 0);
-            if (hasInit)
-                spc.ReportDiagnostic(Diagnostic.Create(HasInit, Loc(f.Path, 1, 1), f.ClassName));
-            else
-            {
-                if (fields.Length > 0) sb.AppendLine();
-                sb.Append(member).AppendLine(Gen)
-                  .Append(member).AppendLine("private void InitializeComponent()")
-                  .Append(member).AppendLine("{")
-                  .Append(body).Append("global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(global::").Append(f.ClassName).AppendLine("));")
-                  .Append(sets)
-                  .Append(member).AppendLine("}");
-            }
+            if (fields.Length > 0) sb.AppendLine();
+            sb.Append(member).AppendLine(Gen)
+              .Append(member).AppendLine("private void InitializeComponent()")
+              .Append(member).AppendLine("{")
+              .Append(body).Append("global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml(this, typeof(global::").Append(f.ClassName).AppendLine("));")
+              .Append(sets)
+              .Append(member).AppendLine("}");
             sb.Append(indent).AppendLine("}");
             if (ns != null) sb.AppendLine("}");
             return sb.ToString();
         }
 
         // Namespace + tag through GetTypeByMetadataName; if that fails (absent or ambiguous), the first match in
-        // this assembly, then the references in name order. Generic tags need every x:TypeArguments entry resolved.
+        // this assembly, then the references in name order.
         static ITypeSymbol Resolve(Compilation compilation, TypeRef t)
         {
             if (t.ClrNamespace == null) return null;
-            var args = new List<ITypeSymbol>();
-            foreach (var a in t.Args)
-            {
-                var r = Resolve(compilation, a);
-                if (r == null) return null;
-                args.Add(r);
-            }
-            string meta = (t.ClrNamespace.Length > 0 ? t.ClrNamespace + "." : "") + t.Name + (args.Count > 0 ? "`" + args.Count : "");
-            var def = compilation.GetTypeByMetadataName(meta)
+            string meta = (t.ClrNamespace.Length > 0 ? t.ClrNamespace + "." : "") + t.Name;
+            return compilation.GetTypeByMetadataName(meta)
                 ?? new[] { compilation.Assembly }
                     .Concat(compilation.SourceModule.ReferencedAssemblySymbols.OrderBy(a => a.Identity.Name, StringComparer.Ordinal))
                     .Select(a => a.GetTypeByMetadataName(meta)).FirstOrDefault(s => s != null);
-            return def == null ? null : args.Count > 0 ? def.Construct(args.ToArray()) : def;
-        }
-
-        static string Modifier(string xamlModifier)
-        {
-            switch ((xamlModifier ?? "").Replace(" ", "").ToLowerInvariant())
-            {
-                case "public": return "public";
-                case "internal": case "notpublic": return "internal";
-                case "protected": return "protected";
-                case "protectedinternal": return "protected internal";
-                case "privateprotected": return "private protected";
-                default: return "private";
-            }
         }
 
         static Location Loc(string path, int line, int column)
