@@ -47,10 +47,9 @@ namespace Xamarin.Forms
             return new BindableProperty(propertyName, returnType, defaultValue, defaultBindingMode, propertyChanged, coerceValue);
         }
 
-        public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null, BindingMode defaultBindingMode = BindingMode.OneWay,
-            BindingPropertyChangedDelegate propertyChanged = null, CoerceValueDelegate coerceValue = null)
+        public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null, BindingMode defaultBindingMode = BindingMode.OneWay)
         {
-            return new BindableProperty(propertyName, returnType, defaultValue, defaultBindingMode, propertyChanged, coerceValue);
+            return Create(propertyName, returnType, declaringType, defaultValue, defaultBindingMode);
         }
     }
 

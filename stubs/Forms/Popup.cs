@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using Rg.Plugins.Popup.Pages;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
+using Xamarin.Forms.StandIn;
 
 namespace Rg.Plugins.Popup.Pages
 {
@@ -23,7 +24,7 @@ namespace Rg.Plugins.Popup.Services
 
         public static PopupNavigation Instance { get; } = new PopupNavigation();
 
-        public IReadOnlyList<PopupPage> PopupStack => OnUi(() => stack.ToList());
+        public IReadOnlyList<PopupPage> PopupStack => Host.Invoke(() => stack.ToList());
 
         public Task PushAsync(PopupPage page, bool animate = true)
         {
@@ -52,13 +53,6 @@ namespace Rg.Plugins.Popup.Services
         {
             stack.Remove(page);
             page.Parent = null;
-        }
-
-        static T OnUi<T>(Func<T> f)
-        {
-            var r = default(T);
-            Ui.Invoke(() => r = f());
-            return r;
         }
 
         static Task Run(Action action)
