@@ -639,21 +639,20 @@ namespace Xamarin.Forms
         sealed class Subscription
         {
             public WeakReference Subscriber, Target;
-            public object Source;
             public Delegate Callback;
             public MethodInfo Method;
         }
 
         static readonly Dictionary<(string, Type, Type), List<Subscription>> subscriptions = new Dictionary<(string, Type, Type), List<Subscription>>();
 
-        public static void Subscribe<TSender>(object subscriber, string message, Action<TSender> callback, TSender source = null) where TSender : class
+        public static void Subscribe<TSender>(object subscriber, string message, Action<TSender> callback) where TSender : class
         {
-            Add(subscriber, (message, typeof(TSender), null), callback, source);
+            Add(subscriber, (message, typeof(TSender), null), callback);
         }
 
-        public static void Subscribe<TSender, TArgs>(object subscriber, string message, Action<TSender, TArgs> callback, TSender source = null) where TSender : class
+        public static void Subscribe<TSender, TArgs>(object subscriber, string message, Action<TSender, TArgs> callback) where TSender : class
         {
-            Add(subscriber, (message, typeof(TSender), typeof(TArgs)), callback, source);
+            Add(subscriber, (message, typeof(TSender), typeof(TArgs)), callback);
         }
 
         public static void Send<TSender>(TSender sender, string message) where TSender : class
@@ -676,13 +675,13 @@ namespace Xamarin.Forms
             Remove(subscriber, (message, typeof(TSender), typeof(TArgs)));
         }
 
-        static void Add(object subscriber, (string, Type, Type) key, Delegate callback, object source)
+        static void Add(object subscriber, (string, Type, Type) key, Delegate callback)
         {
             if (subscriber == null || callback == null)
             {
                 throw new ArgumentNullException(subscriber == null ? nameof(subscriber) : nameof(callback));
             }
-            var s = new Subscription { Subscriber = new WeakReference(subscriber), Source = source };
+            var s = new Subscription { Subscriber = new WeakReference(subscriber) };
             if (callback.Target == subscriber)
             {
                 s.Target = new WeakReference(subscriber);
@@ -731,7 +730,7 @@ namespace Xamarin.Forms
             }
             foreach (var s in list)
             {
-                if (!s.Subscriber.IsAlive || (s.Source != null && !ReferenceEquals(s.Source, sender)))
+                if (!s.Subscriber.IsAlive)
                 {
                     continue;
                 }
