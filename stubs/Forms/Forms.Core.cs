@@ -47,10 +47,9 @@ namespace Xamarin.Forms
             return new BindableProperty(propertyName, returnType, defaultValue, defaultBindingMode, propertyChanged, coerceValue);
         }
 
-        public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null, BindingMode defaultBindingMode = BindingMode.OneWay,
-            BindingPropertyChangedDelegate propertyChanged = null, CoerceValueDelegate coerceValue = null)
+        public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null, BindingMode defaultBindingMode = BindingMode.OneWay)
         {
-            return new BindableProperty(propertyName, returnType, defaultValue, defaultBindingMode, propertyChanged, coerceValue);
+            return Create(propertyName, returnType, declaringType, defaultValue, defaultBindingMode);
         }
     }
 
@@ -227,12 +226,11 @@ namespace Xamarin.Forms
         {
         }
 
-        public Binding(string path, BindingMode mode = BindingMode.Default, IValueConverter converter = null, object converterParameter = null, string stringFormat = null, object source = null)
+        public Binding(string path, BindingMode mode = BindingMode.Default, IValueConverter converter = null, string stringFormat = null, object source = null)
         {
             Path = path;
             Mode = mode;
             Converter = converter;
-            ConverterParameter = converterParameter;
             StringFormat = stringFormat;
             Source = source;
         }
@@ -240,8 +238,6 @@ namespace Xamarin.Forms
         public string Path { get; set; }
 
         public IValueConverter Converter { get; set; }
-
-        public object ConverterParameter { get; set; }
 
         public object Source { get; set; }
     }
@@ -319,7 +315,7 @@ namespace Xamarin.Forms
         {
             if (binding.Converter != null)
             {
-                value = binding.Converter.Convert(value, property.ReturnType, binding.ConverterParameter, CultureInfo.CurrentUICulture);
+                value = binding.Converter.Convert(value, property.ReturnType, null, CultureInfo.CurrentUICulture);
             }
             return binding.StringFormat == null ? value : string.Format(CultureInfo.CurrentCulture, binding.StringFormat, value);
         }
@@ -332,7 +328,7 @@ namespace Xamarin.Forms
             }
             if (binding.Converter != null)
             {
-                value = binding.Converter.ConvertBack(value, leafProperty.PropertyType, binding.ConverterParameter, CultureInfo.CurrentUICulture);
+                value = binding.Converter.ConvertBack(value, leafProperty.PropertyType, null, CultureInfo.CurrentUICulture);
             }
             try
             {
@@ -643,21 +639,20 @@ namespace Xamarin.Forms
         sealed class Subscription
         {
             public WeakReference Subscriber, Target;
-            public object Source;
             public Delegate Callback;
             public MethodInfo Method;
         }
 
         static readonly Dictionary<(string, Type, Type), List<Subscription>> subscriptions = new Dictionary<(string, Type, Type), List<Subscription>>();
 
-        public static void Subscribe<TSender>(object subscriber, string message, Action<TSender> callback, TSender source = null) where TSender : class
+        public static void Subscribe<TSender>(object subscriber, string message, Action<TSender> callback) where TSender : class
         {
-            Add(subscriber, (message, typeof(TSender), null), callback, source);
+            Add(subscriber, (message, typeof(TSender), null), callback);
         }
 
-        public static void Subscribe<TSender, TArgs>(object subscriber, string message, Action<TSender, TArgs> callback, TSender source = null) where TSender : class
+        public static void Subscribe<TSender, TArgs>(object subscriber, string message, Action<TSender, TArgs> callback) where TSender : class
         {
-            Add(subscriber, (message, typeof(TSender), typeof(TArgs)), callback, source);
+            Add(subscriber, (message, typeof(TSender), typeof(TArgs)), callback);
         }
 
         public static void Send<TSender>(TSender sender, string message) where TSender : class
@@ -680,13 +675,13 @@ namespace Xamarin.Forms
             Remove(subscriber, (message, typeof(TSender), typeof(TArgs)));
         }
 
-        static void Add(object subscriber, (string, Type, Type) key, Delegate callback, object source)
+        static void Add(object subscriber, (string, Type, Type) key, Delegate callback)
         {
             if (subscriber == null || callback == null)
             {
                 throw new ArgumentNullException(subscriber == null ? nameof(subscriber) : nameof(callback));
             }
-            var s = new Subscription { Subscriber = new WeakReference(subscriber), Source = source };
+            var s = new Subscription { Subscriber = new WeakReference(subscriber) };
             if (callback.Target == subscriber)
             {
                 s.Target = new WeakReference(subscriber);
@@ -735,7 +730,7 @@ namespace Xamarin.Forms
             }
             foreach (var s in list)
             {
-                if (!s.Subscriber.IsAlive || (s.Source != null && !ReferenceEquals(s.Source, sender)))
+                if (!s.Subscriber.IsAlive)
                 {
                     continue;
                 }
@@ -764,8 +759,6 @@ namespace Xamarin.Forms
         static BlockingCollection<Action> queue;
         static Thread thread;
         static int pending;
-
-        internal static event Action<Exception> Error;
 
         internal static bool IsUiThread => Thread.CurrentThread == thread;
 
@@ -863,19 +856,6 @@ namespace Xamarin.Forms
             return false;
         }
 
-        internal static void Report(Exception e)
-        {
-            var handler = Error;
-            if (handler != null)
-            {
-                handler(e);
-            }
-            else
-            {
-                Console.Error.WriteLine("Unhandled exception on the UI thread: " + e);
-            }
-        }
-
         static void Loop(BlockingCollection<Action> q)
         {
             SynchronizationContext.SetSynchronizationContext(new UiContext());
@@ -887,7 +867,7 @@ namespace Xamarin.Forms
                 }
                 catch (Exception e)
                 {
-                    Report(e);
+                    Console.Error.WriteLine("Unhandled exception on the UI thread: " + e);
                 }
                 finally
                 {
@@ -922,11 +902,6 @@ namespace Xamarin.Forms
 
         public Color(double r, double g, double b) : this(r, g, b, 1)
         {
-        }
-
-        public static Color FromRgb(int r, int g, int b)
-        {
-            return new Color(r / 255.0, g / 255.0, b / 255.0);
         }
 
         public static Color FromHex(string hex)
