@@ -62,17 +62,18 @@ namespace CocktailApp.ViewModels
             return true;
         }
 
+        // La vue du haut de la pile au moment de l'appel : celle que ce retour ou cet ajout affiche.
         private static void AfficherHautDePile(Action<CustomContentView> ensuite)
         {
+            CustomContentView vue;
+            lock (_vues)
+            {
+                if (_vues.Count == 0)
+                    return;
+                vue = _vues[_vues.Count - 1];
+            }
             Device.BeginInvokeOnMainThread(() =>
             {
-                CustomContentView vue;
-                lock (_vues)
-                {
-                    if (_vues.Count == 0)
-                        return;
-                    vue = _vues[_vues.Count - 1];
-                }
                 _afficherVue?.Invoke(vue);
                 ensuite?.Invoke(vue);
             });
