@@ -1052,10 +1052,3 @@ namespace Xamarin.Forms.Internals
         }
     }
 }
-
-namespace Xamarin.Forms.PlatformConfiguration
-{
-    public interface IConfigPlatform
-    {
-    }
-}

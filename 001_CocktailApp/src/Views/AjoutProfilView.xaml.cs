@@ -3,7 +3,6 @@ using ZXing.Net.Mobile.Forms;
 using CocktailApp.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Xamarin.Forms.PlatformConfiguration;
 using CocktailApp.Business;
 using CocktailApp.Model.Interfaces;
 
