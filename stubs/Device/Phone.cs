@@ -3,6 +3,7 @@
 // tests drive it the same way: Start, then Command(line), which waits until the UI queue is quiet and returns the screen.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -85,6 +86,11 @@ namespace CocktailApp.Stubs.Device
                     var i = arg.LastIndexOf(' ');
                     Host.Select(arg.Substring(0, Math.Max(i, 0)).Trim(), int.Parse(arg.Substring(i + 1)));
                     break;
+                case "slide":
+                    Front();
+                    var values = arg.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    Host.Slide(values[0], double.Parse(values[1], CultureInfo.InvariantCulture), double.Parse(values[2], CultureInfo.InvariantCulture));
+                    break;
                 case "back":
                     // An alert is a dialog over the activity: it takes the key. Home screen: nothing to go back from.
                     if (Host.RenderScreen().Contains("== alert: "))
@@ -119,7 +125,7 @@ namespace CocktailApp.Stubs.Device
                     Dispose();
                     return "(phone off)";
                 default:
-                    throw new InvalidOperationException("Commands: show, tap, type, select, back, answer, scan, link, network on|off, job, quit");
+                    throw new InvalidOperationException("Commands: show, tap, type, select, slide, back, answer, scan, link, network on|off, job, quit");
             }
             Host.WaitForIdle(Limit);
             return note == null ? Screen : note + Environment.NewLine + Screen;

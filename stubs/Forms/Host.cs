@@ -4,6 +4,7 @@
 // Every call runs its effect on the UI thread.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Input;
 using FFImageLoading.Forms;
@@ -109,6 +110,21 @@ namespace Xamarin.Forms.StandIn
                 }
                 entry.Text = text;
                 entry.SendCompleted();
+            });
+        }
+
+        public static void Slide(string name, double lower, double upper)
+        {
+            Invoke(() =>
+            {
+                var slider = Walk(Screen(), null).Select(n => n.Element).OfType<RangeSlider.Forms.RangeSlider>().FirstOrDefault(r => Same(r.StyleId, name))
+                    ?? throw new InvalidOperationException($"No range '{name}' on the screen");
+                if (lower > upper || lower < slider.MinimumValue || upper > slider.MaximumValue)
+                {
+                    throw new InvalidOperationException($"Range '{name}' goes from {slider.MinimumValue} to {slider.MaximumValue}");
+                }
+                slider.LowerValue = lower;
+                slider.UpperValue = upper;
             });
         }
 
@@ -243,6 +259,10 @@ namespace Xamarin.Forms.StandIn
                     return img.Source == null ? "" : "{" + img.Source.Name + "}";
                 case ActivityIndicator a:
                     return a.IsRunning ? "(loading)" : "";
+                case Switch sw:
+                    return $"({sw.StyleId}: {(sw.IsToggled ? "on" : "off")})";
+                case RangeSlider.Forms.RangeSlider r:
+                    return string.Create(CultureInfo.InvariantCulture, $"({r.StyleId}: {r.LowerValue} - {r.UpperValue} of {r.MinimumValue} - {r.MaximumValue})");
                 case ProgressBar p:
                     return $"(progress {p.Progress:P0})";
                 case ZXingScannerView _:
@@ -307,6 +327,11 @@ namespace Xamarin.Forms.StandIn
             if (hit.Element is Button button)
             {
                 Click(button);
+                return;
+            }
+            if (hit.Element is Switch sw && sw.IsEnabled)
+            {
+                sw.IsToggled = !sw.IsToggled;
                 return;
             }
             for (var n = hit; n.Up != null; n = n.Up)

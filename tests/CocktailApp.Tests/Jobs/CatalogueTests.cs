@@ -40,6 +40,11 @@ namespace CocktailApp.Tests.Jobs
             Assert.Contains("BOURGOGNE ALIGOTE 75CL | PRIX UNITAIRE HT | 8.452 €", screen);
             Assert.Contains("BOURGOGNE MACON 75CL | PRIX UNITAIRE HT | 9.102 €", screen);
             Assert.Contains("CHARDONNAY | BOURGOGNE BLANC | PRIX UNITAIRE HT | 8.241 €", screen);
+
+            // its wines share one alcohol value and one capacity: the filter offers neither range
+            session.Command("tap FILTRER");
+            screen = session.WaitFor("FILTRES");
+            Assert.DoesNotContain("RangeSlider", screen);
         }
 
         [Fact]
@@ -78,6 +83,38 @@ namespace CocktailApp.Tests.Jobs
             var screen = session.WaitFor("ListviewCatalogue (3 items)");
             Assert.Contains("BOURGOGNE MACON 75CL", screen);
             Assert.DoesNotContain("PASTIS", screen);
+        }
+
+        [Fact]
+        public void Filter_OnAnAlcoholRange_ThenOnThePromotionsOnly_AndEffacerGivesTheWholeListBack()
+        {
+            using var session = new PhoneSession();
+            OpenAllArticles(session);
+
+            session.Command("tap FILTRER");
+            var screen = session.WaitFor("FILTRES");
+            Assert.Contains("(RangeSliderVolumeAlcool: 0 - 45 of 0 - 45)", screen);
+            Assert.Contains("(RangeSliderContenance: 0.33 - 1.5 of 0.33 - 1.5)", screen);
+            session.Command("slide RangeSliderVolumeAlcool 40 45");
+            session.Command("tap VALIDER");
+            screen = session.WaitFor("ListviewCatalogue (4 items)");
+            Assert.Contains("PASTIS 45° 1L", screen);
+            Assert.Contains("WHISKY IRLANDE 40° 70CL", screen);
+            Assert.DoesNotContain("BIERE", screen);
+
+            session.Command("tap FILTRER");
+            session.WaitFor("(RangeSliderVolumeAlcool: 40 - 45 of 0 - 45)");
+            session.Command("slide RangeSliderVolumeAlcool 0 45");
+            session.Command("tap SwitchPromotionsUniquement");
+            session.Command("tap VALIDER");
+            screen = session.WaitFor("ListviewCatalogue (2 items)");
+            Assert.Contains("BIERE BLONDE VC", screen);
+            Assert.Contains("COLA 33CL/24 CANETTE", screen);
+
+            session.Command("tap FILTRER");
+            session.WaitFor("(SwitchPromotionsUniquement: on)");
+            session.Command("tap EFFACER");
+            session.WaitFor("ListviewCatalogue (20 items)");
         }
 
         [Fact]
