@@ -105,6 +105,8 @@ namespace CocktailApp.Stubs.Server
                 var codes = ids.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(s => int.TryParse(s, out int n) ? n : throw new Fail(400, "Code image invalide : " + s));
                 return Json(codes.Select(code => ImageWithContent(code, type)).Where(i => i != null));
             }));
+            app.MapGet("/api/image/{type}/{id:int}", (HttpContext c, string type, int id) => Run(c, u =>
+                Json(ImageWithContent(id, type) ?? throw new Fail(404, "Image inconnue : " + id))));
             app.MapGet("/api/facture/lignes/{id:int}", (HttpContext c, int id) => Run(c, u =>
             {
                 One(store.Get("facture"), u, id);

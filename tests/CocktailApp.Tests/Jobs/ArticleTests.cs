@@ -175,9 +175,6 @@ namespace CocktailApp.Tests.Jobs
         public void Documents_OfTheArticle_AreListedInTheirPopup()
         {
             using var session = new PhoneSession();
-            var images = Path.Combine(session.DataDir, "image.json");
-            File.WriteAllText(images, File.ReadAllText(images).Replace("\n]", ",\n{\"code\":8,\"type\":\"ARTICLE\",\"ficcode\":102001,\"extension\":\"pdf\",\"ordre\":2,\"ficname\":\"fiche-biere-blonde\"}\n]"));
-            File.WriteAllText(Path.Combine(session.DataDir, "images", "8.pdf"), "%PDF-1.4\n%%EOF\n");
 
             OpenBiereBlonde(session);
             session.Command("tap DOCUMENTS");
