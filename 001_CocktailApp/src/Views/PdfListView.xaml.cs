@@ -1,6 +1,9 @@
+using System;
 using System.Linq;
+using System.Threading;
 using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
+using CocktailApp.Services;
 using CocktailApp.ViewModels;
 using CocktailApp.ViewModelWrappers;
 using Rg.Plugins.Popup.Extensions;
@@ -10,7 +13,7 @@ using Xamarin.Forms.Xaml;
 namespace CocktailApp.Views
 {
     // Les documents d'un article (images de type ARTICLE dont l'extension est un document) ; un document touché
-    // est ouvert par CarouselImageViewModel.ImageCommand (copié dans le dossier externe).
+    // est téléchargé (SynchroService.GetImage) puis ouvert par CarouselImageViewModel.ImageCommand (copié dans le dossier externe).
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PdfListView : PopupPage
     {
@@ -22,7 +25,20 @@ namespace CocktailApp.Views
                 .Select(item => new ImageViewModelWrapper(item))
                 .Where(item => item.TypeFichier == 2)
                 .ToList();
-            this.ListviewPdf.ItemTapped += (sender, e) => new CarouselImageViewModel(this.Navigation, "ARTICLE", codeArticle).ImageCommand.Execute(e.Item);
+            this.ListviewPdf.ItemTapped += async (sender, e) =>
+            {
+                try
+                {
+                    var synchroService = new SynchroService(AppEnvironment.Instance);
+                    await synchroService.GetImage(synchroService.SetUserAuthentification(AppEnvironment.Instance.Utilisateur, CancellationToken.None, "", true), "article", ((ImageViewModelWrapper)e.Item).Code);
+                }
+                catch (Exception)
+                {
+                    DependencyEnvironment.Container.GetInstance<IAlertService>().ShortAlert("Une erreur est survenue lors de la récupération du document");
+                    return;
+                }
+                new CarouselImageViewModel(this.Navigation, "ARTICLE", codeArticle).ImageCommand.Execute(e.Item);
+            };
             this.FermerButton.Clicked += async (sender, e) => await this.Navigation.PopPopupAsync();
         }
     }

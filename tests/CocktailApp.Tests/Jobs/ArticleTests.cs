@@ -182,6 +182,28 @@ namespace CocktailApp.Tests.Jobs
             var screen = session.WaitFor("ListviewPdf (1 items)");
             Assert.Contains("1. fiche-biere-blonde", screen);
             Assert.DoesNotContain("== popup ==", session.Command("tap FERMER"));
+
+            session.Command("tap DOCUMENTS");
+            session.Command("tap fiche-biere-blonde");
+            screen = session.WaitFor("/fiche-biere-blonde.pdf)");
+            Assert.DoesNotContain("== popup ==", screen);
+            var ouvert = screen.Split("(opened: file://")[1].Split(')')[0];
+            Assert.Equal(File.ReadAllBytes(Path.Combine(session.DataDir, "images", "8.pdf")), File.ReadAllBytes(ouvert));
+        }
+
+        [Fact]
+        public void Document_NotFetched_WithTheServerDown_ShowsTheError()
+        {
+            using var session = new PhoneSession();
+            OpenBiereBlonde(session);
+            session.Command("tap DOCUMENTS");
+            session.StopServer();
+
+            session.Command("tap fiche-biere-blonde");
+
+            var screen = session.WaitFor("(toast: Une erreur est survenue lors de la récupération du document)");
+            Assert.DoesNotContain("(opened:", screen);
+            Assert.DoesNotContain("== popup ==", session.Command("tap FERMER"));
         }
     }
 }
