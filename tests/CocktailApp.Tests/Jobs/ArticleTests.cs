@@ -175,15 +175,34 @@ namespace CocktailApp.Tests.Jobs
         public void Documents_OfTheArticle_AreListedInTheirPopup()
         {
             using var session = new PhoneSession();
-            var images = Path.Combine(session.DataDir, "image.json");
-            File.WriteAllText(images, File.ReadAllText(images).Replace("\n]", ",\n{\"code\":8,\"type\":\"ARTICLE\",\"ficcode\":102001,\"extension\":\"pdf\",\"ordre\":2,\"ficname\":\"fiche-biere-blonde\"}\n]"));
-            File.WriteAllText(Path.Combine(session.DataDir, "images", "8.pdf"), "%PDF-1.4\n%%EOF\n");
 
             OpenBiereBlonde(session);
             session.Command("tap DOCUMENTS");
 
             var screen = session.WaitFor("ListviewPdf (1 items)");
             Assert.Contains("1. fiche-biere-blonde", screen);
+            Assert.DoesNotContain("== popup ==", session.Command("tap FERMER"));
+
+            session.Command("tap DOCUMENTS");
+            session.Command("tap fiche-biere-blonde");
+            screen = session.WaitFor("/fiche-biere-blonde.pdf)");
+            Assert.DoesNotContain("== popup ==", screen);
+            var ouvert = screen.Split("(opened: file://")[1].Split(')')[0];
+            Assert.Equal(File.ReadAllBytes(Path.Combine(session.DataDir, "images", "8.pdf")), File.ReadAllBytes(ouvert));
+        }
+
+        [Fact]
+        public void Document_NotFetched_WithTheServerDown_ShowsTheError()
+        {
+            using var session = new PhoneSession();
+            OpenBiereBlonde(session);
+            session.Command("tap DOCUMENTS");
+            session.StopServer();
+
+            session.Command("tap fiche-biere-blonde");
+
+            var screen = session.WaitFor("(toast: Une erreur est survenue lors de la récupération du document)");
+            Assert.DoesNotContain("(opened:", screen);
             Assert.DoesNotContain("== popup ==", session.Command("tap FERMER"));
         }
     }
