@@ -329,7 +329,7 @@ namespace Xamarin.Forms.StandIn
                 Click(button);
                 return;
             }
-            if (hit.Element is Switch sw && sw.IsEnabled)
+            if (hit.Element is Switch sw)
             {
                 sw.IsToggled = !sw.IsToggled;
                 return;
