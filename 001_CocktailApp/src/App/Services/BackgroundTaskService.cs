@@ -25,7 +25,7 @@ namespace CocktailApp.Services
         /// </summary>
         public static async Task Run(CancellationTokenSource tokenSource, BackgroundTaskActionEnum action = 0, bool background = true /* Background = tache de fond Sinon synchronisation via le menu déroulant */)
         {
-            if (!IsExecuting && IsEnabled)
+            if (!IsExecuting && _cancellationTokenSource == null && IsEnabled)
             {
                 IsExecuting = true;
                 _cancellationTokenSource = tokenSource;
@@ -313,6 +313,7 @@ namespace CocktailApp.Services
                 }
                 catch (Exception ex)
                 {
+                    _cancellationTokenSource = null;
                     IsExecuting = false;
                     throw (ex); // On rethrow de l'exception du serveur distant
                 }
