@@ -61,6 +61,8 @@ namespace CocktailApp.ViewModels
             });
             Task.Run(() =>
             {
+                try
+                {
                 Article = new ArticleViewModelWrapper(article);
                 PrixArticle prix = Chiffrage.Instance.CalculePrixArticle(Article);
                 Article.PrixVenteHT = prix.PrixVenteHT;
@@ -160,10 +162,14 @@ namespace CocktailApp.ViewModels
 
                     }
                 }
+                }
+                finally
+                {
                 Device.BeginInvokeOnMainThread(() =>
                 {
                     IsLoading = false;
                 });
+                }
             });
         }
         private void ArticleViewModel_GoingBackToViewEvent(object sender, EventArgs e)
