@@ -1455,6 +1455,11 @@ namespace CocktailApp.ViewModelWrappers
             {
                 int result = 0;
 
+                if (ExtensionFichier == null)
+                {
+                    return result;
+                }
+
                 if (AppConstants.ImageMimeTypes.ContainsKey(ExtensionFichier.ToLower()))
                 {
                     result = 1;
