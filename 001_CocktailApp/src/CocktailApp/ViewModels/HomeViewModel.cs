@@ -20,6 +20,7 @@ namespace CocktailApp.ViewModels
     {
         private readonly INavigation _navigation;
         private string _onglet;
+        private int _chargement;
         private bool _isLoading;
         private bool _IsEmpty;
         private bool _IsFull;
@@ -44,6 +45,7 @@ namespace CocktailApp.ViewModels
         private void Load(string onglet)
         {
             _onglet = onglet;
+            int chargement = ++_chargement;
             RaisePropertyChanged("IsFavorisSelected");
             RaisePropertyChanged("IsNouveautesSelected");
             RaisePropertyChanged("IsPromosSelected");
@@ -93,6 +95,8 @@ namespace CocktailApp.ViewModels
 
                 Device.BeginInvokeOnMainThread(() =>
                 {
+                    if (chargement != _chargement)
+                        return;
                     Articles = new ObservableCollection<ArticleViewModelWrapper>(articles);
                     MisesEnAvant = new ObservableCollection<MiseEnAvantViewModelWrapper>(misesenavant);
                     PositionArticles = 0;
