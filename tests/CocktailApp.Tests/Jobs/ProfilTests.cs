@@ -135,6 +135,9 @@ namespace CocktailApp.Tests.Jobs
             Assert.NotNull(environment.Parametre);
             Assert.Equal(2, ClientBusinessModel.GetAll(environment.GetProfileDatabaseFile()).Count);
             Assert.Equal(31, ArticleBusinessModel.GetAll(environment.GetProfileDatabaseFile()).Count);
+            // The free lines' justifications named by the demo's parameters are both there.
+            Assert.Equal("PROMOTION", JustificatifPrixZeroBusinessModel.GetByCodeJustificatifPrixZero(environment.GetProfileDatabaseFile(), environment.Parametre.CodeJPZPromotion).Libelle);
+            Assert.Equal("REMISE QUANTITATIVE", JustificatifPrixZeroBusinessModel.GetByCodeJustificatifPrixZero(environment.GetProfileDatabaseFile(), environment.Parametre.CodeJPZRemiseQuantitative).Libelle);
 
             session.Command("back");
             var screen = session.WaitFor("CarouselViewProfil (1 items):");

@@ -1922,9 +1922,9 @@ namespace CocktailApp.Commons
 
             justifs.Add(new JustificatifPrixZeroEntity
             {
-                Code = 1,
+                Code = 2,
                 CodeJustificatifPrixZero = "G",
-                Libelle = "PROMOTION",
+                Libelle = "REMISE QUANTITATIVE",
                 MiseAJourStock = "O",
                 MiseAJourStat = "O",
                 ImpacteMarge = "N",
