@@ -241,7 +241,7 @@ namespace CocktailApp.ViewModels
 
                             case "NOUVEAUTES":
 
-                                List<MiseEnAvantEntity> miseenavantentities = MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClient(AppEnvironment.Instance.GetProfileDatabaseFile(), AppEnvironment.Instance.Client.CodeEntrepot, AppEnvironment.Instance.Client.CodeCategorieProfessionnelle, AppEnvironment.Instance.Client.CodeTarif, AppEnvironment.Instance.Client.Code).Where(item => (item.DateDebut == null || DateTime.Parse(item.DateDebut) <= DateTime.Now.Date) && (item.DateFin == null || DateTime.Parse(item.DateFin) >= DateTime.Now.Date) && item.TypeFichier == "ARTICLE").ToList();
+                                List<MiseEnAvantEntity> miseenavantentities = MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClient(AppEnvironment.Instance.GetProfileDatabaseFile(), AppEnvironment.Instance.Client.CodeEntrepot, AppEnvironment.Instance.Client.CodeCategorieProfessionnelle, AppEnvironment.Instance.Client.CodeTarif, AppEnvironment.Instance.Client.Code).Where(item => (string.IsNullOrEmpty(item.DateDebut) || DateTime.Parse(item.DateDebut) <= DateTime.Now.Date) && (string.IsNullOrEmpty(item.DateFin) || DateTime.Parse(item.DateFin) >= DateTime.Now.Date) && item.TypeFichier == "ARTICLE").ToList();
 
                                 foreach (MiseEnAvantEntity nouveaute in miseenavantentities)
                                 {
@@ -403,6 +403,15 @@ namespace CocktailApp.ViewModels
                     System.Console.WriteLine(e.Message);
 
                     System.Console.WriteLine(e.StackTrace);
+
+                    Device.BeginInvokeOnMainThread(() =>
+                    {
+                        IsLoading = false;
+
+                        IsEmpty = true;
+
+                        IsFull = false;
+                    });
                 }
             });
         }
@@ -463,9 +472,11 @@ namespace CocktailApp.ViewModels
 
                                         Grouping<string, ArticleViewModelWrapper> newgroup = group;
 
+                                        ObservableCollection<Grouping<string, ArticleViewModelWrapper>> targetgroups = GroupedArticles;
+
                                         Device.BeginInvokeOnMainThread(() =>
                                         {
-                                            GroupedArticles.Add(newgroup);
+                                            targetgroups.Add(newgroup);
                                         });
                                     }
                                     else
