@@ -331,7 +331,7 @@ namespace CocktailApp.DataAccess.DataAccessObjects
         {
             var count = 0;
             var db = SQLiteDatabase.Instance.GetConnection(databasefile);
-            if (id is IEnumerable<object> ids)
+            if (id is IEnumerable ids && !(id is string))
             {
                 db.RunInTransaction(() =>
                 {
