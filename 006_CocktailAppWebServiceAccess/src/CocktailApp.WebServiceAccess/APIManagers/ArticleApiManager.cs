@@ -48,7 +48,9 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException apiException)
             {
-                receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                receiveMessage = await ReadErrorContent(apiException);
+                if (receiveMessage == null)
+                    throw new CocktailWebserviceException(apiException.Message);
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -90,7 +92,9 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException apiException)
             {
-                receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                receiveMessage = await ReadErrorContent(apiException);
+                if (receiveMessage == null)
+                    throw new CocktailWebserviceException(apiException.Message);
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -133,7 +137,9 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException apiException)
             {
-                receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                receiveMessage = await ReadErrorContent(apiException);
+                if (receiveMessage == null)
+                    throw new CocktailWebserviceException(apiException.Message);
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -143,6 +149,21 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
 
             return item;
+        }
+
+        /// <summary>
+        /// Lecture du contenu d'erreur retourné par le webservice
+        /// </summary>
+        private static async Task<ReceiveMessageDTO> ReadErrorContent(ApiException apiException)
+        {
+            try
+            {
+                return await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
 
