@@ -49,7 +49,16 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (Refit.ApiException apiException)
             {
-                receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                receiveMessage = null;
+                try
+                {
+                    receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (Exception)
+                {
+                }
+                if (receiveMessage == null)
+                    throw new CocktailWebserviceException(apiException.Message);
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
