@@ -37,6 +37,8 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         catch (ApiException ex)
         {
           receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          if (receiveMessageDTO == null)
+              throw new CocktailWebserviceException(ex.Message);
           throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
         }
         catch (JsonReaderException ex)
