@@ -47,7 +47,18 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException ApiException)
             {
-                receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                try
+                {
+                    receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (System.Exception)
+                {
+                    receiveMessageDTO = null;
+                }
+                if (receiveMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException(ApiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -94,7 +105,18 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException ApiException)
             {
-                receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                try
+                {
+                    receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (System.Exception)
+                {
+                    receiveMessageDTO = null;
+                }
+                if (receiveMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException(ApiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -142,7 +164,18 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException ApiException)
             {
-                receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                try
+                {
+                    receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (System.Exception)
+                {
+                    receiveMessageDTO = null;
+                }
+                if (receiveMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException(ApiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
