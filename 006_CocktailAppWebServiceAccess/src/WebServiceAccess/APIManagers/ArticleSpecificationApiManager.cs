@@ -48,8 +48,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException ApiException)
             {
-                receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
-                throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
+                throw await ToServiceException(ApiException);
             }
             catch (JsonReaderException jsonReaderException)
             {
@@ -95,8 +94,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException ApiException)
             {
-                receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
-                throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
+                throw await ToServiceException(ApiException);
             }
             catch (JsonReaderException jsonReaderException)
             {
@@ -143,8 +141,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException ApiException)
             {
-                receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
-                throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
+                throw await ToServiceException(ApiException);
             }
             catch (JsonReaderException jsonReaderException)
             {
@@ -153,6 +150,23 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
 
             return item;
+        }
+
+        private static async Task<CocktailWebserviceException> ToServiceException(ApiException apiException)
+        {
+            ReceiveMessageDTO errorDTO = null;
+            try
+            {
+                errorDTO = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+            }
+            catch (Exception)
+            {
+            }
+            if (errorDTO == null)
+            {
+                return new CocktailWebserviceException(apiException.Message);
+            }
+            return new CocktailWebserviceException(errorDTO.ErreurHTTP, errorDTO.ErreurMessage);
         }
    }
 }
