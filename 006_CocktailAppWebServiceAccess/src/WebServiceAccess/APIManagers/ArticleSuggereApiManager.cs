@@ -4,6 +4,7 @@ using CocktailApp.WebServiceAccess.APIs;
 using CocktailApp.WebServiceAccess.WebService;
 using Newtonsoft.Json;
 using Refit;
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -47,7 +48,18 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException ApiException)
             {
-                receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                receiveMessageDTO = null;
+                try
+                {
+                    receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (Exception)
+                {
+                }
+                if (receiveMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException(ApiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
