@@ -29,7 +29,9 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 else { throw new CocktailWebserviceException( "Contrôle de données incorrect : " + checksum + " <> " + data.Checksum ); }
             }
             catch ( ApiException ex ) { // les erreurs http sont retournées en exception
-                data = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+                try { data = await ex.GetContentAsAsync<ReceiveMessageDTO>(); }
+                catch ( System.Exception ) { data = null; }
+                if ( data == null ) { throw new CocktailWebserviceException( ex.Message ); }
                 throw new CocktailWebserviceException( data.ErreurHTTP, data.ErreurMessage );
             }
             catch (  JsonReaderException ex ) {
@@ -56,7 +58,9 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 else { throw new CocktailWebserviceException( "Contrôle de données incorrect : " + checksum + " <> " + data.Checksum ); }
             }
             catch ( ApiException ex ) { // les erreurs http sont retournées en exception
-                data = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+                try { data = await ex.GetContentAsAsync<ReceiveMessageDTO>(); }
+                catch ( System.Exception ) { data = null; }
+                if ( data == null ) { throw new CocktailWebserviceException( ex.Message ); }
                 throw new CocktailWebserviceException( data.ErreurHTTP, data.ErreurMessage );
             }
             catch (  JsonReaderException ex ) {
@@ -83,7 +87,9 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 else { throw new CocktailWebserviceException( "Contrôle de données incorrect : " + checksum + " <> " + data.Checksum ); }
             }
             catch ( ApiException ex ) { // les erreurs http sont retournées en exception
-                data = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+                try { data = await ex.GetContentAsAsync<ReceiveMessageDTO>(); }
+                catch ( System.Exception ) { data = null; }
+                if ( data == null ) { throw new CocktailWebserviceException( ex.Message ); }
                 throw new CocktailWebserviceException( data.ErreurHTTP, data.ErreurMessage );
             }
             catch (  JsonReaderException ex ) {
