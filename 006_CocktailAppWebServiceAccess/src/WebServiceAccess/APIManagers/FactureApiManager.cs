@@ -32,6 +32,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch ( ApiException ex ) { // les erreurs http sont retournées en exception
                 data = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+                if ( data == null ) { throw new CocktailWebserviceException( ex.Message ); }
                 throw new CocktailWebserviceException( data.ErreurHTTP, data.ErreurMessage );
             }
             catch (  JsonReaderException ex ) {
