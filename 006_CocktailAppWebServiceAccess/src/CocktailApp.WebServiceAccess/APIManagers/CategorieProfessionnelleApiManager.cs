@@ -99,6 +99,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException apiEx)
             {
                 var messageResult = await apiEx.GetContentAsAsync<ReceiveMessageDTO>();
+                if (messageResult == null)
+                {
+                    throw new CocktailWebserviceException(apiEx.Message);
+                }
                 throw new CocktailWebserviceException(messageResult.ErreurHTTP, messageResult.ErreurMessage);
             }
             catch (JsonReaderException jex)

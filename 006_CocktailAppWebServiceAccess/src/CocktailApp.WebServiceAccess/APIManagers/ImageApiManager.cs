@@ -51,6 +51,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (Refit.ApiException apiException)
             {
                 receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receiveMessage == null)
+                {
+                    throw new CocktailWebserviceException(apiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -98,6 +102,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (Refit.ApiException apiException)
             {
                 receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receiveMessage == null)
+                {
+                    throw new CocktailWebserviceException(apiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -158,6 +166,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (Refit.ApiException apiException)
             {
                 receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receiveMessage == null)
+                {
+                    throw new CocktailWebserviceException(apiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -205,6 +217,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (Refit.ApiException apiException)
             {
                 receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receiveMessage == null)
+                {
+                    throw new CocktailWebserviceException(apiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -252,6 +268,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (Refit.ApiException apiException)
             {
                 receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receiveMessage == null)
+                {
+                    throw new CocktailWebserviceException(apiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -301,6 +321,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (Refit.ApiException apiException)
             {
                 receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receiveMessage == null)
+                {
+                    throw new CocktailWebserviceException(apiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)

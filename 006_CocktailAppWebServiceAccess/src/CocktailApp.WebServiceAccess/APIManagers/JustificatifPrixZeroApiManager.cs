@@ -105,7 +105,16 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (Refit.ApiException apiException)
             {
-                receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                receiveMessage = null;
+                try
+                {
+                    receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (Exception)
+                {
+                }
+                if (receiveMessage == null)
+                    throw new CocktailWebserviceException(apiException.Message);
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -152,7 +161,16 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (Refit.ApiException apiException)
             {
-                receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                receiveMessage = null;
+                try
+                {
+                    receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (Exception)
+                {
+                }
+                if (receiveMessage == null)
+                    throw new CocktailWebserviceException(apiException.Message);
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)

@@ -50,6 +50,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (Refit.ApiException apiException)
             {
                 receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receiveMessage == null)
+                {
+                    throw new CocktailWebserviceException(apiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -97,6 +101,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (Refit.ApiException apiException)
             {
                 receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receiveMessage == null)
+                {
+                    throw new CocktailWebserviceException(apiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -144,6 +152,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (Refit.ApiException apiException)
             {
                 receiveMessage = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receiveMessage == null)
+                {
+                    throw new CocktailWebserviceException(apiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessage.ErreurHTTP, receiveMessage.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)

@@ -53,6 +53,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException aPIException)
             {
                 receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receivedMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException(aPIException.Message);
+                }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -101,6 +105,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException aPIException)
             {
                 receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receivedMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException(aPIException.Message);
+                }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -149,6 +157,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException aPIException)
             {
                 receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                if (receivedMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException(aPIException.Message);
+                }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)

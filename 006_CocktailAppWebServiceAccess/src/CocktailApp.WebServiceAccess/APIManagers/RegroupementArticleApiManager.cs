@@ -111,7 +111,18 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException aPIException)
             {
-                receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                try
+                {
+                    receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (Exception)
+                {
+                    receivedMessageDTO = null;
+                }
+                if (receivedMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException("Retour Webservice au format incorrect. Message : " + aPIException.Message);
+                }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -159,7 +170,18 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException aPIException)
             {
-                receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                try
+                {
+                    receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (Exception)
+                {
+                    receivedMessageDTO = null;
+                }
+                if (receivedMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException("Retour Webservice au format incorrect. Message : " + aPIException.Message);
+                }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)

@@ -73,6 +73,8 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         catch (ApiException ex)
         {
           receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          if (receiveMessageDTO == null)
+              throw new CocktailWebserviceException(ex.Message);
           throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
         }
         catch (JsonReaderException ex)
@@ -106,6 +108,8 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         catch (ApiException ex)
         {
           receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          if (receiveMessageDTO == null)
+              throw new CocktailWebserviceException(ex.Message);
           throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
         }
         catch (JsonReaderException ex)

@@ -36,6 +36,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         catch (ApiException ex)
         {
           receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          if (receiveMessageDTO == null)
+          {
+              throw new CocktailWebserviceException(ex.Message);
+          }
           throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
         }
         catch (JsonReaderException ex)
@@ -70,6 +74,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         catch (ApiException ex)
         {
           receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          if (receiveMessageDTO == null)
+          {
+              throw new CocktailWebserviceException(ex.Message);
+          }
           throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
         }
         catch (JsonReaderException ex)
@@ -103,6 +111,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         catch (ApiException ex)
         {
           receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          if (receiveMessageDTO == null)
+          {
+              throw new CocktailWebserviceException(ex.Message);
+          }
           throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
         }
         catch (JsonReaderException ex)

@@ -78,7 +78,16 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         }
         catch (ApiException ex)
         {
-          receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          try
+          {
+            receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          }
+          catch (Exception)
+          {
+            receiveMessageDTO = null;
+          }
+          if (receiveMessageDTO == null)
+            throw new CocktailWebserviceException("Retour Webservice au format incorrect. Message : " + ex.Message);
           throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
         }
         catch (JsonReaderException ex)
@@ -111,7 +120,16 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         }
         catch (ApiException ex)
         {
-          receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          try
+          {
+            receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          }
+          catch (Exception)
+          {
+            receiveMessageDTO = null;
+          }
+          if (receiveMessageDTO == null)
+            throw new CocktailWebserviceException("Retour Webservice au format incorrect. Message : " + ex.Message);
           throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
         }
         catch (JsonReaderException ex)

@@ -35,7 +35,16 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         }
         catch (ApiException ex)
         {
-          receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          try
+          {
+            receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          }
+          catch (Exception)
+          {
+            receiveMessageDTO = null;
+          }
+          if (receiveMessageDTO == null)
+            throw new CocktailWebserviceException(ex.Message);
           throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
         }
         catch (JsonReaderException ex)
@@ -69,7 +78,16 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         }
         catch (ApiException ex)
         {
-          receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          try
+          {
+            receiveMessageDTO = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+          }
+          catch (Exception)
+          {
+            receiveMessageDTO = null;
+          }
+          if (receiveMessageDTO == null)
+            throw new CocktailWebserviceException(ex.Message);
           throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
         }
         catch (JsonReaderException ex)

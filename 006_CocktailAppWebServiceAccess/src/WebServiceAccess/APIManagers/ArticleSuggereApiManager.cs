@@ -106,7 +106,18 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException ApiException)
             {
-                receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                receiveMessageDTO = null;
+                try
+                {
+                    receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (Exception)
+                {
+                }
+                if (receiveMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException(ApiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)
@@ -154,7 +165,18 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch (ApiException ApiException)
             {
-                receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                receiveMessageDTO = null;
+                try
+                {
+                    receiveMessageDTO = await ApiException.GetContentAsAsync<ReceiveMessageDTO>();
+                }
+                catch (Exception)
+                {
+                }
+                if (receiveMessageDTO == null)
+                {
+                    throw new CocktailWebserviceException(ApiException.Message);
+                }
                 throw new CocktailWebserviceException(receiveMessageDTO.ErreurHTTP, receiveMessageDTO.ErreurMessage);
             }
             catch (JsonReaderException jsonReaderException)

@@ -30,6 +30,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch ( ApiException ex ) { // les erreurs http sont retournées en exception
                 data = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+                if ( data == null ) { throw new CocktailWebserviceException( ex.Message ); }
                 throw new CocktailWebserviceException( data.ErreurHTTP, data.ErreurMessage );
             }
             catch (  JsonReaderException ex ) {
@@ -57,6 +58,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch ( ApiException ex ) { // les erreurs http sont retournées en exception
                 data = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+                if ( data == null ) { throw new CocktailWebserviceException( ex.Message ); }
                 throw new CocktailWebserviceException( data.ErreurHTTP, data.ErreurMessage );
             }
             catch (  JsonReaderException ex ) {
@@ -84,6 +86,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch ( ApiException ex ) { // les erreurs http sont retournées en exception
                 data = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+                if ( data == null ) { throw new CocktailWebserviceException( ex.Message ); }
                 throw new CocktailWebserviceException( data.ErreurHTTP, data.ErreurMessage );
             }
             catch (  JsonReaderException ex ) {

@@ -60,6 +60,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch ( ApiException ex ) { // les erreurs http sont retournées en exception
                 data = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+                if ( data == null ) { throw new CocktailWebserviceException( ex.Message ); }
                 throw new CocktailWebserviceException( data.ErreurHTTP, data.ErreurMessage );
             }
             catch (  JsonReaderException ex ) {
@@ -98,6 +99,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch ( ApiException ex ) { // les erreurs http sont retournées en exception
                 data = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+                if ( data == null ) { throw new CocktailWebserviceException( ex.Message ); }
                 throw new CocktailWebserviceException( data.ErreurHTTP, data.ErreurMessage );
             }
             catch (  JsonReaderException ex ) {
@@ -124,6 +126,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             }
             catch ( ApiException ex ) { // les erreurs http sont retournées en exception
                 data = await ex.GetContentAsAsync<ReceiveMessageDTO>();
+                if ( data == null ) { throw new CocktailWebserviceException( ex.Message ); }
                 throw new CocktailWebserviceException( data.ErreurHTTP, data.ErreurMessage );
             }
             catch (  JsonReaderException ex ) {

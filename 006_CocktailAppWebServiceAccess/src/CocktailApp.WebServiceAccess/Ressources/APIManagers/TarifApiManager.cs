@@ -106,6 +106,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException exApi)
             {
                 rdM = await exApi.GetContentAsAsync<ReceiveMessageDTO>().ConfigureAwait(false);
+                if (rdM == null)
+                {
+                    throw new CocktailWebserviceException(exApi.Message);
+                }
                 throw new CocktailWebserviceException(rdM.ErreurHTTP, rdM.ErreurMessage);
             }
             catch (JsonReaderException exJson)
@@ -154,6 +158,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException exApi)
             {
                 rdM = await exApi.GetContentAsAsync<ReceiveMessageDTO>().ConfigureAwait(false);
+                if (rdM == null)
+                {
+                    throw new CocktailWebserviceException(exApi.Message);
+                }
                 throw new CocktailWebserviceException(rdM.ErreurHTTP, rdM.ErreurMessage);
             }
             catch (JsonReaderException exJson)

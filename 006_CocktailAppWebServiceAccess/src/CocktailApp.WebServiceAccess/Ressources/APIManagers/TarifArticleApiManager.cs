@@ -105,6 +105,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException exApi)
             {
                 rdM = await exApi.GetContentAsAsync<ReceiveMessageDTO>().ConfigureAwait(false);
+                if (rdM == null)
+                {
+                    throw new CocktailWebserviceException(exApi.Message);
+                }
                 throw new CocktailWebserviceException(rdM.ErreurHTTP, rdM.ErreurMessage);
             }
             catch (JsonReaderException exJson)
@@ -153,6 +157,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException exApi)
             {
                 rdM = await exApi.GetContentAsAsync<ReceiveMessageDTO>().ConfigureAwait(false);
+                if (rdM == null)
+                {
+                    throw new CocktailWebserviceException(exApi.Message);
+                }
                 throw new CocktailWebserviceException(rdM.ErreurHTTP, rdM.ErreurMessage);
             }
             catch (JsonReaderException exJson)

@@ -56,6 +56,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException exApi)
             {
                 ReceiveMessageDTO rdM = await exApi.GetContentAsAsync<ReceiveMessageDTO>().ConfigureAwait(false);
+                if (rdM == null)
+                {
+                    throw new CocktailWebserviceException(exApi.Message);
+                }
                 throw new CocktailWebserviceException(rdM.ErreurHTTP, rdM.ErreurMessage);
             }
             catch (JsonReaderException exJson)

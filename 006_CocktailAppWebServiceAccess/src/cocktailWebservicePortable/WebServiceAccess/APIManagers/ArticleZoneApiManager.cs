@@ -95,6 +95,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException e)
             {
                 result = await e.GetContentAsAsync<ReceiveMessageDTO>();
+                if (result == null)
+                {
+                    throw new CocktailWebserviceException(e.Message);
+                }
                 throw new CocktailWebserviceException(result.ErreurHTTP, result.ErreurMessage);
             }
             catch (JsonReaderException e)
@@ -140,6 +144,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException e)
             {
                 result = await e.GetContentAsAsync<ReceiveMessageDTO>();
+                if (result == null)
+                {
+                    throw new CocktailWebserviceException(e.Message);
+                }
                 throw new CocktailWebserviceException(result.ErreurHTTP, result.ErreurMessage);
             }
             catch (JsonReaderException e)

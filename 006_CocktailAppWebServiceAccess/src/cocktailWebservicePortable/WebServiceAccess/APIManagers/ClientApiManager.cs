@@ -47,6 +47,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException e)
             {
                 result = await e.GetContentAsAsync<ReceiveMessageDTO>();
+                if (result == null)
+                {
+                    throw new CocktailWebserviceException(e.Message);
+                }
                 throw new CocktailWebserviceException(result.ErreurHTTP, result.ErreurMessage);
             }
             catch (JsonReaderException e)
@@ -92,6 +96,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException e)
             {
                 result = await e.GetContentAsAsync<ReceiveMessageDTO>();
+                if (result == null)
+                {
+                    throw new CocktailWebserviceException(e.Message);
+                }
                 throw new CocktailWebserviceException(result.ErreurHTTP, result.ErreurMessage);
             }
             catch (JsonReaderException e)
@@ -137,6 +145,10 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             catch (ApiException e)
             {
                 result = await e.GetContentAsAsync<ReceiveMessageDTO>();
+                if (result == null)
+                {
+                    throw new CocktailWebserviceException(e.Message);
+                }
                 throw new CocktailWebserviceException(result.ErreurHTTP, result.ErreurMessage);
             }
             catch (JsonReaderException e)
