@@ -1,3 +1,4 @@
+using System.IO;
 using Xunit;
 
 namespace CocktailApp.Tests.Jobs
@@ -25,6 +26,26 @@ namespace CocktailApp.Tests.Jobs
             screen = session.WaitFor("ListviewCatalogue (1 items)");
             Assert.Contains("PROMOTION", screen);
             Assert.Contains("COLA 33CL/24 CANETTE", screen);
+        }
+
+        // A mise en avant without an end or a start date is current: home and the promotions list show it.
+        [Fact]
+        public void Promotions_WithoutADate_AreCurrent()
+        {
+            using var session = new PhoneSession();
+            var misesenavant = session.Data("miseenavant.json");
+            misesenavant[0]["meafin"] = "";
+            misesenavant[2]["meadeb"] = "";
+            File.WriteAllText(Path.Combine(session.DataDir, "miseenavant.json"), misesenavant.ToString());
+            session.LogIn("bar@cocktail.test");
+
+            var screen = session.WaitFor("HorizontalListView (3 items)");
+            Assert.Contains("CarouselAnnonces (3 items)", screen);
+            Assert.Contains("NOUVEAU : BOURGOGNE CHARDONNAY", screen);
+            session.Command("tap PROMOTIONS");
+            session.Command("tap TOUTES LES PROMOTIONS");
+            screen = session.WaitFor("ListviewPromos (2 items)");
+            Assert.Contains("1. {image} | PROMO BIERE BLONDE", screen);
         }
     }
 }

@@ -234,7 +234,7 @@ namespace CocktailApp.ViewModels
             ObservableCollection<AnnonceViewModelWrapper> annonces = new ObservableCollection<AnnonceViewModelWrapper>();
             if (client != null)
             {
-                foreach (var miseenavant in MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClient(AppEnvironment.Instance.GetProfileDatabaseFile(), client.CodeEntrepot, client.CodeCategorieProfessionnelle, client.CodeTarif, client.Code).Where(item => (item.DateDebut == null || DateTime.Parse(item.DateDebut) <= DateTime.Now.Date) && (item.DateFin == null || DateTime.Parse(item.DateFin) >= DateTime.Now.Date)).OrderBy(item => item.Priorite))
+                foreach (var miseenavant in MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClient(AppEnvironment.Instance.GetProfileDatabaseFile(), client.CodeEntrepot, client.CodeCategorieProfessionnelle, client.CodeTarif, client.Code).Where(item => (string.IsNullOrEmpty(item.DateDebut) || DateTime.Parse(item.DateDebut) <= DateTime.Now.Date) && (string.IsNullOrEmpty(item.DateFin) || DateTime.Parse(item.DateFin) >= DateTime.Now.Date)).OrderBy(item => item.Priorite))
                     annonces.Add(new AnnonceViewModelWrapper(miseenavant));
             }
             ListAnnonces = new { Collection = annonces };
