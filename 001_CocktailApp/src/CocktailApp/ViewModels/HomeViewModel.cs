@@ -20,6 +20,7 @@ namespace CocktailApp.ViewModels
     {
         private readonly INavigation _navigation;
         private string _onglet;
+        private int _chargement;
         private bool _isLoading;
         private bool _IsEmpty;
         private bool _IsFull;
@@ -44,6 +45,7 @@ namespace CocktailApp.ViewModels
         private void Load(string onglet)
         {
             _onglet = onglet;
+            int chargement = ++_chargement;
             RaisePropertyChanged("IsFavorisSelected");
             RaisePropertyChanged("IsNouveautesSelected");
             RaisePropertyChanged("IsPromosSelected");
@@ -62,7 +64,7 @@ namespace CocktailApp.ViewModels
                 if (client != null)
                 {
                     int aujourdhui = int.Parse(DateTime.Now.ToString("yyyyMMdd"));
-                    List<MiseEnAvantEntity> misesenavantdujour = MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClient(database, client.CodeEntrepot, client.CodeCategorieProfessionnelle, client.CodeTarif, client.Code).Where(item => (item.DateDebut == null || DateTime.Parse(item.DateDebut) <= DateTime.Now.Date) && (item.DateFin == null || DateTime.Parse(item.DateFin) >= DateTime.Now.Date)).ToList();
+                    List<MiseEnAvantEntity> misesenavantdujour = MiseEnAvantBusinessModel.GetByCodeEntrepotAndCodeCategorieProfessionnelleAndCodeTarifAndCodeClient(database, client.CodeEntrepot, client.CodeCategorieProfessionnelle, client.CodeTarif, client.Code).Where(item => (string.IsNullOrEmpty(item.DateDebut) || DateTime.Parse(item.DateDebut) <= DateTime.Now.Date) && (string.IsNullOrEmpty(item.DateFin) || DateTime.Parse(item.DateFin) >= DateTime.Now.Date)).ToList();
                     List<int> promotions = PromotionBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelleOrCodeTarif(database, client.Code, client.CodeCategorieProfessionnelle, client.CodeTarif).Where(item => item.AnneeDebut * 10000 + item.MoisDebut * 100 + item.JourDebut <= aujourdhui && item.AnneeFin * 10000 + item.MoisFin * 100 + item.JourFin >= aujourdhui).Select(item => item.Code).ToList();
                     List<int> remisesqte = RemiseQuantitativeBusinessModel.GetAllByCodeClientOrCodeCategorieProfessionnelleOrCodeTarif(database, client.Code, client.CodeCategorieProfessionnelle, client.CodeTarif).Where(item => item.AnneeDebut * 10000 + item.MoisDebut * 100 + item.JourDebut <= aujourdhui && item.AnneeFin * 10000 + item.MoisFin * 100 + item.JourFin >= aujourdhui).Select(item => item.Code).ToList();
                     List<MiseEnAvantEntity> nouveautes = misesenavantdujour.Where(item => item.TypeFichier == "ARTICLE").ToList();
@@ -93,6 +95,8 @@ namespace CocktailApp.ViewModels
 
                 Device.BeginInvokeOnMainThread(() =>
                 {
+                    if (chargement != _chargement)
+                        return;
                     Articles = new ObservableCollection<ArticleViewModelWrapper>(articles);
                     MisesEnAvant = new ObservableCollection<MiseEnAvantViewModelWrapper>(misesenavant);
                     PositionArticles = 0;
