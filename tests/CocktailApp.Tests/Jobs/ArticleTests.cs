@@ -1,4 +1,4 @@
-// Jobs J11-J12: an article's details, and adding it to the basket or changing its basket line, as the phone's user runs them.
+// An article's details, and adding it to the basket or changing its basket line, as the phone's user runs them.
 using System.IO;
 using System.Linq;
 using CocktailApp.Business.Database.BusinessModels;

@@ -1,4 +1,4 @@
-// Jobs J8-J10: the catalogue tree, the article list and its search, filter and sort, as the phone's user runs them.
+// The catalogue tree, the article list and its search, filter and sort, as the phone's user runs them.
 using System;
 using System.IO;
 using Xunit;

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace CocktailApp.Tests.Jobs
 {
-    // J17 choose the client.
+    // Choose the client.
     [Collection("App")]
     public class ClientTests
     {

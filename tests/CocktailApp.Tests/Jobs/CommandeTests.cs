@@ -1,4 +1,4 @@
-// J13 (basket priced, validated and sent), J14 (free article of a quantity discount), J16 (order comment): through the
+// The basket priced, validated and sent, the free article of a quantity discount, the order comment: through the
 // app on the phone, against the server on a temp data copy. The baskets are written as the add-to-basket view writes
 // them (ArticleTests fills one through the catalogue).
 using System.IO;

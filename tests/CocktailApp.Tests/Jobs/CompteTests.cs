@@ -4,7 +4,7 @@ using Xunit;
 
 namespace CocktailApp.Tests.Jobs
 {
-    // J21 my account and the password change, J22 contact.
+    // My account and the password change, the contact.
     [Collection("App")]
     public class CompteTests
     {

@@ -1,4 +1,4 @@
-// J15 (order history, re-order) and J20 (invoices: lines fetched from the server, PDF): through the app on the phone,
+// The order history and re-order, the invoices (lines fetched from the server, PDF): through the app on the phone,
 // against the server on a temp data copy (its two invoices of client 1, 24001 and 24002, have lines and a PDF).
 using System;
 using System.IO;

@@ -5,7 +5,7 @@ namespace CocktailApp.Tests.Jobs
     [Collection("App")]
     public class HomeTests
     {
-        // J5: after the first sync the profile lands on home: the client's favourites with their prices, the arrows
+        // After the first sync the profile lands on home: the client's favourites with their prices, the arrows
         // move the carousel, the tabs switch, a promotion opens its catalogue; the announcements are the mises en
         // avant of the day (not the expired one).
         [Fact]

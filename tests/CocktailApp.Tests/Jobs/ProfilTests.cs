@@ -1,4 +1,4 @@
-// Jobs J1-J4 through the app as the phone starts it: scan the server's code, add a profile and log in, choose / switch /
+// Through the app as the phone starts it: scan the server's code, add a profile and log in, choose / switch /
 // delete a profile, the demo profile.
 using System.IO;
 using System.Linq;

@@ -6,7 +6,7 @@ namespace CocktailApp.Tests.Jobs
     [Collection("App")]
     public class PromotionsTests
     {
-        // J18: home's "TOUTES LES PROMOTIONS" opens the mises en avant valid today for the client, with their promotion
+        // Home's "TOUTES LES PROMOTIONS" opens the mises en avant valid today for the client, with their promotion
         // or quantity discount, by priority; the expired one of the server's data is not listed; a tap opens its catalogue.
         [Fact]
         public void Promotions_ListsTheCurrentOnes_NotTheExpired_AndOpensOne()

@@ -1,4 +1,4 @@
-// Jobs J6, J7, J19: the synchronisation after the login, the forced and the background synchronisation, the
+// The synchronisation after the login, the forced and the background synchronisation, the
 // transfer history; the incremental reads (a changed and a removed row) and the error path.
 using System;
 using System.IO;
