@@ -404,9 +404,9 @@ namespace CocktailApp.Services
 
                 imagesEntity = ImageBusinessModel.GetAllByType(_appEnvironment.GetProfileDatabaseFile(), imageType);
                 var imageEntities = imagesEntity.Where(item => string.IsNullOrWhiteSpace(item.TsReference) && AppConstants.ImageMimeTypes.ContainsKey(item.Extension.ToLower())).ToList().Split(AppConstants.TransfertsNombreImages);
-                foreach (var imageEntity2 in imageEntities)
+                foreach (var lotImages in imageEntities)
                 {
-                    var imagesCodes = imageEntity2.Select(item => item.Code).ToList();
+                    var imagesCodes = lotImages.Select(item => item.Code).ToList();
 
                     var imagesDTO2 = await ImageApiManager.ReadListBlob(cocktailWebservice, "all", imagesCodes);
                     if (imagesDTO2?.Count > 0)

@@ -959,8 +959,8 @@ namespace CocktailApp.ViewModels
                     var synchroService = new SynchroService(AppEnvironment.Instance);
                     var client = synchroService.SetUserAuthentification(AppEnvironment.Instance.Utilisateur, tokenSource.Token, "", true);
                     client.SetTimeout(60);
-                    var facturePArservice = await synchroService.GetFacturePdf(client, Facture.Code);
-                    Facture = new FactureViewModelWrapper(facturePArservice);
+                    var factureParService = await synchroService.GetFacturePdf(client, Facture.Code);
+                    Facture = new FactureViewModelWrapper(factureParService);
 
                     if (Facture == null || Facture.FileData == null)
                     {
