@@ -12,7 +12,7 @@ namespace CocktailApp.Tests.App
     {
         public AppFixture()
         {
-            // The platform services of the Android part (004), as on the phone (stubs/Device).
+            // The platform services of CocktailApp.Droid, as on the phone (stubs/Device).
             CocktailApp.Droid.Services.DependencyInjection.Set();
             Host.Start();
         }

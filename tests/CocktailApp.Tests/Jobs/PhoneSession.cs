@@ -1,4 +1,4 @@
-// Shared by the job tests: the company's server (stubs/Server) on a free loopback port with a temp copy of its data
+// Shared by the phone tests: the company's server (stubs/Server) on a free loopback port with a temp copy of its data
 // folder, and a phone (stubs/Device) on a temp storage folder, started through MainActivity as Android does.
 using System;
 using System.IO;

@@ -1,5 +1,5 @@
 // Tests of stubs/Server (the stand-in for the company's web service, not the real one), driven through the
-// app's own ApiManagers (006); each test starts the server on a free loopback port over a copy of its data folder.
+// app's own ApiManagers (CocktailApp.WebServiceAccess); each test starts the server on a free loopback port over a copy of its data folder.
 using System;
 using System.IO;
 using System.Net.Http;
