@@ -95,8 +95,7 @@ namespace Xamarin.Forms.Xaml
         object LoadTemplate(XElement content, NameScope parentScope, List<object> parents)
         {
             scope = new NameScope { Parent = parentScope };
-            var o = Create(content);
-            if (o is Element e)
+            if (Create(content) is Element e)
             {
                 e.Scope = scope;
             }
@@ -387,8 +386,7 @@ namespace Xamarin.Forms.Xaml
                     throw new XamlParseException($"Unknown xmlns \"{ns}\" for {name}");
                 }
                 var full = clr + "." + name;
-                var found = Candidates(assemblyName).Select(a => a.GetType(full)).FirstOrDefault(t => t != null);
-                return found ?? throw new XamlParseException($"Type {name} not found in xmlns {ns}");
+                return Candidates(assemblyName).Select(a => a.GetType(full)).FirstOrDefault(t => t != null) ?? throw new XamlParseException($"Type {name} not found in xmlns {ns}");
             });
         }
 

@@ -90,9 +90,8 @@ namespace CocktailApp.Stubs.Server
 
         public void Map(WebApplication app)
         {
-            foreach (var res in Store.Resources)
+            foreach (var name in Store.Resources)
             {
-                string name = res;
                 app.MapGet("/api/" + name, (HttpContext c) => Run(c, u => Json(Changed(store.Get(name), u, name == "parametre" ? null : Since(c)).Select(r => r.Dto))));
                 if (name != "parametre" && name != "facture")
                     app.MapGet("/api/" + name + "/deleted", (HttpContext c) => Run(c, u => Json(Deleted(store.Get(name), u, Since(c)))));

@@ -155,9 +155,9 @@ namespace CocktailApp.Tests.Jobs
             using var session = new PhoneSession();
             PanierUneCaisse(session, "bar@cocktail.test");
             // The article is withdrawn on the server: it refuses the order ("article inconnu").
-            var lignes = session.Data("article.json");
-            lignes.Where(a => (int)a["artcode"] == 102001).ToList().ForEach(a => a.Remove());
-            File.WriteAllText(Path.Combine(session.DataDir, "article.json"), lignes.ToString());
+            var articles = session.Data("article.json");
+            articles.Where(a => (int)a["artcode"] == 102001).ToList().ForEach(a => a.Remove());
+            File.WriteAllText(Path.Combine(session.DataDir, "article.json"), articles.ToString());
 
             Valider(session);
 

@@ -97,9 +97,9 @@ namespace CocktailApp.Tests.Jobs
             Assert.Contains("Famille | TERMINÉ", session.Command("tap ARTICLES"));
             Assert.Contains("ÉLÉMENTS : 1", session.Command("tap Famille"));
             session.Command("tap FERMER");
-            var phone = FamilleBusinessModel.GetAll(Profil);
-            Assert.Equal("BIERE BOUTEILLE 33CL", phone.Single(f => f.Code == 102).Libelle);
-            Assert.DoesNotContain(phone, f => f.Code == 201);
+            var famillesTelephone = FamilleBusinessModel.GetAll(Profil);
+            Assert.Equal("BIERE BOUTEILLE 33CL", famillesTelephone.Single(f => f.Code == 102).Libelle);
+            Assert.DoesNotContain(famillesTelephone, f => f.Code == 201);
         }
 
         // The scheduled job runs the background sync once the interval of Parametre has gone since the last one.
