@@ -1,6 +1,6 @@
 namespace CocktailApp.Services
 {
-    // Services de la plate-forme, implémentés par la partie Android (004) et enregistrés dans DependencyEnvironment.Container.
+    // Services de la plate-forme, implémentés par CocktailApp.Droid et enregistrés dans DependencyEnvironment.Container.
 
     public interface IAlertService
     {
