@@ -33,8 +33,8 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                     throw new CocktailWebserviceException(receivedMessageDTO.ErreurMessage);
                 }
 
-                string sHACheckSum = receivedMessageDTO.Data.SHA256HexString();
-                if (sHACheckSum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
+                string checksum = receivedMessageDTO.Data.SHA256HexString();
+                if (checksum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
                 {
                     if (receivedMessageDTO.DataType.ToLower().Equals("json"))
                     {
@@ -47,15 +47,15 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 }
                 else
                 {
-                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + sHACheckSum + " <> " + receivedMessageDTO.Checksum);
+                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + checksum + " <> " + receivedMessageDTO.Checksum);
                 }
             }
-            catch (ApiException aPIException)
+            catch (ApiException apiException)
             {
-                receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                receivedMessageDTO = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
                 if (receivedMessageDTO == null)
                 {
-                    throw new CocktailWebserviceException(aPIException.Message);
+                    throw new CocktailWebserviceException(apiException.Message);
                 }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }
@@ -85,8 +85,8 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                     throw new CocktailWebserviceException(receivedMessageDTO.ErreurMessage);
                 }
 
-                string sHACheckSum = receivedMessageDTO.Data.SHA256HexString();
-                if (sHACheckSum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
+                string checksum = receivedMessageDTO.Data.SHA256HexString();
+                if (checksum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
                 {
                     if (receivedMessageDTO.DataType.ToLower().Equals("json"))
                     {
@@ -99,15 +99,15 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 }
                 else
                 {
-                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + sHACheckSum + " <> " + receivedMessageDTO.Checksum);
+                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + checksum + " <> " + receivedMessageDTO.Checksum);
                 }
             }
-            catch (ApiException aPIException)
+            catch (ApiException apiException)
             {
-                receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                receivedMessageDTO = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
                 if (receivedMessageDTO == null)
                 {
-                    throw new CocktailWebserviceException(aPIException.Message);
+                    throw new CocktailWebserviceException(apiException.Message);
                 }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }
@@ -137,8 +137,8 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                     throw new CocktailWebserviceException(receivedMessageDTO.ErreurMessage);
                 }
 
-                string sHACheckSum = receivedMessageDTO.Data.SHA256HexString();
-                if (sHACheckSum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
+                string checksum = receivedMessageDTO.Data.SHA256HexString();
+                if (checksum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
                 {
                     if (receivedMessageDTO.DataType.ToLower().Equals("json"))
                     {
@@ -151,15 +151,15 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 }
                 else
                 {
-                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + sHACheckSum + " <> " + receivedMessageDTO.Checksum);
+                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + checksum + " <> " + receivedMessageDTO.Checksum);
                 }
             }
-            catch (ApiException aPIException)
+            catch (ApiException apiException)
             {
-                receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                receivedMessageDTO = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
                 if (receivedMessageDTO == null)
                 {
-                    throw new CocktailWebserviceException(aPIException.Message);
+                    throw new CocktailWebserviceException(apiException.Message);
                 }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }

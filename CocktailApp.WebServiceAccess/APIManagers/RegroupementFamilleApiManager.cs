@@ -33,8 +33,8 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                     throw new CocktailWebserviceException(receivedMessageDTO.ErreurMessage);
                 }
 
-                string sHACheckSum = receivedMessageDTO.Data.SHA256HexString();
-                if (sHACheckSum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
+                string checksum = receivedMessageDTO.Data.SHA256HexString();
+                if (checksum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
                 {
                     if (receivedMessageDTO.DataType.ToLower().Equals("json"))
                     {
@@ -47,14 +47,14 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 }
                 else
                 {
-                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + sHACheckSum + " <> " + receivedMessageDTO.Checksum);
+                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + checksum + " <> " + receivedMessageDTO.Checksum);
                 }
             }
-            catch (ApiException aPIException)
+            catch (ApiException apiException)
             {
                 try
                 {
-                    receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                    receivedMessageDTO = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
                 }
                 catch (Exception)
                 {
@@ -62,7 +62,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 }
                 if (receivedMessageDTO == null)
                 {
-                    throw new CocktailWebserviceException(aPIException.Message);
+                    throw new CocktailWebserviceException(apiException.Message);
                 }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }
@@ -92,8 +92,8 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                     throw new CocktailWebserviceException(receivedMessageDTO.ErreurMessage);
                 }
 
-                string sHACheckSum = receivedMessageDTO.Data.SHA256HexString();
-                if (sHACheckSum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
+                string checksum = receivedMessageDTO.Data.SHA256HexString();
+                if (checksum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
                 {
                     if (receivedMessageDTO.DataType.ToLower().Equals("json"))
                     {
@@ -106,14 +106,14 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 }
                 else
                 {
-                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + sHACheckSum + " <> " + receivedMessageDTO.Checksum);
+                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + checksum + " <> " + receivedMessageDTO.Checksum);
                 }
             }
-            catch (ApiException aPIException)
+            catch (ApiException apiException)
             {
                 try
                 {
-                    receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                    receivedMessageDTO = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
                 }
                 catch (Exception)
                 {
@@ -121,7 +121,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 }
                 if (receivedMessageDTO == null)
                 {
-                    throw new CocktailWebserviceException(aPIException.Message);
+                    throw new CocktailWebserviceException(apiException.Message);
                 }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }
@@ -151,8 +151,8 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                     throw new CocktailWebserviceException(receivedMessageDTO.ErreurMessage);
                 }
 
-                string sHACheckSum = receivedMessageDTO.Data.SHA256HexString();
-                if (sHACheckSum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
+                string checksum = receivedMessageDTO.Data.SHA256HexString();
+                if (checksum.ToLower().Equals(receivedMessageDTO.Checksum.ToLower()))
                 {
                     if (receivedMessageDTO.DataType.ToLower().Equals("json"))
                     {
@@ -165,14 +165,14 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 }
                 else
                 {
-                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + sHACheckSum + " <> " + receivedMessageDTO.Checksum);
+                    throw new CocktailWebserviceException("Contrôle de données incorrect : " + checksum + " <> " + receivedMessageDTO.Checksum);
                 }
             }
-            catch (ApiException aPIException)
+            catch (ApiException apiException)
             {
                 try
                 {
-                    receivedMessageDTO = await aPIException.GetContentAsAsync<ReceiveMessageDTO>();
+                    receivedMessageDTO = await apiException.GetContentAsAsync<ReceiveMessageDTO>();
                 }
                 catch (Exception)
                 {
@@ -180,7 +180,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
                 }
                 if (receivedMessageDTO == null)
                 {
-                    throw new CocktailWebserviceException(aPIException.Message);
+                    throw new CocktailWebserviceException(apiException.Message);
                 }
                 throw new CocktailWebserviceException(receivedMessageDTO.ErreurHTTP, receivedMessageDTO.ErreurMessage);
             }
