@@ -128,7 +128,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
 
             return items;
         }
-        public static async Task<ArticleClientDTO> ReadOne(CocktailWebservice cocktailWebservice, int codeArticleFavori)
+        public static async Task<ArticleClientDTO> ReadOne(CocktailWebservice cocktailWebservice, int codeArticleClient)
         {
             ArticleClientDTO item = null;
 
@@ -136,7 +136,7 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             ReceiveMessageDTO receiveMessageDTO;
             try
             {
-                receiveMessageDTO = await ApiMethode.ReadOne(cocktailWebservice.CancellationToken, codeArticleFavori);
+                receiveMessageDTO = await ApiMethode.ReadOne(cocktailWebservice.CancellationToken, codeArticleClient);
                 if (receiveMessageDTO.Erreur)
                 {
                     throw new CocktailWebserviceException(receiveMessageDTO.ErreurMessage);

@@ -41,13 +41,13 @@ namespace CocktailApp.WebServiceAccess.APIManagers
             return items;
         }
 
-        public static async Task<FactureDTO> ReadOne( CocktailWebservice cocktailWebservice, int codeArticleFavori )
+        public static async Task<FactureDTO> ReadOne( CocktailWebservice cocktailWebservice, int codeFacture )
         {
             FactureDTO item = null;
             var api = RestService.For<IFactureApi>( cocktailWebservice.HttpClient );
             ReceiveMessageDTO data;
             try {
-                data = await api.ReadOne( cocktailWebservice.CancellationToken, codeArticleFavori );
+                data = await api.ReadOne( cocktailWebservice.CancellationToken, codeFacture );
                 if ( data.Erreur ) { // cette erreur est en plus dans le retour http si status code <> 200
                     throw new CocktailWebserviceException( data.ErreurMessage );
                 }

@@ -16,12 +16,12 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         public static async Task<List<FamilleDTO>> ReadAll(CocktailWebservice cocktailWebservice, string timestampTfr = null)
         {
             List<FamilleDTO> items = null;
-            var famillApi = RestService.For<IFamilleApi>(cocktailWebservice.HttpClient);
+            var familleApi = RestService.For<IFamilleApi>(cocktailWebservice.HttpClient);
 
             try
             {
                 // Lecture webservice
-                var apiResponse = await famillApi.ReadAll(cocktailWebservice.CancellationToken, timestampTfr);
+                var apiResponse = await familleApi.ReadAll(cocktailWebservice.CancellationToken, timestampTfr);
                 if (apiResponse.Erreur)
                 {
                     throw new CocktailWebserviceException(apiResponse.ErreurMessage);
@@ -66,12 +66,12 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         public static async Task<List<object>> ReadDeleted(CocktailWebservice cocktailWebservice, string timestampTfr = null)
         {
             List<object> items = null;
-            var famillApi = RestService.For<IFamilleApi>(cocktailWebservice.HttpClient);
+            var familleApi = RestService.For<IFamilleApi>(cocktailWebservice.HttpClient);
 
             try
             {
                 // Lecture webservice
-                var apiResponse = await famillApi.ReadDeleted(cocktailWebservice.CancellationToken, timestampTfr);
+                var apiResponse = await familleApi.ReadDeleted(cocktailWebservice.CancellationToken, timestampTfr);
                 if (apiResponse.Erreur)
                 {
                     throw new CocktailWebserviceException(apiResponse.ErreurMessage);
@@ -116,12 +116,12 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         public static async Task<FamilleDTO> ReadOne(CocktailWebservice cocktailWebservice, int codeFamille)
         {
             FamilleDTO item = default(FamilleDTO);
-            var famillApi = RestService.For<IFamilleApi>(cocktailWebservice.HttpClient);
+            var familleApi = RestService.For<IFamilleApi>(cocktailWebservice.HttpClient);
 
             try
             {
                 // Lecture webservice
-                var apiResponse = await famillApi.ReadOne(cocktailWebservice.CancellationToken, codeFamille);
+                var apiResponse = await familleApi.ReadOne(cocktailWebservice.CancellationToken, codeFamille);
                 if (apiResponse.Erreur)
                 {
                     throw new CocktailWebserviceException(apiResponse.ErreurMessage);

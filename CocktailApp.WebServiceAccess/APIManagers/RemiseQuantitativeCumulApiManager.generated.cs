@@ -96,14 +96,14 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         }
         return items;
       }
-      public static async Task<RemiseQuantitativeCumulDTO> ReadOne(CocktailWebservice cocktailWebservice, int codeRemiseQuantitative)
+      public static async Task<RemiseQuantitativeCumulDTO> ReadOne(CocktailWebservice cocktailWebservice, int codeRemiseQuantitativeCumul)
       {
         RemiseQuantitativeCumulDTO item = null;
         IRemiseQuantitativeCumulApi api = RestService.For<IRemiseQuantitativeCumulApi>(cocktailWebservice.HttpClient);
         ReceiveMessageDTO receiveMessageDTO;
         try
         {
-          receiveMessageDTO = await api.ReadOne(cocktailWebservice.CancellationToken, codeRemiseQuantitative);
+          receiveMessageDTO = await api.ReadOne(cocktailWebservice.CancellationToken, codeRemiseQuantitativeCumul);
           if (receiveMessageDTO.Erreur)
               throw new CocktailWebserviceException(receiveMessageDTO.ErreurMessage);
           

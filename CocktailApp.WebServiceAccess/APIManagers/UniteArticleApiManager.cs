@@ -76,11 +76,11 @@ namespace CocktailApp.WebServiceAccess.APIManagers
         public async static Task<List<object>> ReadDeleted(CocktailWebservice cocktailWebservice, string timestampTfr = null)
         {
             List<object> items = null;
-            IUniteArticleApi ijustificatifPrixZeroApi = RestService.For<IUniteArticleApi>(cocktailWebservice.HttpClient);
+            IUniteArticleApi iuniteArticleApi = RestService.For<IUniteArticleApi>(cocktailWebservice.HttpClient);
             ReceiveMessageDTO rdM;
             try
             {
-                rdM = await ijustificatifPrixZeroApi.ReadDeleted(cocktailWebservice.CancellationToken, timestampTfr).ConfigureAwait(false);
+                rdM = await iuniteArticleApi.ReadDeleted(cocktailWebservice.CancellationToken, timestampTfr).ConfigureAwait(false);
                 if (rdM.Erreur)
                 {
                     throw new CocktailWebserviceException(rdM.ErreurMessage);
