@@ -9,11 +9,11 @@ namespace CocktailApp.Pages
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class MainPage : ContentPage
     {
-        public MainPage(string viewName)
+        public MainPage(string lien)
         {
             InitializeComponent();
             NavigationPage.SetHasNavigationBar(this, false);
-            BindingContext = new MainViewModel(Navigation, viewName);
+            BindingContext = new MainViewModel(Navigation, lien);
         }
 
         protected override bool OnBackButtonPressed()

@@ -44,17 +44,17 @@ namespace CocktailApp.Services
                         }
 
                         // Récupère l'environnement de l'utilisateur courant.
-                        AppEnvironment _appEnvironment;
+                        AppEnvironment appEnvironment;
                         if (AppEnvironment.Instance.Utilisateur == null)
                         {
-                            _appEnvironment = new AppEnvironment();
+                            appEnvironment = new AppEnvironment();
 
                             // Si cet appEnvironment n'est pas encore initialisé avec un Utilisateur alors on prend le dernier utilisateur connecté s'il existe
-                            if (_appEnvironment.Utilisateur == null)
+                            if (appEnvironment.Utilisateur == null)
                             {
                                 try
                                 {
-                                    _appEnvironment.Utilisateur = UtilisateurBusinessModel.GetLastLogin(_appEnvironment.GetMasterDatabaseFile());
+                                    appEnvironment.Utilisateur = UtilisateurBusinessModel.GetLastLogin(appEnvironment.GetMasterDatabaseFile());
                                 }
                                 catch (Exception)
                                 { }
@@ -62,55 +62,55 @@ namespace CocktailApp.Services
                         }
                         else
                         {
-                            _appEnvironment = new AppEnvironment(AppEnvironment.Instance);
+                            appEnvironment = new AppEnvironment(AppEnvironment.Instance);
                         }
 
-                        if (_appEnvironment.Utilisateur != null && !_appEnvironment.Utilisateur.ModeDemo)
+                        if (appEnvironment.Utilisateur != null && !appEnvironment.Utilisateur.ModeDemo)
                         {
                             // Crée la base de données de l'utilisateur si elle n'existe pas.
                             if (background)
                             {
-                                _appEnvironment.CreateProfileDatabase();
+                                appEnvironment.CreateProfileDatabase();
                             }
 
                             // Récupère les paramètres de l'utilisateur.
-                            _appEnvironment.Parametre = ParametreBusinessModel.Get(_appEnvironment.GetProfileDatabaseFile(), 1);
-                            if (_appEnvironment.Parametre == null)
+                            appEnvironment.Parametre = ParametreBusinessModel.Get(appEnvironment.GetProfileDatabaseFile(), 1);
+                            if (appEnvironment.Parametre == null)
                             {
-                                _appEnvironment.Parametre = new ParametreEntity { DebutSynchronisation = 800, FinSynchronisation = 2000, IntervalleSynchronisation = 15 }; // Normalement cette ligne ne doit jamais arriver
+                                appEnvironment.Parametre = new ParametreEntity { DebutSynchronisation = 800, FinSynchronisation = 2000, IntervalleSynchronisation = 15 }; // Normalement cette ligne ne doit jamais arriver
                             }
                             else
                             {
                                 // Pour eviter les erreurs dans les valeurs
-                                if (_appEnvironment.Parametre.IntervalleSynchronisation == 0)
+                                if (appEnvironment.Parametre.IntervalleSynchronisation == 0)
                                 {
-                                    _appEnvironment.Parametre.IntervalleSynchronisation = 15;
+                                    appEnvironment.Parametre.IntervalleSynchronisation = 15;
                                 }
-                                if (_appEnvironment.Parametre.DebutSynchronisation == 0)
+                                if (appEnvironment.Parametre.DebutSynchronisation == 0)
                                 {
-                                    _appEnvironment.Parametre.DebutSynchronisation = 800;
+                                    appEnvironment.Parametre.DebutSynchronisation = 800;
                                 }
-                                if (_appEnvironment.Parametre.FinSynchronisation == 0)
+                                if (appEnvironment.Parametre.FinSynchronisation == 0)
                                 {
-                                    _appEnvironment.Parametre.FinSynchronisation = 2000;
+                                    appEnvironment.Parametre.FinSynchronisation = 2000;
                                 }
                             }
 
-                            int heureDebut = _appEnvironment.Parametre.DebutSynchronisation / 100;
-                            int minuteDebut = _appEnvironment.Parametre.DebutSynchronisation % 100;
+                            int heureDebut = appEnvironment.Parametre.DebutSynchronisation / 100;
+                            int minuteDebut = appEnvironment.Parametre.DebutSynchronisation % 100;
 
-                            int heureFin = _appEnvironment.Parametre.FinSynchronisation / 100;
-                            int minuteFin = _appEnvironment.Parametre.FinSynchronisation % 100;
+                            int heureFin = appEnvironment.Parametre.FinSynchronisation / 100;
+                            int minuteFin = appEnvironment.Parametre.FinSynchronisation % 100;
 
                             // Instancie la synchronisation.
-                            var synchroService = new SynchroService(_appEnvironment);
+                            var synchroService = new SynchroService(appEnvironment);
                             bool flagSync = true;
 
                             // Synchro Commande
                             bool syncCommande = false;
                             syncCommande = (action & BackgroundTaskActionEnum.RunSynchroCourte) == BackgroundTaskActionEnum.RunSynchroCourte;
 
-                            if (CommandeBusinessModel.GetAllByStatut(_appEnvironment.GetProfileDatabaseFile(), CommandeStatutEnum.Validee).Any())
+                            if (CommandeBusinessModel.GetAllByStatut(appEnvironment.GetProfileDatabaseFile(), CommandeStatutEnum.Validee).Any())
                             {
                                 syncCommande = true;
                                 DependencyEnvironment.Container.GetInstance<INotificationService>().CreateNotification(AppConstants.NOTIFICATION_COMMANDE_EN_COURS_DE_TRANSFERT, "CocktailApp : Commandes", "Transfert en cours d'une ou plusieurs commande(s)", false, false, false);
@@ -123,8 +123,8 @@ namespace CocktailApp.Services
 
                             try
                             {
-                                var lastTransfertSynchro = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Societe | TransfertTypeEnum.Article | TransfertTypeEnum.Tarif | TransfertTypeEnum.Client | TransfertTypeEnum.Image | TransfertTypeEnum.Commande, TransfertStatutEnum.Encours | TransfertStatutEnum.Termine | TransfertStatutEnum.Erreur | TransfertStatutEnum.Arrete);
-                                if (flagSync && ((lastTransfertSynchro == null || DateTime.Parse(lastTransfertSynchro.Started).AddMinutes(_appEnvironment.Parametre.IntervalleSynchronisation) < DateTime.Now) && DateTime.Now.Date.AddHours(heureDebut).AddMinutes(minuteDebut) <= DateTime.Now && DateTime.Now.Date.AddHours(heureFin).AddMinutes(minuteFin) > DateTime.Now || syncCommande))
+                                var lastTransfertSynchro = TransfertBusinessModel.GetLast(appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Societe | TransfertTypeEnum.Article | TransfertTypeEnum.Tarif | TransfertTypeEnum.Client | TransfertTypeEnum.Image | TransfertTypeEnum.Commande, TransfertStatutEnum.Encours | TransfertStatutEnum.Termine | TransfertStatutEnum.Erreur | TransfertStatutEnum.Arrete);
+                                if (flagSync && ((lastTransfertSynchro == null || DateTime.Parse(lastTransfertSynchro.Started).AddMinutes(appEnvironment.Parametre.IntervalleSynchronisation) < DateTime.Now) && DateTime.Now.Date.AddHours(heureDebut).AddMinutes(minuteDebut) <= DateTime.Now && DateTime.Now.Date.AddHours(heureFin).AddMinutes(minuteFin) > DateTime.Now || syncCommande))
                                 {
                                     MessagingCenter.Send<SynchronisationMessage>(new SynchronisationMessage(), "STARTED");
                                     await synchroService.StartSynchro(tokenSource.Token, TransfertTypeEnum.Societe | TransfertTypeEnum.Article | TransfertTypeEnum.Tarif | TransfertTypeEnum.Client | TransfertTypeEnum.Image | TransfertTypeEnum.Commande, new Progress<ProgressionSynchro>(item =>
@@ -151,7 +151,7 @@ namespace CocktailApp.Services
 
                             /*----- RAPPEL COMMANDE EN MEME TEMPS QUE LA SYNCHRO -----*/
 
-                            var commandes = CommandeBusinessModel.GetAllByStatut(_appEnvironment.GetProfileDatabaseFile(), CommandeStatutEnum.Validee);
+                            var commandes = CommandeBusinessModel.GetAllByStatut(appEnvironment.GetProfileDatabaseFile(), CommandeStatutEnum.Validee);
                             if (commandes.Where(item => DateTime.Parse(item.DateValidation).AddMinutes(30) < DateTime.Now).Any())
                             {
                                 DependencyEnvironment.Container.GetInstance<INotificationService>().CreateNotification(AppConstants.NOTIFICATION_COMMANDE_NON_TRANSFEREE, "CocktailApp : Commandes", "Attention : Au moins une de vos commandes validées n'a pas été transférée", true, true, false);
@@ -172,10 +172,10 @@ namespace CocktailApp.Services
                             try
                             {
                                 TransfertEntity bigTransfert = null;
-                                var lastTransfertSales = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
-                                var lastTransfertProprietes = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
-                                var lastTransfertPossedes = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
-                                var lastTransfertTimides = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
+                                var lastTransfertSales = TransfertBusinessModel.GetLast(appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
+                                var lastTransfertProprietes = TransfertBusinessModel.GetLast(appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
+                                var lastTransfertPossedes = TransfertBusinessModel.GetLast(appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
+                                var lastTransfertTimides = TransfertBusinessModel.GetLast(appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Client, TransfertStatutEnum.Termine);
 
                                 if (lastTransfertSales != null && (bigTransfert == null || DateTime.Parse(lastTransfertSales.Started).Date < DateTime.Parse(bigTransfert.Started).Date))
                                 {
@@ -279,7 +279,7 @@ namespace CocktailApp.Services
 
                                 try
                                 {
-                                    var lastTransfertInventaire = TransfertBusinessModel.GetLast(_appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Article, TransfertStatutEnum.Termine);
+                                    var lastTransfertInventaire = TransfertBusinessModel.GetLast(appEnvironment.GetProfileDatabaseFile(), TransfertTypeEnum.Article, TransfertStatutEnum.Termine);
 
                                     if (flagSync && ((lastTransfertInventaire == null || DateTime.Parse(lastTransfertInventaire.Started).Date < DateTime.Now.Date) && DateTime.Now.Date.AddHours(heureDebut).AddMinutes(minuteDebut) <= DateTime.Now && DateTime.Now.Date.AddHours(heureFin).AddMinutes(minuteFin) > DateTime.Now || syncInventaire))
                                     {

@@ -56,12 +56,12 @@ namespace CocktailApp.Services
                     {
                         cocktailWebservice.SetDateTimeNow(DateTime.Now.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
                         var commandesIntegration = await CommandeApiManager.SendAll(cocktailWebservice, commandeDTOList);
-                        foreach (var commande in commandesIntegration)
+                        foreach (var commandeIntegration in commandesIntegration)
                         {
-                            var commandeEntity = commandes.Where(item => item.Code == commande.Code).SingleOrDefault();
+                            var commandeEntity = commandes.Where(item => item.Code == commandeIntegration.Code).SingleOrDefault();
                             if (commandeEntity != null)
                             {
-                                commandeEntity.CodeIntegration = commande.CodeIntegration;
+                                commandeEntity.CodeIntegration = commandeIntegration.CodeIntegration;
                                 commandeEntity.DateTransfert = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
                                 commandeEntity.Statut = CommandeStatutEnum.Transferee;
                                 CommandeBusinessModel.Update(_appEnvironment.GetProfileDatabaseFile(), commandeEntity);

@@ -403,15 +403,15 @@ namespace CocktailApp.Services
                 }
 
                 imagesEntity = ImageBusinessModel.GetAllByType(_appEnvironment.GetProfileDatabaseFile(), imageType);
-                var imageEntities = imagesEntity.Where(item => string.IsNullOrWhiteSpace(item.TsReference) && AppConstants.ImageMimeTypes.ContainsKey(item.Extension.ToLower())).ToList().Split(AppConstants.TransfertsNombreImages);
-                foreach (var lotImages in imageEntities)
+                var lotsImages = imagesEntity.Where(item => string.IsNullOrWhiteSpace(item.TsReference) && AppConstants.ImageMimeTypes.ContainsKey(item.Extension.ToLower())).ToList().Split(AppConstants.TransfertsNombreImages);
+                foreach (var lotImages in lotsImages)
                 {
                     var imagesCodes = lotImages.Select(item => item.Code).ToList();
 
-                    var imagesDTO2 = await ImageApiManager.ReadListBlob(cocktailWebservice, "all", imagesCodes);
-                    if (imagesDTO2?.Count > 0)
+                    var contenusImages = await ImageApiManager.ReadListBlob(cocktailWebservice, "all", imagesCodes);
+                    if (contenusImages?.Count > 0)
                     {
-                        foreach (var dataDTO in imagesDTO2)
+                        foreach (var dataDTO in contenusImages)
                         {
                             var dataEntity = imagesEntity.Where(item => item.Code == dataDTO.Code).FirstOrDefault();
                             if (dataEntity != null)
@@ -424,7 +424,7 @@ namespace CocktailApp.Services
                             }
                         }
 
-                        transfertLigne.NombreElements += imagesDTO2.Count;
+                        transfertLigne.NombreElements += contenusImages.Count;
                         TransfertLigneBusinessModel.Update(_appEnvironment.GetProfileDatabaseFile(), transfertLigne);
                     }
 

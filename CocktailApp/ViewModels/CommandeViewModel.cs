@@ -716,9 +716,9 @@ namespace CocktailApp.ViewModels
                             {
                                 var synchroService = new SynchroService(AppEnvironment.Instance);
 
-                                var client = synchroService.SetUserAuthentification(AppEnvironment.Instance.Utilisateur, tokenSource.Token, "", true);
-                                client.SetTimeout(60);
-                                await synchroService.PostCommandeDirect(client, commande);
+                                var cocktailWebservice = synchroService.SetUserAuthentification(AppEnvironment.Instance.Utilisateur, tokenSource.Token, "", true);
+                                cocktailWebservice.SetTimeout(60);
+                                await synchroService.PostCommandeDirect(cocktailWebservice, commande);
                             }
                             catch (Exception)
                             {
@@ -957,9 +957,9 @@ namespace CocktailApp.ViewModels
                 try
                 {
                     var synchroService = new SynchroService(AppEnvironment.Instance);
-                    var client = synchroService.SetUserAuthentification(AppEnvironment.Instance.Utilisateur, tokenSource.Token, "", true);
-                    client.SetTimeout(60);
-                    var factureParService = await synchroService.GetFacturePdf(client, Facture.Code);
+                    var cocktailWebservice = synchroService.SetUserAuthentification(AppEnvironment.Instance.Utilisateur, tokenSource.Token, "", true);
+                    cocktailWebservice.SetTimeout(60);
+                    var factureParService = await synchroService.GetFacturePdf(cocktailWebservice, Facture.Code);
                     Facture = new FactureViewModelWrapper(factureParService);
 
                     if (Facture == null || Facture.FileData == null)
@@ -982,12 +982,12 @@ namespace CocktailApp.ViewModels
 
             if (launchpdf)
             {
-                string unitySharedDownloadFolder = DependencyEnvironment.Container.GetInstance<IFileUtility>().GetExternalFolder();
+                string dossierExterne = DependencyEnvironment.Container.GetInstance<IFileUtility>().GetExternalFolder();
                 //create destination folder if necessary
-                DependencyEnvironment.Container.GetInstance<IFileUtility>().CreateFolder(unitySharedDownloadFolder);
+                DependencyEnvironment.Container.GetInstance<IFileUtility>().CreateFolder(dossierExterne);
                 //write the file to the storage location
                 string nomFichier = string.IsNullOrWhiteSpace(Facture.NomFichier) ? null : System.IO.Path.GetFileName(Facture.NomFichier);
-                string filePath = unitySharedDownloadFolder + DependencyEnvironment.Container.GetInstance<IFileUtility>().GetDirectorySeparator() + (string.IsNullOrWhiteSpace(nomFichier) ? Guid.NewGuid().ToString() : nomFichier) + "." + Facture.ExtensionFichier;
+                string filePath = dossierExterne + DependencyEnvironment.Container.GetInstance<IFileUtility>().GetDirectorySeparator() + (string.IsNullOrWhiteSpace(nomFichier) ? Guid.NewGuid().ToString() : nomFichier) + "." + Facture.ExtensionFichier;
                 DependencyEnvironment.Container.GetInstance<IFileUtility>().SaveFile(filePath, Facture.FileData, true);
                 DependencyEnvironment.Container.GetInstance<IFileUtility>().OpenPDF(filePath);
             }

@@ -67,9 +67,9 @@ namespace CocktailApp.ViewModels
                 }
                 var groupedFamillesSousFamilles = from article in articles
                                                   join famille in familles on article.CodeFamille equals famille.Code
-                                                  into regroupementFamilles
-                                                  from regroupementsfamille in regroupementFamilles
-                                                  group article by regroupementsfamille into groupFamille
+                                                  into famillesArticle
+                                                  from familleArticle in famillesArticle
+                                                  group article by familleArticle into groupFamille
                                                   where groupFamille.Count() > 0
                                                   orderby groupFamille.Key.Code
                                                   select groupFamille.Key;

@@ -45,7 +45,7 @@ namespace CocktailApp.ViewModels
         {
             this.ViewTitle = title.ToUpper();
             List<RegroupementViewModelWrapper> regroupements = new List<RegroupementViewModelWrapper>();
-            var familles = RegroupementFamilleBusinessModel.GetAll(AppEnvironment.Instance.GetProfileDatabaseFile());
+            var rgptFamilles = RegroupementFamilleBusinessModel.GetAll(AppEnvironment.Instance.GetProfileDatabaseFile());
             var articles = ArticleBusinessModel.GetAllByCodeEntrepotWithStatutsExclus(
                                                           AppEnvironment.Instance.GetProfileDatabaseFile(),
                                                           AppEnvironment.Instance.Client.CodeEntrepot,
@@ -54,7 +54,7 @@ namespace CocktailApp.ViewModels
             var articlesclient = ArticleClientBusinessModel.GetAllByCodeClient(AppEnvironment.Instance.GetProfileDatabaseFile(), AppEnvironment.Instance.Client.Code);
             if (articlesclient.Any())
             {
-                articles = articles.Join(familles,
+                articles = articles.Join(rgptFamilles,
                                article => article.CodeRegroupementFamille,
                                rgptfamille => rgptfamille.Code,
                                (article, rgptfamille) => new { article, rgptfamille })
@@ -94,9 +94,9 @@ namespace CocktailApp.ViewModels
                     break;
 
                 case "REGROUPEMENTFAMILLE":
-                    var oFamilleParents = FamilleBusinessModel.GetAllByCodeRegroupementFamille(AppEnvironment.Instance.GetProfileDatabaseFile(), code);
+                    var familles = FamilleBusinessModel.GetAllByCodeRegroupementFamille(AppEnvironment.Instance.GetProfileDatabaseFile(), code);
                     regroupements = articles
-                                    .Join(oFamilleParents, article => article.CodeFamille, famille => famille.Code, (article, famille) => new { article, famille })
+                                    .Join(familles, article => article.CodeFamille, famille => famille.Code, (article, famille) => new { article, famille })
                                     .GroupBy(b => b.famille, b => b.famille)
                                     .Where(groupFamille => groupFamille.Count() > 0)
                                     .OrderBy(groupFamille => groupFamille.Key.Code)
@@ -109,14 +109,14 @@ namespace CocktailApp.ViewModels
                                                                     .Where(item => item.Type == "R" && (string.IsNullOrEmpty(item.DateDebut) || DateTime.Parse(item.DateDebut).Date <= DateTime.Now.Date) && (string.IsNullOrEmpty(item.DateFin) || DateTime.Parse(item.DateFin).Date >= DateTime.Now.Date))
                                                                     .Select(item => new RegroupementViewModelWrapper(item)).ToList();
 
-                    var f = articles
-                        .Join(familles, article => article.CodeRegroupementFamille, rgptfamille => rgptfamille.Code, (article, rgptfamille) => new { article, rgptfamille })
+                    var rgptFamillesAvecArticles = articles
+                        .Join(rgptFamilles, article => article.CodeRegroupementFamille, rgptfamille => rgptfamille.Code, (article, rgptfamille) => new { article, rgptfamille })
                         .GroupBy(b => b.rgptfamille, b => b.rgptfamille)
-                        .Where(groupedRegroupementsTmp => groupedRegroupementsTmp.Count() > 0)
-                        .OrderBy(groupedRegroupementsTmp => groupedRegroupementsTmp.Key.Code)
-                        .Select(groupedRegroupementsTmp => groupedRegroupementsTmp.Key);
+                        .Where(groupRgptFamille => groupRgptFamille.Count() > 0)
+                        .OrderBy(groupRgptFamille => groupRgptFamille.Key.Code)
+                        .Select(groupRgptFamille => groupRgptFamille.Key);
 
-                    regroupements.AddRange(f.Select(item => new RegroupementViewModelWrapper(item)));
+                    regroupements.AddRange(rgptFamillesAvecArticles.Select(item => new RegroupementViewModelWrapper(item)));
                     break;
             }
 

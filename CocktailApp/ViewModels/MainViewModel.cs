@@ -45,7 +45,7 @@ namespace CocktailApp.ViewModels
             { "COMMANDES", () => new ListeCommandeView() },
         };
 
-        public MainViewModel(INavigation navigation, string viewName)
+        public MainViewModel(INavigation navigation, string lien)
         {
             _navigation = navigation;
 
@@ -75,7 +75,7 @@ namespace CocktailApp.ViewModels
 
             CompterPanier();
             GoToSpecificView(new ProfilView());
-            OuvrirLien(viewName);
+            OuvrirLien(lien);
         }
 
         public CustomContentView VueCourante

@@ -36,7 +36,7 @@ namespace CocktailApp.ViewModels
 
                 if (misesenavant.Any())
                 {
-                    foreach (var miseenavant in misesenavant.Select(item => new MiseEnAvantViewModelWrapper(item)).Join(promotions, by => new { Type = by.TypeFichier, Code = by.CodeFichier }, promotion => new { Type = "PROMO", Code = promotion.Code }, (by, promotion) => by).Union(misesenavant.Select(item => new MiseEnAvantViewModelWrapper(item)).Join(remisesqte, fi => new { Type = fi.TypeFichier, Code = fi.CodeFichier }, remqte => new { Type = "REMQTE", Code = remqte.Code }, (fi, remqte) => fi)).OrderBy(item => item.Priorite).ThenByDescending(item => item.DateDebut))
+                    foreach (var miseenavant in misesenavant.Select(item => new MiseEnAvantViewModelWrapper(item)).Join(promotions, miseEnAvantPromo => new { Type = miseEnAvantPromo.TypeFichier, Code = miseEnAvantPromo.CodeFichier }, promotion => new { Type = "PROMO", Code = promotion.Code }, (miseEnAvantPromo, promotion) => miseEnAvantPromo).Union(misesenavant.Select(item => new MiseEnAvantViewModelWrapper(item)).Join(remisesqte, miseEnAvantRemise => new { Type = miseEnAvantRemise.TypeFichier, Code = miseEnAvantRemise.CodeFichier }, remqte => new { Type = "REMQTE", Code = remqte.Code }, (miseEnAvantRemise, remqte) => miseEnAvantRemise)).OrderBy(item => item.Priorite).ThenByDescending(item => item.DateDebut))
                         Device.BeginInvokeOnMainThread(() => MisesEnAvant.Add(miseenavant));
                 }
 
