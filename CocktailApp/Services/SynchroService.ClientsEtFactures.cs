@@ -70,7 +70,7 @@ namespace CocktailApp.Services
                 }
                 if (result?.Count > 0)
                 {
-                    var items = result.Select(item => new CategorieProfessionnelleEntity((ICategorieProfessionnelle)item)).ToList();
+                    var items = result.Select(item => new CategorieProfessionnelleEntity(item)).ToList();
                     // Enregistrement des éléments en base de donnée locale
                     CategorieProfessionnelleBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), items);
 
@@ -153,7 +153,7 @@ namespace CocktailApp.Services
                     var items = new List<ClientEntity>();
                     foreach (ClientDTO client in result)
                     {
-                        var item = new ClientEntity((IClient)client)
+                        var item = new ClientEntity(client)
                         {
                             AppelLundi = false,
                             AppelMardi = false,
@@ -353,7 +353,7 @@ namespace CocktailApp.Services
                 }
                 if (result?.Count > 0)
                 {
-                    var items = result.Select(item => new EntrepotEntity((IEntrepot)item)).ToList();
+                    var items = result.Select(item => new EntrepotEntity(item)).ToList();
                     // Enregistrement des éléments en base de donnée locale
                     EntrepotBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), items);
 
@@ -426,7 +426,7 @@ namespace CocktailApp.Services
                 }
                 if (result?.Count > 0)
                 {
-                    var items = result.Select(item => new ExceptionRemiseEntity((IExceptionRemise)item)).ToList();
+                    var items = result.Select(item => new ExceptionRemiseEntity(item)).ToList();
                     // Enregistrement des éléments en base de donnée locale
                     ExceptionRemiseBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), items);
 
@@ -499,7 +499,7 @@ namespace CocktailApp.Services
                 }
                 if (result?.Count > 0)
                 {
-                    var items = result.Select(item => new ExceptionTarifEntity((IExceptionTarif)item)).ToList();
+                    var items = result.Select(item => new ExceptionTarifEntity(item)).ToList();
                     // Enregistrement des éléments en base de donnée locale
                     ExceptionTarifBusinessModel.InsertOrReplaceAll(_appEnvironment.GetProfileDatabaseFile(), items);
 
@@ -561,7 +561,7 @@ namespace CocktailApp.Services
                 }
                 if (result?.Count > 0)
                 {
-                    var items = result.Select(item => new FactureEntity((IFacture)item)).ToList();
+                    var items = result.Select(item => new FactureEntity(item)).ToList();
                     // Conversion des dates au bon format
                     items.ForEach(item =>
                     {
