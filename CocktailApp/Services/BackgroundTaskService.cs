@@ -23,7 +23,7 @@ namespace CocktailApp.Services
         /// <summary>
         /// Execute un task en arrière plan.
         /// </summary>
-        public static async Task Run(CancellationTokenSource tokenSource, BackgroundTaskActionEnum action = 0, bool background = true /* Background = tache de fond Sinon synchronisation via le menu déroulant */)
+        public static async Task Run(CancellationTokenSource tokenSource, BackgroundTaskActionEnum action = BackgroundTaskActionEnum.None, bool background = true /* Background = tache de fond Sinon synchronisation via le menu déroulant */)
         {
             if (!IsExecuting && _cancellationTokenSource == null && IsEnabled)
             {

@@ -91,7 +91,7 @@ namespace CocktailApp.Services
                         }
                         else
                         {
-                            throw new CocktailWebserviceException($"{"Erreur lors de l'intégration : "}{cex.Message}");
+                            throw new CocktailWebserviceException($"Erreur lors de l'intégration : {cex.Message}");
                         }
                     }
 
@@ -286,7 +286,7 @@ namespace CocktailApp.Services
                     }
                     else
                     {
-                        throw new CocktailWebserviceException($"{"Erreur lors de l'intégration : "}{cex.Message}");
+                        throw new CocktailWebserviceException($"Erreur lors de l'intégration : {cex.Message}");
                     }
                 }
             }
