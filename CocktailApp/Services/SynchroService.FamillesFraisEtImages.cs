@@ -22,8 +22,7 @@ namespace CocktailApp.Services
 
             if (factureEntity != null)
             {
-                DateTime tmsnow = DateTime.Now;
-                cocktailWebservice.SetDateTimeNow(tmsnow.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
+                cocktailWebservice.SetDateTimeNow(DateTime.Now.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
 
                 var factureLignesDTO = await FactureApiManager.LignesReadAll(cocktailWebservice, factureEntity.Code);
                 if (factureLignesDTO != null)
@@ -44,8 +43,7 @@ namespace CocktailApp.Services
             
             if (factureEntity != null)
             {
-                DateTime tmsnow = DateTime.Now;
-                cocktailWebservice.SetDateTimeNow(tmsnow.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
+                cocktailWebservice.SetDateTimeNow(DateTime.Now.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
 
                 var factureDTO = await FactureApiManager.ReadBlob(cocktailWebservice, factureEntity.Code);
                 if (factureDTO != null)
@@ -96,8 +94,7 @@ namespace CocktailApp.Services
             {
                 if (tmsact != null)
                 {
-                    DateTime tmsnow = DateTime.Now;
-                    cocktailWebservice.SetDateTimeNow(tmsnow.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
+                    cocktailWebservice.SetDateTimeNow(DateTime.Now.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
 
                     var deleted = await FamilleApiManager.ReadDeleted(cocktailWebservice, tmsact);
                     if (deleted?.Count > 0)
@@ -107,8 +104,7 @@ namespace CocktailApp.Services
                 }
 
                 {
-                    DateTime tmsnow = DateTime.Now;
-                    cocktailWebservice.SetDateTimeNow(tmsnow.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
+                    cocktailWebservice.SetDateTimeNow(DateTime.Now.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
 
                     var datasDTO = await FamilleApiManager.ReadAll(cocktailWebservice, tmsact);
                     if (tmsact == null)
@@ -170,8 +166,7 @@ namespace CocktailApp.Services
             {
                 if (tmsact != null)
                 {
-                    DateTime tmsnow = DateTime.Now;
-                    cocktailWebservice.SetDateTimeNow(tmsnow.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
+                    cocktailWebservice.SetDateTimeNow(DateTime.Now.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
 
                     var deleted = await FraisFacturationApiManager.ReadDeleted(cocktailWebservice, tmsact);
                     if (deleted?.Count > 0)
@@ -181,8 +176,7 @@ namespace CocktailApp.Services
                 }
 
                 {
-                    DateTime tmsnow = DateTime.Now;
-                    cocktailWebservice.SetDateTimeNow(tmsnow.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
+                    cocktailWebservice.SetDateTimeNow(DateTime.Now.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
 
                     var datasDTO = await FraisFacturationApiManager.ReadAll(cocktailWebservice, tmsact);
                     if (tmsact == null)
@@ -245,8 +239,7 @@ namespace CocktailApp.Services
             {
                 if (tmsact != null)
                 {
-                    DateTime tmsnow = DateTime.Now;
-                    cocktailWebservice.SetDateTimeNow(tmsnow.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
+                    cocktailWebservice.SetDateTimeNow(DateTime.Now.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
 
                     var deleted = await FraisPortApiManager.ReadDeleted(cocktailWebservice, tmsact);
                     if (deleted?.Count > 0)
@@ -256,8 +249,7 @@ namespace CocktailApp.Services
                 }
 
                 {
-                    DateTime tmsnow = DateTime.Now;
-                    cocktailWebservice.SetDateTimeNow(tmsnow.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
+                    cocktailWebservice.SetDateTimeNow(DateTime.Now.ToString("yyyy-MM-dd-HH.mm.ss.ffffff"));
 
                     var datasDTO = await FraisPortApiManager.ReadAll(cocktailWebservice, tmsact);
                     if (tmsact == null)

@@ -709,11 +709,7 @@ namespace CocktailApp.ViewModelWrappers
                 if (PictureData == null)
                     return Famille.PictureStream;
 
-                _PictureStream = ImageSource.FromStream(() =>
-                {
-                    MemoryStream imageStream = new MemoryStream(PictureData);
-                    return imageStream;
-                });
+                _PictureStream = ImageSource.FromStream(() => new MemoryStream(PictureData));
 
                 return _PictureStream;
             }

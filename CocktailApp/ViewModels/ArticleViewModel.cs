@@ -156,8 +156,7 @@ namespace CocktailApp.ViewModels
                 {
                     if (AppConstants.DocumentMimeTypes.ContainsKey(item.Extension.ToLower()))
                     {
-                        ImageViewModelWrapper im = new ImageViewModelWrapper(item);
-                        pdflist.Add(im);
+                        pdflist.Add(new ImageViewModelWrapper(item));
                         IsPdfVisible = true;
 
                     }

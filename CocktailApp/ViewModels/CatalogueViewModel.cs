@@ -567,9 +567,7 @@ namespace CocktailApp.ViewModels
                 {
                     if (articles.Any(item => item.CodeRegroupementFamille == rgptFamilleEntity.Code))
                     {
-                        var rgptfamilleentity = new RegroupementFamilleEntity() { Code = rgptFamilleEntity.Code, Libelle = rgptFamilleEntity.Libelle };
-
-                        FiltreSelected.RgptFamilles.Add(rgptfamilleentity);
+                        FiltreSelected.RgptFamilles.Add(new RegroupementFamilleEntity() { Code = rgptFamilleEntity.Code, Libelle = rgptFamilleEntity.Libelle });
                     }
                 }
 
@@ -586,9 +584,7 @@ namespace CocktailApp.ViewModels
                 {
                     if (articles.Any(item => item.CodeFamille == familleEntity.Code))
                     {
-                        var familleentity = new FamilleEntity() { Code = familleEntity.Code, Libelle = familleEntity.Libelle, CodeRgptFamille = familleEntity.CodeRgptFamille };
-
-                        FiltreSelected.Familles.Add(familleentity);
+                        FiltreSelected.Familles.Add(new FamilleEntity() { Code = familleEntity.Code, Libelle = familleEntity.Libelle, CodeRgptFamille = familleEntity.CodeRgptFamille });
                     }
                 }
 

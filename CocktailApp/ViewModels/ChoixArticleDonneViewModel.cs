@@ -44,9 +44,7 @@ namespace CocktailApp.ViewModels
 
 		private void Filtrer()
 		{
-			IEnumerable<ArticleViewModelWrapper> ret = _articlelist;
-
-			Trier(ret);
+			Trier(_articlelist);
 		}
 
 		private void Trier(IEnumerable<ArticleViewModelWrapper> list)

@@ -87,7 +87,7 @@ namespace CocktailApp.ViewModels
             {
                 try
                 {
-                    var commandelist = CommandeBusinessModel.GetAllByCodeClient(AppEnvironment.Instance.GetProfileDatabaseFile(), AppEnvironment.Instance.Client.Code).Select((CommandeEntity item) => { return new CommandeViewModelWrapper((ICommande)item); }).ToList();
+                    var commandelist = CommandeBusinessModel.GetAllByCodeClient(AppEnvironment.Instance.GetProfileDatabaseFile(), AppEnvironment.Instance.Client.Code).Select((CommandeEntity item) => { return new CommandeViewModelWrapper(item); }).ToList();
                     _cancellationTokenSource.Token.ThrowIfCancellationRequested();
                     if ((Utilisateur.AutorisationFactures ?? "N").Equals("O"))
                     {
@@ -96,8 +96,7 @@ namespace CocktailApp.ViewModels
                         {
                             _cancellationTokenSource.Token.ThrowIfCancellationRequested();
                             commandelist.RemoveAll((CommandeViewModelWrapper item) => { return item.CodeIntegration == facture.NumeroCommande; });
-                            var newcommande = new CommandeViewModelWrapper((IFacture)facture);
-                            commandelist.Add(newcommande);
+                            commandelist.Add(new CommandeViewModelWrapper(facture));
                         }
                     }
 

@@ -72,11 +72,10 @@ namespace CocktailApp.Views
 			label.VerticalTextAlignment = TextAlignment.Start;
 			grid.Children.Add(label);
 
-			ContentView contentView = new ContentView
+			return new ContentView
 			{
 				Content = grid
 			};
-			return contentView;
 		}
 
 		private object FindStaticResource(string key)
