@@ -3,7 +3,6 @@ using CocktailApp.Commons;
 using CocktailApp.Model.DataTransferObjects;
 using CocktailApp.Model.Entities;
 using CocktailApp.Model.Enums;
-using CocktailApp.Model.Interfaces;
 using CocktailApp.WebServiceAccess.APIManagers;
 using CocktailApp.WebServiceAccess.WebService;
 using System;

@@ -2,7 +2,6 @@ using CocktailApp.Business.Database.BusinessModels;
 using CocktailApp.Commons;
 using CocktailApp.Model.Entities;
 using CocktailApp.Model.Enums;
-using CocktailApp.Model.Interfaces;
 using CocktailApp.Services;
 using CocktailApp.ViewModelWrappers;
 using System;
