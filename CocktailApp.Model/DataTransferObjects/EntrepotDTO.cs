@@ -67,7 +67,7 @@ namespace CocktailApp.Model.DataTransferObjects
         [JsonProperty("entsiren")]
         public int Siren { get; set; }
         [JsonProperty("entsiret")]
-        public int Siret { get; set; }
+        public long Siret { get; set; }
         [JsonProperty("entape")]
         public string Ape { get; set; }
         [JsonProperty("entregistrecommerce")]

@@ -73,7 +73,7 @@ namespace CocktailApp.Model.DataTransferObjects
         [JsonProperty("socsiren")]
         public int Siren { get; set; }
         [JsonProperty("socsiret")]
-        public int Siret { get; set; }
+        public long Siret { get; set; }
         [JsonProperty("socape")]
         public string Ape { get; set; }
         [JsonProperty("socregistrecommerce")]

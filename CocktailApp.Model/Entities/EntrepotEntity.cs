@@ -54,7 +54,7 @@ public class EntrepotEntity : EntityBase, IEntrepot
     public string Interlocuteur { get; set; }
     public decimal Capital { get; set; }
     public int Siren { get; set; }
-    public int Siret { get; set; }
+    public long Siret { get; set; }
     public string Ape { get; set; }
     public string RegistreCommerce { get; set; }
     public string Commentaire { get; set; }

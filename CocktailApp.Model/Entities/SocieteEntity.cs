@@ -60,7 +60,7 @@ public class SocieteEntity : EntityBase, ISociete
     public string Interlocuteur { get; set; }
     public decimal Capital { get; set; }
     public int Siren { get; set; }
-    public int Siret { get; set; }
+    public long Siret { get; set; }
     public string Ape { get; set; }
     public string RegistreCommerce { get; set; }
     public string Commentaire { get; set; }

@@ -16,7 +16,7 @@ namespace CocktailApp.Model.Interfaces
         string Interlocuteur { get; set; }
         decimal Capital { get; set; }
         int Siren { get; set; }
-        int Siret { get; set; }
+        long Siret { get; set; }
         string Ape { get; set; }
         string RegistreCommerce { get; set; }
         string Commentaire { get; set; }

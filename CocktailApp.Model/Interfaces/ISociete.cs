@@ -71,7 +71,7 @@ namespace CocktailApp.Model.Interfaces
         /// <summary>
         /// "Siret"
         /// </summary>
-        int Siret { get; set; }
+        long Siret { get; set; }
         /// <summary>
         /// "Ape"
         /// </summary>

@@ -48,6 +48,8 @@ namespace CocktailApp.Tests.Jobs
             Assert.Contains("\"trltablenom\":\"Famille\",", rapport);
             Assert.Contains("\"trlnombreelements\":" + familles + ",", rapport);
             Assert.True(File.Exists(Path.Combine(AppEnvironment.Instance.GetProfilePictureFolder(), "societe", "1.png")));
+            Assert.Equal(12345678900017, SocieteBusinessModel.GetAll(Profil).Single().Siret);
+            Assert.Equal(12345678900017, EntrepotBusinessModel.GetAll(Profil).Single().Siret);
         }
 
         [Fact]
