@@ -1,6 +1,7 @@
 using System.IO;
 using Android.App;
 using Android.Content;
+using Android.Support.V4.Content;
 using CocktailApp.Services;
 
 namespace CocktailApp.Droid.Services
@@ -27,7 +28,8 @@ namespace CocktailApp.Droid.Services
 
         public byte[] GetFile(string path) => File.ReadAllBytes(path);
 
-        public void OpenPDF(string path) => MainActivity.GetActivity().StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse("file://" + path)));
+        // Another app reads the file through the app's FileProvider (Android 7+ lets no file:// link leave the app).
+        public void OpenPDF(string path) => MainActivity.GetActivity().StartActivity(new Intent(Intent.ActionView, FileProvider.GetUriForFile(Application.Context, "fr.oblelio.cocktailapp.fileprovider", new Java.IO.File(path))).AddFlags(ActivityFlags.GrantReadUriPermission));
 
         public void DeleteFile(string path) => File.Delete(path);
 

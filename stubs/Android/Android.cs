@@ -74,8 +74,13 @@ namespace Android.App
             return true;
         }
 
+        // As Android 7+ does, no file:// link leaves the app (FileUriExposedException): another app gets content:// ones.
         public void StartActivity(Intent intent)
         {
+            if (intent.Data?.ToString().StartsWith("file://") == true)
+            {
+                throw new InvalidOperationException("android.os.FileUriExposedException: " + intent.Data + " exposed beyond app through Intent.getData()");
+            }
             Os.Opened = intent.Data?.ToString();
         }
     }
@@ -203,7 +208,12 @@ namespace Android.Content
         }
 
         public Android.Net.Uri Data { get; }
+
+        public Intent AddFlags(ActivityFlags flags) => this;
     }
+
+    [Flags]
+    public enum ActivityFlags { GrantReadUriPermission = 1 }
 
     public class ComponentName
     {
@@ -290,6 +300,12 @@ namespace Android.Support.V4.Content
         {
             return Os.Granted.ContainsKey(permission) ? Permission.Granted : Permission.Denied;
         }
+    }
+
+    // The link under which another app reads a file of this one (the provider declared in the app's manifest).
+    public class FileProvider
+    {
+        public static Android.Net.Uri GetUriForFile(Context context, string authority, Java.IO.File file) => Android.Net.Uri.Parse("content://" + authority + file.AbsolutePath);
     }
 }
 

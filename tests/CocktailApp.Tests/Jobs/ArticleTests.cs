@@ -187,7 +187,7 @@ namespace CocktailApp.Tests.Jobs
             session.Command("tap fiche-biere-blonde");
             screen = session.WaitFor("/fiche-biere-blonde.pdf)");
             Assert.DoesNotContain("== popup ==", screen);
-            var ouvert = screen.Split("(opened: file://")[1].Split(')')[0];
+            var ouvert = screen.Split("(opened: content://fr.oblelio.cocktailapp.fileprovider")[1].Split(')')[0];
             Assert.Equal(File.ReadAllBytes(Path.Combine(session.DataDir, "images", "8.pdf")), File.ReadAllBytes(ouvert));
         }
 
